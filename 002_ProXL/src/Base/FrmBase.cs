@@ -1,0 +1,76 @@
+using System;
+using System.Windows.Forms;
+
+using Excel = Microsoft.Office.Interop.Excel;
+using MsForms = System.Windows.Forms;
+
+using ProXL.Utils;
+
+namespace ProXL.Base
+{
+    /// <summary>
+    /// Base form for Excel tools; the workbook and sheet fields are static, so every form deriving
+    /// from it shares the same four references.
+    /// </summary>
+    public class FrmBase : Form
+    {
+        protected static Excel.Workbook wb;
+        protected static Excel.Worksheet sh;
+        protected static Excel.Workbook _wb;
+        protected static Excel.Worksheet _sh;
+
+        /// <summary>
+        /// Writes a formula into sh at row x, column y; any failure shows an out-of-range message
+        /// and closes the form.
+        /// </summary>
+        protected void setCell(int x, int y, string formulaValue) //set Cell to formulaValue
+        {
+            try
+            {
+                ((Excel.Range)sh.Cells[x, y]).Formula = formulaValue;
+            }
+            catch
+            {
+                MsForms.MessageBox.Show("Выделена выходящая за границы листа область. Повторите действие", "Ошибка");
+                this.Close();
+            }
+            return;
+        }
+
+        /// <summary>
+        /// Same as the formula overload but assigns a numeric value, with the same show-and-close
+        /// handling on failure.
+        /// </summary>
+        protected void setCell(int x, int y, double arrValue) //set Cell to arrValue
+        {
+            try
+            {
+                ((Excel.Range)sh.Cells[x, y]).Value = arrValue;
+            }
+            catch
+            {
+                MsForms.MessageBox.Show("Выделена выходящая за границы листа область. Повторите действие", "Ошибка");
+                this.Close();
+            }
+            return;
+        }
+
+        /// <summary>
+        /// Returns null after the error message when the cell cannot be fetched, so callers must
+        /// check before use.
+        /// </summary>
+        protected Excel.Range getCell(int x, int y) //get Cell[x, y]
+        {
+            Excel.Range result = null;
+            try
+            {
+                result = (Excel.Range)sh.Cells[x,y];
+            }
+            catch{
+                MsForms.MessageBox.Show("Выделена выходящая за границы листа область. Повторите действие", "Ошибка");
+                this.Close();
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using MS.Programs;
+using ProXL.Base;
+using ProXL.SettingsData;
+
+namespace ProXL.Modules.Translate
+{
+    /// <summary>
+    /// Форма для работы с ключом API
+    /// </summary>
+    public partial class FrmGetTranslateApiKey : FrmBase
+    {
+        private readonly Settings<Settings> _settings;
+
+        /// <summary>
+        /// Конструктор
+        /// </summary>
+        public FrmGetTranslateApiKey()
+        {
+            InitializeComponent();
+            // The key is read once when the form opens. Ok writes the edited text back to this
+            // settings object, and Cancel leaves it unchanged.
+            _settings = Globals.ThisAddIn.Settings;
+            txtApiKey.Text = _settings.Data.TranslateApiKey;
+        }
+
+        private void GetApiKey_Click(object sender, EventArgs e)
+        {
+            RunCommand(() =>
+            {
+                Process.Start("https://translate-keys.example/lk/yandex-translate.php");
+            });
+        }
+
+        private void Ok(object sender, EventArgs e)
+        {
+            RunCommand(() =>
+            {
+                // The text is stored as typed, empty or not. The box is multiline, so line breaks
+                // are kept.
+                _settings.Data.TranslateApiKey = txtApiKey.Text;
+                Close();
+            });
+        }
+
+        private void Cancel(object sender, EventArgs e)
+        {
+            Close();
+        }
+    }
+}
