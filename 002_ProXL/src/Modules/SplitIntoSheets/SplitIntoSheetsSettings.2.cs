@@ -1,4 +1,13 @@
 namespace ProXL.Modules.SplitIntoSheets {
+    using System;
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Public parameterless construction and public read/write properties are required so
+    /// XmlSerializer can save and load these options.
+    /// </summary>
+    [Serializable]
+    [XmlRoot("SplitIntoSheets")]
     public class SplitIntoSheetsSettings {
         public int LastChosenSheetIndex { get; set; }
         public string Dispay { get; set; }
@@ -12,6 +21,9 @@ namespace ProXL.Modules.SplitIntoSheets {
         /// negation, so don't invert it when restoring.
         /// </summary>
         public bool IsCreateNewName { get; set; }
+        /// <summary>
+        /// A bool, so only two output types can be chosen.
+        /// </summary>
         public bool TypeOfOutPut { get; set; }
         public bool IsCopyHeader { get; set; }
         /// <summary>

@@ -181,4 +181,38 @@ public enum MsoPictureCompress
     
     msoPictureCompressTrue = 1,
 }
+
+/// <summary>
+/// Base of the Office dispatch objects; no member of it is called, so none is declared.
+/// </summary>
+[global::System.Runtime.InteropServices.ComImportAttribute()]
+[global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
+[global::System.Runtime.InteropServices.GuidAttribute("000C0300-0000-0000-C000-000000000046")]
+public interface _IMsoDispObj {
+}
+
+[global::System.Runtime.InteropServices.TypeIdentifierAttribute("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoTriState")]
+public enum MsoTriState
+{
+    /// <summary>
+    /// True is -1 in Office, as in VBA; msoCTrue (1) is the C-style true.
+    /// </summary>
+    msoTrue = -1,
+    
+    msoFalse = 0,
+    
+    msoCTrue = 1,
+    
+    msoTriStateMixed = -2,
+    
+    msoTriStateToggle = -3,
+}
+
+[global::System.Runtime.InteropServices.TypeIdentifierAttribute("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.RibbonControlSize")]
+public enum RibbonControlSize
+{
+    RibbonControlSizeRegular = 0,
+    
+    RibbonControlSizeLarge = 1,
+}
 }

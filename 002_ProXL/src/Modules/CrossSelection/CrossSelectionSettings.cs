@@ -1,0 +1,14 @@
+using System;
+using System.Xml.Serialization;
+
+namespace ProXL.Modules.CrossSelection
+{
+    /// <summary>
+    /// The module's section of the user settings; its form adds the options it keeps.
+    /// </summary>
+    [Serializable]
+    [XmlRoot("CrossSelection")]
+    public class CrossSelectionSettings
+    {
+    }
+}
