@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using Excel = Microsoft.Office.Interop.Excel;
@@ -18,6 +19,66 @@ namespace ProXL.Base
         protected static Excel.Worksheet sh;
         protected static Excel.Workbook _wb;
         protected static Excel.Worksheet _sh;
+
+        /// <summary>
+        /// The form's page on the help site, shown by the help button.
+        /// </summary>
+        private readonly string _helpPage;
+
+        public FrmBase()
+        {
+        }
+
+        public FrmBase(string helpPage) : this()
+        {
+            _helpPage = helpPage;
+        }
+
+        /// <summary>
+        /// The Excel application the add-in runs in.
+        /// </summary>
+        protected Excel.Application XlApp => Globals.ThisAddIn.Application;
+
+        /// <summary>
+        /// Runs a step of the form; an exception is shown to the user, as CommandsRunner does, and
+        /// the form stays open.
+        /// </summary>
+        protected void RunCommand(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex);
+            }
+        }
+
+        protected async Task RunCommandAsync(Func<Task> action)
+        {
+            try
+            {
+                await action();
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex);
+            }
+        }
+
+        private void ShowError(Exception ex)
+        {
+            MsForms.MessageBox.Show(ex.Message, @"Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Tells the user that a field of the form is empty or wrong.
+        /// </summary>
+        protected void MessageFormFillError(string message)
+        {
+            MsForms.MessageBox.Show(message, @"Ошибка заполнения формы", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
 
         /// <summary>
         /// Writes a formula into sh at row x, column y; any failure shows an out-of-range message

@@ -1,0 +1,34 @@
+namespace ProXL
+{
+    using System;
+    using System.IO;
+    using System.Windows.Forms;
+    using MS.Programs;
+    using MS.Programs.Exceptions;
+
+    public partial class ThisAddIn
+    {
+        /// <summary>
+        /// The user's settings; a file that can't be read leaves the defaults, after a message.
+        /// </summary>
+        internal Settings<SettingsData.Settings> Settings { get; private set; }
+
+        private void ThisAddIn_Startup(object sender, EventArgs e)
+        {
+            Settings = new Settings<SettingsData.Settings>(Path.Combine("ProXL", "Settings.xml"));
+            try
+            {
+                Settings.Load();
+            }
+            catch (SettingsException ex)
+            {
+                MessageBox.Show(ex.Message, @"Ошибка");
+            }
+        }
+
+        private void InternalStartup()
+        {
+            this.Startup += new EventHandler(ThisAddIn_Startup);
+        }
+    }
+}

@@ -1,0 +1,84 @@
+// Stand-in for Excel's Application object (Microsoft.Office.Interop.Excel). Excel is not on these
+// machines: this object holds the open workbooks (kept in ClosedXML), the active one, the
+// application flags and the handle of the window that plays Excel's part (stubs/ExcelHost).
+namespace Microsoft.Office.Interop.Excel
+{
+    using System.Linq;
+
+    public interface Application
+    {
+        Workbooks Workbooks { get; }
+        Workbook ActiveWorkbook { get; }
+        dynamic ActiveSheet { get; }
+        Range ActiveCell { get; }
+        dynamic Selection { get; }
+        Window ActiveWindow { get; }
+        bool ScreenUpdating { get; set; }
+        bool DisplayAlerts { get; set; }
+        bool EnableEvents { get; set; }
+        XlIndexer Range { get; }
+        Range get_Range(object Cell1, object Cell2 = null);
+        Range Intersect(Range Arg1, Range Arg2);
+    }
+
+    public class ApplicationClass : Application
+    {
+        public ApplicationClass()
+        {
+            Workbooks = new WorkbooksClass(this);
+        }
+
+        /// <summary>
+        /// The handle of the host's window; ActiveWindow.Hwnd gives it, so forms open owned by it.
+        /// Set by the host.
+        /// </summary>
+        public int Hwnd { get; set; }
+
+        public Workbooks Workbooks { get; }
+
+        public Workbook ActiveWorkbook { get; internal set; }
+
+        public dynamic ActiveSheet => ActiveWorkbook?.ActiveSheet;
+
+        public Range ActiveCell => (ActiveSheet as WorksheetClass)?.ActiveCell;
+
+        public dynamic Selection => (ActiveSheet as WorksheetClass)?.Selection;
+
+        public Window ActiveWindow => ActiveWorkbook == null ? null : new WindowClass(this);
+
+        public bool ScreenUpdating { get; set; } = true;
+
+        public bool DisplayAlerts { get; set; } = true;
+
+        public bool EnableEvents { get; set; } = true;
+
+        public XlIndexer Range => new XlIndexer(a => get_Range(a[0], a[1]));
+
+        public Range get_Range(object Cell1, object Cell2 = null) => ((WorksheetClass)ActiveSheet).get_Range(Cell1, Cell2);
+
+        public Range Intersect(Range Arg1, Range Arg2)
+        {
+            var a = (RangeClass)Arg1;
+            var b = (RangeClass)Arg2;
+            var areas = a.Areas.SelectMany(x => b.Areas.Select(y => x.Intersect(y))).Where(x => x.HasValue).Select(x => x.Value).ToList();
+            return a.Sheet == b.Sheet && areas.Count > 0 ? new RangeClass(a.Sheet, areas) : null;
+        }
+    }
+
+    public interface Window
+    {
+        int Hwnd { get; }
+    }
+
+    public class WindowClass : Window
+    {
+        private readonly ApplicationClass _app;
+
+        internal WindowClass(ApplicationClass app)
+        {
+            _app = app;
+        }
+
+        public int Hwnd => _app.Hwnd;
+    }
+}

@@ -1,0 +1,235 @@
+// Stand-in for Excel's Workbooks, Workbook and Sheets (Microsoft.Office.Interop.Excel). A workbook's
+// contents are a ClosedXML XLWorkbook: opening and saving .xlsx files come from it.
+namespace Microsoft.Office.Interop.Excel
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Runtime.InteropServices;
+    using ClosedXML.Excel;
+
+    public interface Workbooks : IEnumerable
+    {
+        int Count { get; }
+        Workbook this[object Index] { get; }
+        Workbook Add(object Template = null);
+        Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null);
+    }
+
+    public class WorkbooksClass : Workbooks
+    {
+        private readonly ApplicationClass _app;
+        internal readonly List<WorkbookClass> List = new List<WorkbookClass>();
+
+        internal WorkbooksClass(ApplicationClass app)
+        {
+            _app = app;
+        }
+
+        public int Count => List.Count;
+
+        public Workbook this[object Index] =>
+            (Index is string name
+                ? List.FirstOrDefault(w => string.Equals(w.Name, name, StringComparison.OrdinalIgnoreCase))
+                : List.ElementAtOrDefault(Convert.ToInt32(Index) - 1))
+            ?? throw XlError.Invalid();
+
+        public Workbook Add(object Template = null)
+        {
+            int number = 1;
+            while (List.Any(w => w.Name == "Книга" + number))
+            {
+                number++;
+            }
+            return Activate(new WorkbookClass(_app, new XLWorkbook(), "Книга" + number));
+        }
+
+        public Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null)
+        {
+            string path = Path.GetFullPath(Filename);
+            var open = List.FirstOrDefault(w => w.FullName == path);
+            return open ?? Activate(new WorkbookClass(_app, new XLWorkbook(path), path));
+        }
+
+        private Workbook Activate(WorkbookClass workbook)
+        {
+            List.Add(workbook);
+            _app.ActiveWorkbook = workbook;
+            return workbook;
+        }
+
+        public IEnumerator GetEnumerator() => List.ToList().GetEnumerator();
+    }
+
+    public interface Workbook
+    {
+        Application Application { get; }
+        string Name { get; }
+        string FullName { get; }
+        Sheets Worksheets { get; }
+        Sheets Sheets { get; }
+        dynamic ActiveSheet { get; }
+        dynamic BuiltinDocumentProperties { get; }
+        void Save();
+        void SaveAs(object Filename);
+        void Close(object SaveChanges = null);
+    }
+
+    public class WorkbookClass : Workbook
+    {
+        private readonly ApplicationClass _app;
+        private readonly Dictionary<IXLWorksheet, WorksheetClass> _sheets = new Dictionary<IXLWorksheet, WorksheetClass>();
+        private WorksheetClass _activeSheet;
+
+        /// <summary>
+        /// The workbook's contents; what ClosedXML does not keep lives on the stand-in objects.
+        /// </summary>
+        public XLWorkbook XL { get; }
+
+        internal WorkbookClass(ApplicationClass app, XLWorkbook xl, string fullName)
+        {
+            _app = app;
+            XL = xl;
+            FullName = fullName;
+            if (!xl.Worksheets.Any())
+            {
+                xl.AddWorksheet("Лист1");
+            }
+        }
+
+        public Application Application => _app;
+
+        public string Name => Path.GetFileName(FullName);
+
+        public string FullName { get; private set; }
+
+        public Sheets Worksheets => new SheetsClass(this);
+
+        public Sheets Sheets => Worksheets;
+
+        public dynamic ActiveSheet
+        {
+            get
+            {
+                if (_activeSheet == null || !XL.Worksheets.Contains(_activeSheet.XL))
+                {
+                    _activeSheet = SheetList.First();
+                }
+                return _activeSheet;
+            }
+        }
+
+        public dynamic BuiltinDocumentProperties => new DocumentPropertiesClass(XL);
+
+        internal IEnumerable<WorksheetClass> SheetList => XL.Worksheets.OrderBy(w => w.Position).Select(Wrap);
+
+        internal WorksheetClass Wrap(IXLWorksheet sheet)
+        {
+            if (!_sheets.TryGetValue(sheet, out var wrapped))
+            {
+                _sheets[sheet] = wrapped = new WorksheetClass(this, sheet);
+            }
+            return wrapped;
+        }
+
+        internal void Activate(WorksheetClass sheet)
+        {
+            _activeSheet = sheet;
+            _app.ActiveWorkbook = this;
+        }
+
+        /// <summary>
+        /// A workbook never saved goes, as Excel does, to the user's documents folder under its name.
+        /// </summary>
+        public void Save()
+        {
+            if (Path.IsPathRooted(FullName))
+            {
+                XL.SaveAs(FullName);
+            }
+            else
+            {
+                SaveAs(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Name + ".xlsx"));
+            }
+        }
+
+        public void SaveAs(object Filename)
+        {
+            string path = Path.GetFullPath((string)Filename);
+            XL.SaveAs(path);
+            FullName = path;
+        }
+
+        public void Close(object SaveChanges = null)
+        {
+            if (SaveChanges is true)
+            {
+                Save();
+            }
+            var workbooks = (WorkbooksClass)_app.Workbooks;
+            workbooks.List.Remove(this);
+            if (_app.ActiveWorkbook == this)
+            {
+                _app.ActiveWorkbook = workbooks.List.LastOrDefault();
+            }
+        }
+    }
+
+    public interface Sheets : IEnumerable
+    {
+        int Count { get; }
+        dynamic this[object Index] { get; }
+        dynamic Add(object Before = null, object After = null, object Count = null, object Type = null);
+    }
+
+    /// <summary>
+    /// Both Worksheets and Sheets: the stand-in has no chart sheets.
+    /// </summary>
+    public class SheetsClass : Sheets
+    {
+        private readonly WorkbookClass _workbook;
+
+        internal SheetsClass(WorkbookClass workbook)
+        {
+            _workbook = workbook;
+        }
+
+        public int Count => _workbook.XL.Worksheets.Count;
+
+        public dynamic this[object Index] =>
+            (Index is string name
+                ? _workbook.SheetList.FirstOrDefault(s => string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase))
+                : _workbook.SheetList.ElementAtOrDefault(Convert.ToInt32(Index) - 1))
+            ?? throw XlError.Invalid();
+
+        /// <summary>
+        /// Adds a sheet before the active one, or before/after the sheet given, and activates it.
+        /// </summary>
+        public dynamic Add(object Before = null, object After = null, object Count = null, object Type = null)
+        {
+            int position = Before is WorksheetClass before ? before.XL.Position
+                : After is WorksheetClass after ? after.XL.Position + 1
+                : ((WorksheetClass)_workbook.ActiveSheet).XL.Position;
+            int number = _workbook.XL.Worksheets.Count + 1;
+            while (_workbook.XL.Worksheets.Contains("Лист" + number))
+            {
+                number++;
+            }
+            var sheet = _workbook.Wrap(_workbook.XL.AddWorksheet("Лист" + number, position));
+            sheet.Activate();
+            return sheet;
+        }
+
+        public IEnumerator GetEnumerator() => _workbook.SheetList.ToList().GetEnumerator();
+    }
+
+    /// <summary>
+    /// The errors Excel raises through COM.
+    /// </summary>
+    internal static class XlError
+    {
+        internal static COMException Invalid() => new COMException("Исключение из HRESULT: 0x800A03EC", unchecked((int)0x800A03EC));
+    }
+}
