@@ -13,8 +13,14 @@ namespace ProXL
         /// </summary>
         internal Settings<SettingsData.Settings> Settings { get; private set; }
 
+        /// <summary>
+        /// The program as the maker's library knows it: licence, about, feedback, error reports.
+        /// </summary>
+        internal Program Program { get; private set; }
+
         private void ThisAddIn_Startup(object sender, EventArgs e)
         {
+            Program = new Program(ProgramType.ProXL, typeof(ThisAddIn).Assembly.GetName().Version);
             Settings = new Settings<SettingsData.Settings>(Path.Combine("ProXL", "Settings.xml"));
             try
             {

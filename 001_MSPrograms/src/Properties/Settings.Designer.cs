@@ -12,5 +12,65 @@ namespace MS.Programs.Properties {
                 return defaultInstance;
             }
         }
+        
+        /// <summary>
+        /// The update feed; {0} is the program's name.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/update/{0}.xml")]
+        public string UrlUpdate {
+            get {
+                return ((string)(this["UrlUpdate"]));
+            }
+        }
+        
+        /// <summary>
+        /// The licence server.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/activate")]
+        public string UrlActivate {
+            get {
+                return ((string)(this["UrlActivate"]));
+            }
+        }
+        
+        /// <summary>
+        /// Where the users' messages go.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/feedback")]
+        public string UrlFeedback {
+            get {
+                return ((string)(this["UrlFeedback"]));
+            }
+        }
+        
+        /// <summary>
+        /// Where error reports go.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/error")]
+        public string UrlErrorReport {
+            get {
+                return ((string)(this["UrlErrorReport"]));
+            }
+        }
+        
+        /// <summary>
+        /// The data services (organisation lookup...).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/flex/")]
+        public string UrlFlexAPI {
+            get {
+                return ((string)(this["UrlFlexAPI"]));
+            }
+        }
     }
 }

@@ -40,8 +40,8 @@ namespace ProXL.Base
         protected Excel.Application XlApp => Globals.ThisAddIn.Application;
 
         /// <summary>
-        /// Runs a step of the form; an exception is shown to the user, as CommandsRunner does, and
-        /// the form stays open.
+        /// Runs a step of the form; an exception is shown to the user and reported, as CommandsRunner
+        /// does, and the form stays open.
         /// </summary>
         protected void RunCommand(Action action)
         {
@@ -70,6 +70,7 @@ namespace ProXL.Base
         private void ShowError(Exception ex)
         {
             MsForms.MessageBox.Show(ex.Message, @"Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Globals.ThisAddIn.Program.SendErrorReport(ex);
         }
 
         /// <summary>

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+
+namespace ProXL.Tests
+{
+    /// <summary>
+    /// Answers the message boxes an action shows, as a user would, and keeps their texts; keeps the
+    /// window messages flowing until the condition holds, so async handlers can finish.
+    /// </summary>
+    internal static class Dialogs
+    {
+        internal static List<string> Answer(Action action, DialogResult answer = DialogResult.OK, Func<List<string>, bool> until = null)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.DialogResult = answer;
+                }
+            };
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            timer.Start();
+            try
+            {
+                action();
+                var end = DateTime.Now.AddSeconds(10);
+                while (until != null && !until(texts) && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            finally
+            {
+                timer.Stop();
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+            return texts;
+        }
+    }
+}
