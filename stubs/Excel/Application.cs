@@ -19,6 +19,9 @@ namespace Microsoft.Office.Interop.Excel
         XlIndexer Range { get; }
         Range get_Range(object Cell1, object Cell2 = null);
         Range Intersect(Range Arg1, Range Arg2);
+        Range Rows { get; }
+        Range Columns { get; }
+        XlReferenceStyle ReferenceStyle { get; set; }
     }
 
     public class ApplicationClass : Application
@@ -56,11 +59,26 @@ namespace Microsoft.Office.Interop.Excel
 
         public Range get_Range(object Cell1, object Cell2 = null) => ((WorksheetClass)ActiveSheet).get_Range(Cell1, Cell2);
 
+        public Range Rows => ((WorksheetClass)ActiveSheet).Rows;
+
+        public Range Columns => ((WorksheetClass)ActiveSheet).Columns;
+
+        /// <summary>
+        /// How addresses are shown (A1 or R1C1); the host follows it.
+        /// </summary>
+        public XlReferenceStyle ReferenceStyle { get; set; } = XlReferenceStyle.xlA1;
+
+        /// <summary>
+        /// The clipboard: cells marked by Cut, a picture from CopyPicture.
+        /// </summary>
+        internal RangeClass CutRange;
+        internal System.Drawing.Image Picture;
+
         public Range Intersect(Range Arg1, Range Arg2)
         {
             var a = (RangeClass)Arg1;
             var b = (RangeClass)Arg2;
-            var areas = a.Areas.SelectMany(x => b.Areas.Select(y => x.Intersect(y))).Where(x => x.HasValue).Select(x => x.Value).ToList();
+            var areas = a.Blocks.SelectMany(x => b.Blocks.Select(y => x.Intersect(y))).Where(x => x.HasValue).Select(x => x.Value).ToList();
             return a.Sheet == b.Sheet && areas.Count > 0 ? new RangeClass(a.Sheet, areas) : null;
         }
     }
@@ -68,6 +86,7 @@ namespace Microsoft.Office.Interop.Excel
     public interface Window
     {
         int Hwnd { get; }
+        bool DisplayWorkbookTabs { get; set; }
     }
 
     public class WindowClass : Window
@@ -80,5 +99,14 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public int Hwnd => _app.Hwnd;
+
+        /// <summary>
+        /// Whether the sheet tabs of the active workbook are shown.
+        /// </summary>
+        public bool DisplayWorkbookTabs
+        {
+            get => ((WorkbookClass)_app.ActiveWorkbook).DisplayWorkbookTabs;
+            set => ((WorkbookClass)_app.ActiveWorkbook).DisplayWorkbookTabs = value;
+        }
     }
 }

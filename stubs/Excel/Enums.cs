@@ -14,4 +14,52 @@ namespace Microsoft.Office.Interop.Excel
         xlCellTypeFormulas = -4123,
         xlCellTypeVisible = 12,
     }
+
+    public enum XlInsertShiftDirection
+    {
+        xlShiftDown = -4121,
+        xlShiftToRight = -4161,
+    }
+
+    public enum XlDeleteShiftDirection
+    {
+        xlShiftToLeft = -4159,
+        xlShiftUp = -4162,
+    }
+
+    public enum XlLinkType
+    {
+        xlLinkTypeExcelLinks = 1,
+        xlLinkTypeOLELinks = 2,
+    }
+
+    public enum XlPictureAppearance
+    {
+        xlPrinter = 2,
+        xlScreen = 1,
+    }
+
+    public enum XlCopyPictureFormat
+    {
+        xlBitmap = 2,
+        xlPicture = -4147,
+    }
+
+    public enum XlPasteType
+    {
+        xlPasteAll = -4104,
+        xlPasteValues = -4163,
+    }
+
+    public enum XlPasteSpecialOperation
+    {
+        xlPasteSpecialOperationNone = -4142,
+    }
+
+    public enum XlSheetVisibility
+    {
+        xlSheetVisible = -1,
+        xlSheetHidden = 0,
+        xlSheetVeryHidden = 2,
+    }
 }

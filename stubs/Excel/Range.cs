@@ -29,6 +29,32 @@ namespace Microsoft.Office.Interop.Excel
         dynamic this[object RowIndex, object ColumnIndex = null] { get; set; }
         dynamic Select();
         Range SpecialCells(XlCellType Type, object Value = null);
+        Areas Areas { get; }
+        Range EntireRow { get; }
+        Range EntireColumn { get; }
+        XlIndexer Offset { get; }
+        XlIndexer Range { get; }
+        dynamic Hidden { get; set; }
+        dynamic FormulaLocal { get; set; }
+        dynamic FormulaR1C1 { get; set; }
+        dynamic ColumnWidth { get; set; }
+        Interior Interior { get; }
+        Font Font { get; }
+        dynamic Left { get; }
+        dynamic Top { get; }
+        dynamic Width { get; }
+        dynamic Height { get; }
+        dynamic CountLarge { get; }
+        Comment AddComment(object Text = null);
+        dynamic Delete(object Shift = null);
+        dynamic Insert(object Shift = null, object CopyOrigin = null);
+        dynamic Cut(object Destination = null);
+        dynamic Merge(object Across = null);
+        dynamic AutoFit();
+        dynamic ShowPrecedents(object Remove = null);
+        dynamic ShowDependents(object Remove = null);
+        dynamic CopyPicture(XlPictureAppearance Appearance = XlPictureAppearance.xlScreen, XlCopyPictureFormat Format = XlCopyPictureFormat.xlPicture);
+        dynamic PasteSpecial(XlPasteType Paste = XlPasteType.xlPasteAll, XlPasteSpecialOperation Operation = XlPasteSpecialOperation.xlPasteSpecialOperationNone, object SkipBlanks = null, object Transpose = null);
     }
 
     public class RangeClass : Range
@@ -39,19 +65,33 @@ namespace Microsoft.Office.Interop.Excel
         private static readonly int[] ErrorCodes = { 2000, 2007, 2015, 2023, 2029, 2036, 2042 };
 
         internal readonly WorksheetClass Sheet;
-        internal readonly List<Area> Areas;
         private readonly Kind _kind;
+
+        // ClosedXML ranges follow the cells when rows and columns are inserted or deleted, as
+        // Excel's Range objects do.
+        private readonly List<IXLRange> _ranges;
 
         internal RangeClass(WorksheetClass sheet, Area area) : this(sheet, new List<Area> { area })
         {
         }
 
-        internal RangeClass(WorksheetClass sheet, List<Area> areas, Kind kind = Kind.Cells)
+        internal RangeClass(WorksheetClass sheet, List<Area> areas) : this(sheet, areas.Select(a => sheet.XL.Range(a.R1, a.C1, a.R2, a.C2)).ToList(), Kind.Cells)
+        {
+        }
+
+        private RangeClass(WorksheetClass sheet, List<IXLRange> ranges, Kind kind)
         {
             Sheet = sheet;
-            Areas = areas;
+            _ranges = ranges;
             _kind = kind;
         }
+
+        /// <summary>
+        /// Where the areas are now; Excel's error once their cells have been deleted.
+        /// </summary>
+        internal List<Area> Blocks => _ranges.Select(r => r.RangeAddress.IsValid
+            ? new Area(r.RangeAddress.FirstAddress.RowNumber, r.RangeAddress.FirstAddress.ColumnNumber, r.RangeAddress.LastAddress.RowNumber, r.RangeAddress.LastAddress.ColumnNumber)
+            : throw new COMException("Объект был удален.", unchecked((int)0x800A01A8))).ToList();
 
         /// <summary>
         /// An A1 address, areas separated by commas; a sheet name before ! picks that sheet.
@@ -100,8 +140,38 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public dynamic Formula
         {
-            get => Block(c => c.HasFormula ? "=" + c.FormulaA1 : FormulaText(ReadCell(c, true)));
+            get => Block(c => Sheet.Workbook.LinkFormula(c) ?? (c.HasFormula ? "=" + c.FormulaA1 : FormulaText(ReadCell(c, true))));
             set => Write(value);
+        }
+
+        /// <summary>
+        /// The stand-in has no language of its own: the same as Formula.
+        /// </summary>
+        public dynamic FormulaLocal
+        {
+            get => Formula;
+            set => Formula = value;
+        }
+
+        public dynamic FormulaR1C1
+        {
+            get => Block(c => Sheet.Workbook.LinkFormula(c) ?? (c.HasFormula ? "=" + c.FormulaR1C1 : FormulaText(ReadCell(c, true))));
+            set
+            {
+                foreach (var (r, c) in Blocks.SelectMany(Points))
+                {
+                    var cell = Sheet.XL.Cell(r, c);
+                    if (value is string text && text.StartsWith("="))
+                    {
+                        Sheet.Workbook.DropLink(cell);
+                        cell.FormulaR1C1 = text;
+                    }
+                    else
+                    {
+                        WriteCell(cell, value);
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -112,7 +182,7 @@ namespace Microsoft.Office.Interop.Excel
             get
             {
                 var texts = new HashSet<string>();
-                foreach (var a in Areas)
+                foreach (var a in Blocks)
                 {
                     var used = Sheet.XL.Range(a.R1, a.C1, a.R2, a.C2).CellsUsed().ToList();
                     texts.UnionWith(used.Select(TextOf));
@@ -134,26 +204,26 @@ namespace Microsoft.Office.Interop.Excel
         {
             bool rows = XlIndexer.IsMissing(RowAbsolute) || (bool)RowAbsolute;
             bool columns = XlIndexer.IsMissing(ColumnAbsolute) || (bool)ColumnAbsolute;
-            string address = string.Join(",", Areas.Select(a => a.Address(rows, columns)));
+            string address = string.Join(",", Blocks.Select(a => a.Address(rows, columns)));
             return External is true ? $"'[{Sheet.Workbook.Name}]{Sheet.Name}'!{address}" : address;
         }
 
         public override string ToString() => get_Address();
 
-        public int Row => Areas[0].R1;
+        public int Row => Blocks[0].R1;
 
-        public int Column => Areas[0].C1;
+        public int Column => Blocks[0].C1;
 
-        public Range Rows => new RangeClass(Sheet, Areas, Kind.Rows);
+        public Range Rows => new RangeClass(Sheet, _ranges, Kind.Rows);
 
-        public Range Columns => new RangeClass(Sheet, Areas, Kind.Columns);
+        public Range Columns => new RangeClass(Sheet, _ranges, Kind.Columns);
 
-        public Range Cells => new RangeClass(Sheet, Areas);
+        public Range Cells => new RangeClass(Sheet, _ranges, Kind.Cells);
 
         /// <summary>
         /// Cells of all areas; rows or columns of the first area for Rows and Columns.
         /// </summary>
-        public int Count => _kind == Kind.Rows ? Areas[0].Rows : _kind == Kind.Columns ? Areas[0].Columns : (int)Areas.Sum(a => (long)a.Rows * a.Columns);
+        public int Count => _kind == Kind.Rows ? Blocks[0].Rows : _kind == Kind.Columns ? Blocks[0].Columns : (int)Blocks.Sum(a => (long)a.Rows * a.Columns);
 
         /// <summary>
         /// [row, column] from the first cell; [n] the n-th cell, row or column; [address] relative
@@ -167,7 +237,7 @@ namespace Microsoft.Office.Interop.Excel
 
         private RangeClass ItemAt(object row, object column)
         {
-            var a = Areas[0];
+            var a = Blocks[0];
             if (row is string address)
             {
                 return Relative(address);
@@ -193,8 +263,8 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         internal RangeClass Relative(string address)
         {
-            var a = Areas[0];
-            return new RangeClass(Sheet, Parse(Sheet, address).Areas.Select(p => new Area(
+            var a = Blocks[0];
+            return new RangeClass(Sheet, Parse(Sheet, address).Blocks.Select(p => new Area(
                 p.WholeColumns ? a.R1 : a.R1 + p.R1 - 1,
                 p.WholeRows ? a.C1 : a.C1 + p.C1 - 1,
                 p.WholeColumns ? a.R2 : a.R1 + p.R2 - 1,
@@ -213,7 +283,7 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Select()
         {
             Sheet.Activate();
-            Sheet.Selection = new RangeClass(Sheet, Areas);
+            Sheet.Selection = new RangeClass(Sheet, Blocks);
             Sheet.ActiveCell = Cell(Row, Column);
             return true;
         }
@@ -224,17 +294,17 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public Range SpecialCells(XlCellType Type, object Value = null)
         {
-            var bounds = ((RangeClass)Sheet.UsedRange).Areas[0];
-            var found = Areas.Select(a => a.Intersect(bounds)).Where(a => a.HasValue).SelectMany(a => Points(a.Value)).Distinct()
+            var bounds = ((RangeClass)Sheet.UsedRange).Blocks[0];
+            var found = Blocks.Select(a => a.Intersect(bounds)).Where(a => a.HasValue).SelectMany(a => Points(a.Value)).Distinct()
                 .Where(p =>
                 {
                     var cell = Sheet.XL.Cell(p.Row, p.Column);
                     switch (Type)
                     {
                         case XlCellType.xlCellTypeConstants:
-                            return !cell.HasFormula && !cell.IsEmpty();
+                            return !cell.HasFormula && !cell.IsEmpty() && Sheet.Workbook.LinkFormula(cell) == null;
                         case XlCellType.xlCellTypeFormulas:
-                            return cell.HasFormula;
+                            return cell.HasFormula || Sheet.Workbook.LinkFormula(cell) != null;
                         default:
                             return !Sheet.XL.Row(p.Row).IsHidden && !Sheet.XL.Column(p.Column).IsHidden;
                     }
@@ -247,13 +317,298 @@ namespace Microsoft.Office.Interop.Excel
             return new RangeClass(Sheet, found);
         }
 
+        internal IEnumerable<IXLRange> XLRanges => Blocks.Select(a => Sheet.XL.Range(a.R1, a.C1, a.R2, a.C2));
+
+        internal IXLCell FirstCell => Sheet.XL.Cell(Row, Column);
+
+        private ApplicationClass App => (ApplicationClass)Sheet.Application;
+
+        public Areas Areas => new AreasClass(this);
+
+        public Range EntireRow => new RangeClass(Sheet, Blocks.Select(a => new Area(a.R1, 1, a.R2, Area.MaxColumn)).ToList());
+
+        public Range EntireColumn => new RangeClass(Sheet, Blocks.Select(a => new Area(1, a.C1, Area.MaxRow, a.C2)).ToList());
+
+        public XlIndexer Offset => new XlIndexer(a =>
+        {
+            int rows = XlIndexer.IsMissing(a[0]) ? 0 : Convert.ToInt32(a[0]), columns = XlIndexer.IsMissing(a[1]) ? 0 : Convert.ToInt32(a[1]);
+            return new RangeClass(Sheet, Blocks.Select(b => Cell(b.R1 + rows, b.C1 + columns).Blocks[0].Union(Cell(b.R2 + rows, b.C2 + columns).Blocks[0])).ToList());
+        });
+
+        public XlIndexer Range => new XlIndexer(a => Relative((string)a[0]));
+
+        /// <summary>
+        /// True when all its rows (or all its columns) are hidden; set on whole rows or columns.
+        /// </summary>
+        public dynamic Hidden
+        {
+            get
+            {
+                var blocks = Blocks;
+                bool rows = !blocks.Any(a => a.WholeColumns) && blocks.All(a => Enumerable.Range(a.R1, a.Rows).All(r => Sheet.XL.Row(r).IsHidden));
+                bool columns = !blocks.Any(a => a.WholeRows) && blocks.All(a => Enumerable.Range(a.C1, a.Columns).All(c => Sheet.XL.Column(c).IsHidden));
+                return rows || columns;
+            }
+            set
+            {
+                foreach (var a in Blocks)
+                {
+                    if (a.WholeColumns)
+                    {
+                        var columns = Sheet.XL.Columns(a.C1, a.C2);
+                        if ((bool)value) columns.Hide(); else columns.Unhide();
+                    }
+                    else if (a.WholeRows)
+                    {
+                        var rows = Sheet.XL.Rows(a.R1, a.R2);
+                        if ((bool)value) rows.Hide(); else rows.Unhide();
+                    }
+                    else
+                    {
+                        throw XlError.Invalid();
+                    }
+                }
+            }
+        }
+
+        public dynamic ColumnWidth
+        {
+            get => Sheet.XL.Column(Column).Width;
+            set
+            {
+                foreach (var a in Blocks)
+                {
+                    Sheet.XL.Columns(a.C1, a.C2).Width = Convert.ToDouble(value);
+                }
+            }
+        }
+
+        public Interior Interior => new InteriorClass(this);
+
+        public Font Font => new FontClass(this);
+
+        /// <summary>
+        /// Position and size in points.
+        /// </summary>
+        public dynamic Left => Sheet.ColumnsWidth(1, Column - 1);
+
+        public dynamic Top => Sheet.RowsHeight(1, Row - 1);
+
+        public dynamic Width => Sheet.ColumnsWidth(Column, Blocks[0].C2);
+
+        public dynamic Height => Sheet.RowsHeight(Row, Blocks[0].R2);
+
+        public dynamic CountLarge => Blocks.Sum(a => (long)a.Rows * a.Columns);
+
+        /// <summary>
+        /// A note on the first cell, by the user; Excel's error if the cell has one.
+        /// </summary>
+        public Comment AddComment(object Text = null)
+        {
+            if (FirstCell.HasComment)
+            {
+                throw XlError.Invalid();
+            }
+            var comment = FirstCell.CreateComment();
+            comment.Author = Environment.UserName;
+            comment.AddText(Convert.ToString(Text));
+            return new CommentClass(Cell(Row, Column));
+        }
+
+        /// <summary>
+        /// Whole rows and columns are deleted; other cells shift up or left (by the range's shape
+        /// when Shift is left out).
+        /// </summary>
+        public dynamic Delete(object Shift = null)
+        {
+            foreach (var a in Blocks.OrderByDescending(b => b.R1).ThenByDescending(b => b.C1))
+            {
+                if (a.WholeRows)
+                {
+                    Sheet.XL.Rows(a.R1, a.R2).Delete();
+                }
+                else if (a.WholeColumns)
+                {
+                    Sheet.XL.Columns(a.C1, a.C2).Delete();
+                }
+                else
+                {
+                    bool up = XlIndexer.IsMissing(Shift) ? a.Columns >= a.Rows : (XlDeleteShiftDirection)Shift == XlDeleteShiftDirection.xlShiftUp;
+                    Sheet.XL.Range(a.R1, a.C1, a.R2, a.C2).Delete(up ? XLShiftDeletedCells.ShiftCellsUp : XLShiftDeletedCells.ShiftCellsLeft);
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Inserts blank cells here, or, after Cut, moves the cut rows or columns here.
+        /// </summary>
+        public dynamic Insert(object Shift = null, object CopyOrigin = null)
+        {
+            var a = Blocks[0];
+            var cut = App.CutRange;
+            App.CutRange = null;
+            if (cut != null)
+            {
+                MoveHere(cut);
+            }
+            else if (a.WholeRows)
+            {
+                Sheet.XL.Row(a.R1).InsertRowsAbove(a.Rows);
+            }
+            else if (a.WholeColumns)
+            {
+                Sheet.XL.Column(a.C1).InsertColumnsBefore(a.Columns);
+            }
+            else if (XlIndexer.IsMissing(Shift) ? a.Columns >= a.Rows : (XlInsertShiftDirection)Shift == XlInsertShiftDirection.xlShiftDown)
+            {
+                Sheet.XL.Range(a.R1, a.C1, a.R2, a.C2).InsertRowsAbove(a.Rows);
+            }
+            else
+            {
+                Sheet.XL.Range(a.R1, a.C1, a.R2, a.C2).InsertColumnsBefore(a.Columns);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Cut rows (or columns) go in before this range's first row (or column): room is made,
+        /// their cells are copied there and their old rows are deleted.
+        /// </summary>
+        private void MoveHere(RangeClass cut)
+        {
+            var from = cut.Blocks[0];
+            var used = ((RangeClass)cut.Sheet.UsedRange).Blocks[0];
+            if (from.WholeRows)
+            {
+                Sheet.XL.Row(Row).InsertRowsAbove(from.Rows);
+                from = cut.Blocks[0];
+                cut.Sheet.XL.Range(from.R1, 1, from.R2, used.C2).CopyTo(Sheet.XL.Cell(Row - from.Rows, 1));
+                cut.Sheet.XL.Rows(from.R1, from.R2).Delete();
+            }
+            else if (from.WholeColumns)
+            {
+                Sheet.XL.Column(Column).InsertColumnsBefore(from.Columns);
+                from = cut.Blocks[0];
+                cut.Sheet.XL.Range(1, from.C1, used.R2, from.C2).CopyTo(Sheet.XL.Cell(1, Column - from.Columns));
+                cut.Sheet.XL.Columns(from.C1, from.C2).Delete();
+            }
+            else
+            {
+                throw XlError.Invalid();
+            }
+        }
+
+        /// <summary>
+        /// Marks the range to be moved by the next Insert.
+        /// </summary>
+        public dynamic Cut(object Destination = null)
+        {
+            App.CutRange = this;
+            return true;
+        }
+
+        /// <summary>
+        /// Merges the block (each row apart when Across); as in Excel only the first cell's value stays.
+        /// </summary>
+        public dynamic Merge(object Across = null)
+        {
+            var a = Blocks[0];
+            var parts = Across is true ? Enumerable.Range(a.R1, a.Rows).Select(r => new Area(r, a.C1, r, a.C2)) : new[] { a };
+            foreach (var part in parts)
+            {
+                foreach (var (r, c) in Points(part).Skip(1))
+                {
+                    Sheet.XL.Cell(r, c).Clear(XLClearOptions.Contents);
+                }
+                Sheet.XL.Range(part.R1, part.C1, part.R2, part.C2).Merge();
+            }
+            return true;
+        }
+
+        public dynamic AutoFit()
+        {
+            foreach (var a in Blocks)
+            {
+                if (a.WholeColumns)
+                {
+                    Sheet.XL.Columns(a.C1, a.C2).AdjustToContents();
+                }
+                else
+                {
+                    Sheet.XL.Rows(a.R1, a.R2).AdjustToContents();
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Arrows to each formula cell of the range from the cells of its sheet that it refers to.
+        /// </summary>
+        public dynamic ShowPrecedents(object Remove = null)
+        {
+            foreach (RangeClass cell in Cells)
+            {
+                foreach (string from in Precedents(cell.FirstCell))
+                {
+                    Sheet.Arrows.Add((from, cell.get_Address(false, false)));
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Arrows from each cell of the range to the formulas of its sheet that refer to it.
+        /// </summary>
+        public dynamic ShowDependents(object Remove = null)
+        {
+            foreach (RangeClass cell in Cells)
+            {
+                foreach (var formula in Sheet.XL.CellsUsed(c => c.HasFormula))
+                {
+                    if (Precedents(formula).Any(p => App.Intersect(Parse(Sheet, p), cell) != null))
+                    {
+                        Sheet.Arrows.Add((cell.get_Address(false, false), formula.Address.ToString()));
+                    }
+                }
+            }
+            return true;
+        }
+
+        private static readonly System.Text.RegularExpressions.Regex Reference = new System.Text.RegularExpressions.Regex(
+            @"(?<![\w!\]'.])\$?[A-Z]{1,3}\$?\d+(?::\$?[A-Z]{1,3}\$?\d+)?(?![\w(!])");
+
+        /// <summary>
+        /// The addresses on its own sheet that a cell's formula refers to.
+        /// </summary>
+        private static IEnumerable<string> Precedents(IXLCell cell) =>
+            cell.HasFormula ? Reference.Matches(System.Text.RegularExpressions.Regex.Replace(cell.FormulaA1, "\"[^\"]*\"", "")).Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value.Replace("$", "")) : Enumerable.Empty<string>();
+
+        /// <summary>
+        /// The range's picture goes on the clipboard.
+        /// </summary>
+        public dynamic CopyPicture(XlPictureAppearance Appearance = XlPictureAppearance.xlScreen, XlCopyPictureFormat Format = XlCopyPictureFormat.xlPicture)
+        {
+            App.Picture = PictureShape.Of(this);
+            return true;
+        }
+
+        /// <summary>
+        /// The picture on the clipboard goes on the sheet at the range's first cell.
+        /// </summary>
+        public dynamic PasteSpecial(XlPasteType Paste = XlPasteType.xlPasteAll, XlPasteSpecialOperation Operation = XlPasteSpecialOperation.xlPasteSpecialOperationNone, object SkipBlanks = null, object Transpose = null)
+        {
+            Sheet.Paste(this);
+            return true;
+        }
+
         public IEnumerator GetEnumerator()
         {
             var items = _kind == Kind.Rows
-                ? Areas.SelectMany(a => Enumerable.Range(a.R1, a.Rows).Select(r => new RangeClass(Sheet, new Area(r, a.C1, r, a.C2))))
+                ? Blocks.SelectMany(a => Enumerable.Range(a.R1, a.Rows).Select(r => new RangeClass(Sheet, new Area(r, a.C1, r, a.C2))))
                 : _kind == Kind.Columns
-                    ? Areas.SelectMany(a => Enumerable.Range(a.C1, a.Columns).Select(c => new RangeClass(Sheet, new Area(a.R1, c, a.R2, c))))
-                    : Areas.SelectMany(Points).Select(p => Cell(p.Row, p.Column));
+                    ? Blocks.SelectMany(a => Enumerable.Range(a.C1, a.Columns).Select(c => new RangeClass(Sheet, new Area(a.R1, c, a.R2, c))))
+                    : Blocks.SelectMany(Points).Select(p => Cell(p.Row, p.Column));
             return items.GetEnumerator();
         }
 
@@ -262,7 +617,7 @@ namespace Microsoft.Office.Interop.Excel
 
         private object Block(Func<IXLCell, object> read)
         {
-            var a = Areas[0];
+            var a = Blocks[0];
             if (a.Rows == 1 && a.Columns == 1)
             {
                 return read(Sheet.XL.Cell(a.R1, a.C1));
@@ -283,7 +638,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             if (value is Array array && array.Rank == 2)
             {
-                var a = Areas[0];
+                var a = Blocks[0];
                 for (int i = 0; i < Math.Min(a.Rows, array.GetLength(0)); i++)
                 {
                     for (int j = 0; j < Math.Min(a.Columns, array.GetLength(1)); j++)
@@ -293,17 +648,24 @@ namespace Microsoft.Office.Interop.Excel
                 }
                 return;
             }
-            foreach (var (r, c) in Areas.SelectMany(Points))
+            foreach (var (r, c) in Blocks.SelectMany(Points))
             {
                 WriteCell(Sheet.XL.Cell(r, c), value);
             }
         }
 
         /// <summary>
-        /// As Excel takes an entry: "=..." is a formula, a number in text is a number, "" empties the cell.
+        /// As Excel takes an entry: "=..." is a formula, a number or date in text is a number or date,
+        /// "" empties the cell.
         /// </summary>
-        private static void WriteCell(IXLCell cell, object value)
+        private void WriteCell(IXLCell cell, object value)
         {
+            Sheet.Workbook.DropLink(cell);
+            if (value is string link && ExternalLinks.IsLink(link))
+            {
+                Sheet.Workbook.AddLink(cell, link);
+                return;
+            }
             switch (value)
             {
                 case null:
@@ -315,6 +677,9 @@ namespace Microsoft.Office.Interop.Excel
                     break;
                 case string s when double.TryParse(s, NumberStyles.Float, CultureInfo.CurrentCulture, out double number) && !double.IsNaN(number) && !double.IsInfinity(number):
                     cell.Value = number;
+                    break;
+                case string s when DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.None, out var date):
+                    cell.Value = date;
                     break;
                 case string s:
                     cell.Value = s;
@@ -335,7 +700,7 @@ namespace Microsoft.Office.Interop.Excel
         /// Null for an empty cell, double, string, bool, DateTime (a serial number for Value2), or
         /// Excel's Int32 error code.
         /// </summary>
-        private static object ReadCell(IXLCell cell, bool value2)
+        internal static object ReadCell(IXLCell cell, bool value2)
         {
             XLCellValue v;
             try

@@ -50,7 +50,19 @@ namespace Microsoft.Office.Interop.Excel
         {
             string path = Path.GetFullPath(Filename);
             var open = List.FirstOrDefault(w => w.FullName == path);
-            return open ?? Activate(new WorkbookClass(_app, new XLWorkbook(path), path));
+            if (open != null)
+            {
+                return open;
+            }
+            var workbook = new WorkbookClass(_app, new XLWorkbook(path), path);
+            ChartObjectClass.Read(workbook, path);
+            Activate(workbook);
+            // Values taken from this workbook by the others' links are brought up to date.
+            foreach (var other in List)
+            {
+                other.RefreshLinks();
+            }
+            return workbook;
         }
 
         private Workbook Activate(WorkbookClass workbook)
@@ -72,6 +84,8 @@ namespace Microsoft.Office.Interop.Excel
         Sheets Sheets { get; }
         dynamic ActiveSheet { get; }
         dynamic BuiltinDocumentProperties { get; }
+        dynamic LinkSources(object Type = null);
+        void BreakLink(string Name, XlLinkType Type);
         void Save();
         void SaveAs(object Filename);
         void Close(object SaveChanges = null);
@@ -122,6 +136,70 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public dynamic BuiltinDocumentProperties => new DocumentPropertiesClass(XL);
+
+        internal bool DisplayWorkbookTabs = true;
+
+        /// <summary>
+        /// Formulas that refer to other workbooks, which ClosedXML can't hold: the stand-in keeps
+        /// each with its cell (a range, so it follows inserted rows) and writes its value in the cell.
+        /// </summary>
+        private readonly List<(IXLRange Cell, string Formula)> _links = new List<(IXLRange, string)>();
+
+        private int LinkAt(IXLCell cell) => _links.FindIndex(l => l.Cell.RangeAddress.IsValid && l.Cell.Worksheet == cell.Worksheet
+            && l.Cell.RangeAddress.FirstAddress.RowNumber == cell.Address.RowNumber && l.Cell.RangeAddress.FirstAddress.ColumnNumber == cell.Address.ColumnNumber);
+
+        internal string LinkFormula(IXLCell cell)
+        {
+            int i = LinkAt(cell);
+            return i < 0 ? null : _links[i].Formula;
+        }
+
+        internal void DropLink(IXLCell cell)
+        {
+            int i = LinkAt(cell);
+            if (i >= 0)
+            {
+                _links.RemoveAt(i);
+            }
+        }
+
+        internal void AddLink(IXLCell cell, string formula)
+        {
+            _links.Add((cell.Worksheet.Range(cell.Address, cell.Address), formula));
+            cell.Value = ExternalLinks.Evaluate(_app, cell.Worksheet, formula);
+        }
+
+        internal void RefreshLinks()
+        {
+            foreach (var link in _links.Where(l => l.Cell.RangeAddress.IsValid))
+            {
+                link.Cell.FirstCell().Value = ExternalLinks.Evaluate(_app, link.Cell.Worksheet, link.Formula);
+            }
+        }
+
+        /// <summary>
+        /// The workbooks the formulas refer to, as Excel gives them: a 1-based array, or null.
+        /// </summary>
+        public dynamic LinkSources(object Type = null)
+        {
+            var sources = _links.Where(l => l.Cell.RangeAddress.IsValid).SelectMany(l => ExternalLinks.Sources(_app, l.Formula)).Distinct().ToList();
+            if (sources.Count == 0)
+            {
+                return null;
+            }
+            var array = Array.CreateInstance(typeof(object), new[] { sources.Count }, new[] { 1 });
+            for (int i = 0; i < sources.Count; i++)
+            {
+                array.SetValue(sources[i], i + 1);
+            }
+            return array;
+        }
+
+        /// <summary>
+        /// The formulas that refer to the workbook become their values.
+        /// </summary>
+        public void BreakLink(string Name, XlLinkType Type) =>
+            _links.RemoveAll(l => ExternalLinks.Sources(_app, l.Formula).Contains(Name));
 
         internal IEnumerable<WorksheetClass> SheetList => XL.Worksheets.OrderBy(w => w.Position).Select(Wrap);
 

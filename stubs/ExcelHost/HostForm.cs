@@ -343,7 +343,7 @@ namespace ExcelHost
             _nameBox.Text = _selection;
             _syncing = true;
             _grid.ClearSelection();
-            foreach (RangeClass cell in selection.Areas.Select(a => (RangeClass)_shown.get_Range(
+            foreach (RangeClass cell in selection.Blocks.Select(a => (RangeClass)_shown.get_Range(
                 _shown.Cells[a.R1, a.C1], _shown.Cells[Math.Min(a.R2, _grid.RowCount), Math.Min(a.C2, _grid.ColumnCount)])).SelectMany(r => r.Cast<RangeClass>()))
             {
                 if (cell.Row <= _grid.RowCount && cell.Column <= _grid.ColumnCount && _grid.Rows[cell.Row - 1].Visible && _grid.Columns[cell.Column - 1].Visible)

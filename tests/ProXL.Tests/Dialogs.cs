@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -9,8 +10,8 @@ using Timer = System.Windows.Forms.Timer;
 namespace ProXL.Tests
 {
     /// <summary>
-    /// Answers the message boxes an action shows, as a user would, and keeps their texts; keeps the
-    /// window messages flowing until the condition holds, so async handlers can finish.
+    /// Answers the message boxes an action shows, as a user would, and keeps their texts; runs the
+    /// continuations of async handlers on this thread until the condition holds.
     /// </summary>
     internal static class Dialogs
     {
@@ -27,7 +28,8 @@ namespace ProXL.Tests
                 }
             };
             var context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var pump = new Pump();
+            SynchronizationContext.SetSynchronizationContext(pump);
             timer.Start();
             try
             {
@@ -36,6 +38,10 @@ namespace ProXL.Tests
                 while (until != null && !until(texts) && DateTime.Now < end)
                 {
                     Application.DoEvents();
+                    while (pump.Queue.TryTake(out var post))
+                    {
+                        post.Callback(post.State);
+                    }
                     Thread.Sleep(10);
                 }
             }
@@ -45,6 +51,17 @@ namespace ProXL.Tests
                 SynchronizationContext.SetSynchronizationContext(context);
             }
             return texts;
+        }
+
+        /// <summary>
+        /// Keeps what async code posts back to this thread (WinForms' own context posts through one
+        /// control for all threads under Mono).
+        /// </summary>
+        private sealed class Pump : SynchronizationContext
+        {
+            internal readonly BlockingCollection<(SendOrPostCallback Callback, object State)> Queue = new BlockingCollection<(SendOrPostCallback, object)>();
+
+            public override void Post(SendOrPostCallback d, object state) => Queue.Add((d, state));
         }
     }
 }

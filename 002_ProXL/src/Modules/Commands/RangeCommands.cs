@@ -210,13 +210,14 @@ namespace ProXL.Modules.Commands
 
       // Drops the delimiter left after the last cell.
       result = result.Substring(0, result.Length - delimiter.Length);
-      range.Merge(result);
+      range.Merge();
+      range.Cells[1, 1].Value = result;
     }
 
     public static void UnlinkRange(Range range)
     {
       Workbook workbook = range.Worksheet.Parent as Workbook;
-      var links = (object[])workbook.LinkSources(XlLinkType.xlLinkTypeExcelLinks);
+      var links = (Array)workbook.LinkSources(XlLinkType.xlLinkTypeExcelLinks);
       // No external workbook links means there is nothing to unlink.
       if (links is null)
       {
@@ -253,7 +254,7 @@ namespace ProXL.Modules.Commands
       range.CopyPicture(XlPictureAppearance.xlScreen, XlCopyPictureFormat.xlPicture);
       try
       {
-        range.Offset[false, 1].PasteSpecial(XlPasteType.xlPasteAll, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
+        range.Offset[0, range.Columns.Count].PasteSpecial(XlPasteType.xlPasteAll, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
       }
       catch { }
     }
@@ -281,9 +282,15 @@ namespace ProXL.Modules.Commands
           var rowStart = row + 1;
           // Row numbers here are relative to range, because the address is resolved through
           // range.Range.
-          range.Range[$"{rowStart}:{rowEnd}"].Delete();
+          range.Range[$"{rowStart}:{rowEnd}"].EntireRow.Delete();
           rowEnd = 0;
         }
+      }
+
+      // A run that reaches the range's first row has no visible row above it.
+      if (rowEnd is not 0)
+      {
+        range.Range[$"1:{rowEnd}"].EntireRow.Delete();
       }
     }
 

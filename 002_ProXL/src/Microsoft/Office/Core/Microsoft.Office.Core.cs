@@ -215,4 +215,17 @@ public enum RibbonControlSize
     
     RibbonControlSizeLarge = 1,
 }
+
+[global::System.Runtime.InteropServices.TypeIdentifierAttribute("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoShapeType")]
+public enum MsoShapeType
+{
+    /// <summary>
+    /// Only the kinds the add-in tells apart are declared; the values are Office's.
+    /// </summary>
+    msoChart = 3,
+    
+    msoComment = 4,
+    
+    msoPicture = 13,
+}
 }

@@ -1,0 +1,294 @@
+// Part of the Excel stand-in (Microsoft.Office.Interop.Excel): shapes, charts and the clipboard's
+// pictures. Pictures are ClosedXML's. Charts ClosedXML doesn't keep, so the stand-in reads where
+// they stand when a file is opened and keeps them itself; it draws no chart: a copied chart or range
+// becomes a plain picture of its size (a range's with its texts).
+namespace Microsoft.Office.Interop.Excel
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Drawing.Imaging;
+    using System.IO;
+    using System.Linq;
+    using ClosedXML.Excel;
+    using ClosedXML.Excel.Drawings;
+    using DocumentFormat.OpenXml.Packaging;
+    using Microsoft.Office.Core;
+    using Xdr = DocumentFormat.OpenXml.Drawing.Spreadsheet;
+
+    public interface Shape
+    {
+        string Name { get; }
+        MsoShapeType Type { get; }
+        string AlternativeText { get; }
+        Range TopLeftCell { get; }
+        float Left { get; set; }
+        float Top { get; set; }
+        float Width { get; set; }
+        float Height { get; set; }
+        void ScaleWidth(float Factor, MsoTriState RelativeToOriginalSize, object Scale = null);
+        void ScaleHeight(float Factor, MsoTriState RelativeToOriginalSize, object Scale = null);
+        void Delete();
+    }
+
+    public class ShapeClass : Shape
+    {
+        public virtual string Name => null;
+
+        public virtual MsoShapeType Type => MsoShapeType.msoComment;
+
+        public virtual string AlternativeText => "";
+
+        public virtual Range TopLeftCell => null;
+
+        public virtual float Left { get; set; }
+
+        public virtual float Top { get; set; }
+
+        public virtual float Width { get; set; }
+
+        public virtual float Height { get; set; }
+
+        public virtual void ScaleWidth(float Factor, MsoTriState RelativeToOriginalSize, object Scale = null) => throw XlError.Invalid();
+
+        public virtual void ScaleHeight(float Factor, MsoTriState RelativeToOriginalSize, object Scale = null) => throw XlError.Invalid();
+
+        public virtual void Delete() => throw XlError.Invalid();
+    }
+
+    /// <summary>
+    /// A picture of the sheet, in points as Excel measures (ClosedXML counts pixels: 1 px = 0.75 pt).
+    /// Its proportions stay when one side is set.
+    /// </summary>
+    public class PictureShape : ShapeClass
+    {
+        private readonly WorksheetClass _sheet;
+        private readonly IXLPicture _picture;
+
+        internal PictureShape(WorksheetClass sheet, IXLPicture picture)
+        {
+            _sheet = sheet;
+            _picture = picture;
+        }
+
+        public override string Name => _picture.Name;
+
+        public override MsoShapeType Type => MsoShapeType.msoPicture;
+
+        public override Range TopLeftCell => new RangeClass(_sheet, new Area(_picture.TopLeftCell.Address.RowNumber, _picture.TopLeftCell.Address.ColumnNumber, _picture.TopLeftCell.Address.RowNumber, _picture.TopLeftCell.Address.ColumnNumber));
+
+        private Point Offset => _picture.GetOffset(XLMarkerPosition.TopLeft);
+
+        public override float Left
+        {
+            get => (float)(_sheet.ColumnsWidth(1, _picture.TopLeftCell.Address.ColumnNumber - 1) + Offset.X * 0.75);
+            set => MoveTo(value, Top);
+        }
+
+        public override float Top
+        {
+            get => (float)(_sheet.RowsHeight(1, _picture.TopLeftCell.Address.RowNumber - 1) + Offset.Y * 0.75);
+            set => MoveTo(Left, value);
+        }
+
+        public override float Width
+        {
+            get => _picture.Width * 0.75f;
+            set => Resize(value / 0.75 / _picture.Width);
+        }
+
+        public override float Height
+        {
+            get => _picture.Height * 0.75f;
+            set => Resize(value / 0.75 / _picture.Height);
+        }
+
+        private void Resize(double factor)
+        {
+            _picture.Width = (int)Math.Round(_picture.Width * factor);
+            _picture.Height = (int)Math.Round(_picture.Height * factor);
+        }
+
+        /// <summary>
+        /// To a point of the sheet: the cell it falls in and the offset within it.
+        /// </summary>
+        private void MoveTo(double left, double top)
+        {
+            int column = 1, row = 1;
+            while (_sheet.ColumnsWidth(1, column) <= left && column < Area.MaxColumn)
+            {
+                column++;
+            }
+            while (_sheet.RowsHeight(1, row) <= top && row < Area.MaxRow)
+            {
+                row++;
+            }
+            _picture.MoveTo(_sheet.XL.Cell(row, column), (int)Math.Round((left - _sheet.ColumnsWidth(1, column - 1)) / 0.75), (int)Math.Round((top - _sheet.RowsHeight(1, row - 1)) / 0.75));
+        }
+
+        public override void ScaleWidth(float Factor, MsoTriState RelativeToOriginalSize, object Scale = null) => _picture.ScaleWidth(Factor, RelativeToOriginalSize == MsoTriState.msoTrue);
+
+        public override void ScaleHeight(float Factor, MsoTriState RelativeToOriginalSize, object Scale = null) => _picture.ScaleHeight(Factor, RelativeToOriginalSize == MsoTriState.msoTrue);
+
+        public override void Delete() => _picture.Delete();
+
+        /// <summary>
+        /// Puts an image on the sheet with its top-left corner on the cell.
+        /// </summary>
+        internal static void Paste(WorksheetClass sheet, Image image, IXLCell cell)
+        {
+            var stream = new MemoryStream();
+            image.Save(stream, ImageFormat.Png);
+            stream.Position = 0;
+            var picture = sheet.XL.AddPicture(stream, XLPictureFormat.Png);
+            picture.MoveTo(cell);
+        }
+
+        /// <summary>
+        /// The range as a picture: its grid and the texts of its cells.
+        /// </summary>
+        internal static Image Of(RangeClass range)
+        {
+            var a = range.Blocks[0];
+            var image = new Bitmap(Math.Max(1, Math.Min(4000, (int)((double)range.Width / 0.75))), Math.Max(1, Math.Min(4000, (int)((double)range.Height / 0.75))));
+            using (var g = Graphics.FromImage(image))
+            using (var font = new System.Drawing.Font(FontFamily.GenericSansSerif, 8))
+            {
+                g.Clear(System.Drawing.Color.White);
+                for (int r = a.R1; r <= Math.Min(a.R2, a.R1 + 200); r++)
+                {
+                    for (int c = a.C1; c <= Math.Min(a.C2, a.C1 + 100); c++)
+                    {
+                        var cell = new RectangleF((float)(range.Sheet.ColumnsWidth(a.C1, c - 1) / 0.75), (float)(range.Sheet.RowsHeight(a.R1, r - 1) / 0.75),
+                            (float)(range.Sheet.ColumnsWidth(c, c) / 0.75), (float)(range.Sheet.RowsHeight(r, r) / 0.75));
+                        g.DrawRectangle(Pens.LightGray, cell.X, cell.Y, cell.Width, cell.Height);
+                        g.DrawString(range.Sheet.XL.Cell(r, c).GetFormattedString(), font, Brushes.Black, cell);
+                    }
+                }
+            }
+            return image;
+        }
+    }
+
+    public interface Shapes : IEnumerable
+    {
+        int Count { get; }
+    }
+
+    /// <summary>
+    /// The sheet's pictures and charts.
+    /// </summary>
+    public class ShapesClass : Shapes
+    {
+        private readonly WorksheetClass _sheet;
+
+        internal ShapesClass(WorksheetClass sheet)
+        {
+            _sheet = sheet;
+        }
+
+        private List<Shape> List => _sheet.XL.Pictures.Select(p => (Shape)new PictureShape(_sheet, p)).Concat(_sheet.Charts).ToList();
+
+        public int Count => List.Count;
+
+        public IEnumerator GetEnumerator() => List.GetEnumerator();
+    }
+
+    public interface ChartObjects : IEnumerable
+    {
+        int Count { get; }
+    }
+
+    public class ChartObjectsClass : ChartObjects
+    {
+        private readonly WorksheetClass _sheet;
+
+        internal ChartObjectsClass(WorksheetClass sheet)
+        {
+            _sheet = sheet;
+        }
+
+        public int Count => _sheet.Charts.Count;
+
+        public IEnumerator GetEnumerator() => _sheet.Charts.ToList().GetEnumerator();
+    }
+
+    public interface ChartObject
+    {
+        string Name { get; }
+        Range TopLeftCell { get; }
+        dynamic CopyPicture(XlPictureAppearance Appearance = XlPictureAppearance.xlScreen, XlCopyPictureFormat Format = XlCopyPictureFormat.xlPicture);
+        dynamic Delete();
+    }
+
+    /// <summary>
+    /// A chart as the stand-in keeps it: its name, the cell it starts on and its size.
+    /// </summary>
+    public class ChartObjectClass : ShapeClass, ChartObject
+    {
+        private readonly WorksheetClass _sheet;
+        private readonly IXLRange _topLeft;
+        private readonly string _name;
+
+        internal ChartObjectClass(WorksheetClass sheet, string name, int row, int column, float width, float height)
+        {
+            _sheet = sheet;
+            _name = name;
+            _topLeft = sheet.XL.Range(row, column, row, column);
+            Width = width;
+            Height = height;
+        }
+
+        public override string Name => _name;
+
+        public override MsoShapeType Type => MsoShapeType.msoChart;
+
+        public override Range TopLeftCell => new RangeClass(_sheet, new Area(_topLeft.RangeAddress.FirstAddress.RowNumber, _topLeft.RangeAddress.FirstAddress.ColumnNumber, _topLeft.RangeAddress.FirstAddress.RowNumber, _topLeft.RangeAddress.FirstAddress.ColumnNumber));
+
+        public dynamic CopyPicture(XlPictureAppearance Appearance = XlPictureAppearance.xlScreen, XlCopyPictureFormat Format = XlCopyPictureFormat.xlPicture)
+        {
+            var image = new Bitmap(Math.Max(1, (int)(Width / 0.75)), Math.Max(1, (int)(Height / 0.75)));
+            using (var g = Graphics.FromImage(image))
+            {
+                g.Clear(System.Drawing.Color.White);
+                g.DrawRectangle(Pens.Gray, 0, 0, image.Width - 1, image.Height - 1);
+                g.DrawString(_name, SystemFonts.DefaultFont, Brushes.Black, 4, 4);
+            }
+            ((ApplicationClass)_sheet.Application).Picture = image;
+            return true;
+        }
+
+        dynamic ChartObject.Delete()
+        {
+            Delete();
+            return true;
+        }
+
+        public override void Delete() => _sheet.Charts.Remove(this);
+
+        /// <summary>
+        /// The charts of each sheet of an .xlsx file, from its drawings.
+        /// </summary>
+        internal static void Read(WorkbookClass workbook, string path)
+        {
+            using (var document = SpreadsheetDocument.Open(path, false))
+            {
+                var part = document.WorkbookPart;
+                foreach (var sheet in part.Workbook.Descendants<DocumentFormat.OpenXml.Spreadsheet.Sheet>())
+                {
+                    var anchors = (part.GetPartById(sheet.Id) as WorksheetPart)?.DrawingsPart?.WorksheetDrawing?.Elements<Xdr.TwoCellAnchor>()
+                        .Where(a => a.Descendants<DocumentFormat.OpenXml.Drawing.Charts.ChartReference>().Any());
+                    var target = workbook.SheetList.First(s => s.Name == sheet.Name);
+                    foreach (var anchor in anchors ?? Enumerable.Empty<Xdr.TwoCellAnchor>())
+                    {
+                        int c1 = int.Parse(anchor.FromMarker.ColumnId.Text) + 1, r1 = int.Parse(anchor.FromMarker.RowId.Text) + 1;
+                        int c2 = int.Parse(anchor.ToMarker.ColumnId.Text) + 1, r2 = int.Parse(anchor.ToMarker.RowId.Text) + 1;
+                        string name = anchor.Descendants<Xdr.NonVisualDrawingProperties>().FirstOrDefault()?.Name ?? "Диаграмма";
+                        target.Charts.Add(new ChartObjectClass(target, name, r1, c1, (float)target.ColumnsWidth(c1, c2 - 1), (float)target.RowsHeight(r1, r2 - 1)));
+                    }
+                }
+            }
+        }
+    }
+}

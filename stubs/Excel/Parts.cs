@@ -1,0 +1,231 @@
+// Part of the Excel stand-in (Microsoft.Office.Interop.Excel): the small objects a Range or a
+// Worksheet hands out (Areas, Interior, Font, Comment, Hyperlinks, Tab), over ClosedXML.
+namespace Microsoft.Office.Interop.Excel
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Linq;
+    using ClosedXML.Excel;
+
+    public interface Areas : IEnumerable
+    {
+        int Count { get; }
+        Range this[int Index] { get; }
+    }
+
+    public class AreasClass : Areas
+    {
+        private readonly RangeClass _range;
+
+        internal AreasClass(RangeClass range)
+        {
+            _range = range;
+        }
+
+        public int Count => _range.Blocks.Count;
+
+        public Range this[int Index] => new RangeClass(_range.Sheet, _range.Blocks[Index - 1]);
+
+        public IEnumerator GetEnumerator() => _range.Blocks.Select(a => new RangeClass(_range.Sheet, a)).GetEnumerator();
+    }
+
+    /// <summary>
+    /// Colours are Excel's: red + green * 256 + blue * 65536.
+    /// </summary>
+    internal static class XlColor
+    {
+        internal static XLColor From(object color)
+        {
+            int bgr = Convert.ToInt32(color);
+            return ClosedXML.Excel.XLColor.FromArgb(bgr & 0xFF, (bgr >> 8) & 0xFF, (bgr >> 16) & 0xFF);
+        }
+
+        internal static double To(XLColor color, double none)
+        {
+            if (color.ColorType != XLColorType.Color)
+            {
+                return none;
+            }
+            var c = color.Color;
+            return c.R + c.G * 256 + c.B * 65536;
+        }
+    }
+
+    public interface Interior
+    {
+        dynamic Color { get; set; }
+    }
+
+    public class InteriorClass : Interior
+    {
+        private readonly RangeClass _range;
+
+        internal InteriorClass(RangeClass range)
+        {
+            _range = range;
+        }
+
+        /// <summary>
+        /// The fill of the first cell (white when none); setting it fills every cell.
+        /// </summary>
+        public dynamic Color
+        {
+            get => XlColor.To(_range.FirstCell.Style.Fill.BackgroundColor, 16777215);
+            set
+            {
+                foreach (var r in _range.XLRanges)
+                {
+                    r.Style.Fill.BackgroundColor = XlColor.From(value);
+                }
+            }
+        }
+    }
+
+    public interface Font
+    {
+        dynamic Bold { get; set; }
+        dynamic Color { get; set; }
+        dynamic Size { get; set; }
+    }
+
+    public class FontClass : Font
+    {
+        private readonly RangeClass _range;
+
+        internal FontClass(RangeClass range)
+        {
+            _range = range;
+        }
+
+        private IXLFont First => _range.FirstCell.Style.Font;
+
+        public dynamic Bold
+        {
+            get => First.Bold;
+            set => Set(f => f.Bold = (bool)value);
+        }
+
+        public dynamic Color
+        {
+            get => XlColor.To(First.FontColor, 0);
+            set => Set(f => f.FontColor = XlColor.From(value));
+        }
+
+        public dynamic Size
+        {
+            get => First.FontSize;
+            set => Set(f => f.FontSize = Convert.ToDouble(value));
+        }
+
+        private void Set(Action<IXLFont> set)
+        {
+            foreach (var r in _range.XLRanges)
+            {
+                set(r.Style.Font);
+            }
+        }
+    }
+
+    public interface Comment
+    {
+        dynamic Parent { get; }
+        string Author { get; }
+        Shape Shape { get; }
+    }
+
+    public class CommentClass : Comment
+    {
+        private readonly RangeClass _cell;
+
+        internal CommentClass(RangeClass cell)
+        {
+            _cell = cell;
+        }
+
+        public dynamic Parent => _cell;
+
+        public string Author => _cell.FirstCell.GetComment().Author;
+
+        /// <summary>
+        /// The note's shape; its AlternativeText is the note's text.
+        /// </summary>
+        public Shape Shape => new CommentShape(_cell.FirstCell.GetComment().Text);
+
+        private class CommentShape : ShapeClass
+        {
+            private readonly string _text;
+
+            internal CommentShape(string text)
+            {
+                _text = text;
+            }
+
+            public override string AlternativeText => _text;
+        }
+    }
+
+    public interface Comments : IEnumerable
+    {
+        int Count { get; }
+    }
+
+    /// <summary>
+    /// The notes of a sheet, row by row.
+    /// </summary>
+    public class CommentsClass : Comments
+    {
+        private readonly WorksheetClass _sheet;
+
+        internal CommentsClass(WorksheetClass sheet)
+        {
+            _sheet = sheet;
+        }
+
+        private List<Comment> List => _sheet.XL.CellsUsed(XLCellsUsedOptions.Comments).Where(c => c.HasComment)
+            .OrderBy(c => c.Address.RowNumber).ThenBy(c => c.Address.ColumnNumber)
+            .Select(c => (Comment)new CommentClass(new RangeClass(_sheet, new Area(c.Address.RowNumber, c.Address.ColumnNumber, c.Address.RowNumber, c.Address.ColumnNumber)))).ToList();
+
+        public int Count => List.Count;
+
+        public IEnumerator GetEnumerator() => List.GetEnumerator();
+    }
+
+    public interface Hyperlinks
+    {
+        dynamic Add(object Anchor, string Address, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null);
+    }
+
+    public class HyperlinksClass : Hyperlinks
+    {
+        /// <summary>
+        /// A link from the anchor cell to an address, or to a place in the workbook (SubAddress).
+        /// </summary>
+        public dynamic Add(object Anchor, string Address, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null)
+        {
+            var cell = ((RangeClass)Anchor).FirstCell;
+            cell.SetHyperlink(string.IsNullOrEmpty(Address) ? new XLHyperlink((string)SubAddress) : new XLHyperlink(Address));
+            return null;
+        }
+    }
+
+    public interface Tab
+    {
+        dynamic Color { get; }
+    }
+
+    public class TabClass : Tab
+    {
+        private readonly IXLWorksheet _sheet;
+
+        internal TabClass(IXLWorksheet sheet)
+        {
+            _sheet = sheet;
+        }
+
+        /// <summary>
+        /// The tab's colour, or False for a tab without one, as Excel gives it.
+        /// </summary>
+        public dynamic Color => _sheet.TabColor.HasValue && _sheet.TabColor.ColorType == XLColorType.Color ? XlColor.To(_sheet.TabColor, 0) : (object)false;
+    }
+}
