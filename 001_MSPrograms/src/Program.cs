@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using MS.DataFlexWrapper;
+using MS.Functions;
 using MS.Programs.Properties;
 
 namespace MS.Programs
@@ -102,7 +102,7 @@ namespace MS.Programs
             string list = string.Join("\n\n", newVersions.Select(v => $"{v.Name} {v.Text} от {v.Date:dd.MM.yyyy}\n{v.Description}"));
             if (MessageBox.Show($"Доступны новые версии:\n\n{list}\n\nОткрыть страницу загрузки версии {newVersions[0].Text}?", "Проверка обновлений", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                Process.Start(newVersions[0].Link);
+                ShellFunctions.Open(newVersions[0].Link);
             }
         }
 

@@ -274,19 +274,49 @@ namespace Microsoft.Office.Interop.Excel
         {
             using (var document = SpreadsheetDocument.Open(path, false))
             {
-                var part = document.WorkbookPart;
-                foreach (var sheet in part.Workbook.Descendants<DocumentFormat.OpenXml.Spreadsheet.Sheet>())
+                foreach (var (sheet, _, anchors) in Anchors(document))
                 {
-                    var anchors = (part.GetPartById(sheet.Id) as WorksheetPart)?.DrawingsPart?.WorksheetDrawing?.Elements<Xdr.TwoCellAnchor>()
-                        .Where(a => a.Descendants<DocumentFormat.OpenXml.Drawing.Charts.ChartReference>().Any());
-                    var target = workbook.SheetList.First(s => s.Name == sheet.Name);
-                    foreach (var anchor in anchors ?? Enumerable.Empty<Xdr.TwoCellAnchor>())
+                    var target = workbook.SheetList.First(s => s.Name == sheet);
+                    foreach (var anchor in anchors)
                     {
                         int c1 = int.Parse(anchor.FromMarker.ColumnId.Text) + 1, r1 = int.Parse(anchor.FromMarker.RowId.Text) + 1;
                         int c2 = int.Parse(anchor.ToMarker.ColumnId.Text) + 1, r2 = int.Parse(anchor.ToMarker.RowId.Text) + 1;
-                        string name = anchor.Descendants<Xdr.NonVisualDrawingProperties>().FirstOrDefault()?.Name ?? "Диаграмма";
-                        target.Charts.Add(new ChartObjectClass(target, name, r1, c1, (float)target.ColumnsWidth(c1, c2 - 1), (float)target.RowsHeight(r1, r2 - 1)));
+                        target.Charts.Add(new ChartObjectClass(target, NameOf(anchor), r1, c1, (float)target.ColumnsWidth(c1, c2 - 1), (float)target.RowsHeight(r1, r2 - 1)));
                     }
+                }
+            }
+        }
+
+        /// <summary>
+        /// ClosedXML writes back the charts it read: those deleted since are taken out of the file.
+        /// </summary>
+        internal static void Write(WorkbookClass workbook, string path)
+        {
+            using (var document = SpreadsheetDocument.Open(path, true))
+            {
+                foreach (var (sheet, drawing, anchors) in Anchors(document))
+                {
+                    var kept = workbook.SheetList.FirstOrDefault(s => s.Name == sheet)?.Charts.Select(c => c.Name).ToList();
+                    foreach (var anchor in anchors.Where(a => kept == null || !kept.Contains(NameOf(a))))
+                    {
+                        anchor.Remove();
+                    }
+                    drawing.Save();
+                }
+            }
+        }
+
+        private static string NameOf(Xdr.TwoCellAnchor anchor) => anchor.Descendants<Xdr.NonVisualDrawingProperties>().FirstOrDefault()?.Name ?? "Диаграмма";
+
+        private static IEnumerable<(string Sheet, Xdr.WorksheetDrawing Drawing, List<Xdr.TwoCellAnchor> Charts)> Anchors(SpreadsheetDocument document)
+        {
+            var part = document.WorkbookPart;
+            foreach (var sheet in part.Workbook.Descendants<DocumentFormat.OpenXml.Spreadsheet.Sheet>())
+            {
+                var drawing = (part.GetPartById(sheet.Id) as WorksheetPart)?.DrawingsPart?.WorksheetDrawing;
+                if (drawing != null)
+                {
+                    yield return (sheet.Name, drawing, drawing.Elements<Xdr.TwoCellAnchor>().Where(a => a.Descendants<DocumentFormat.OpenXml.Drawing.Charts.ChartReference>().Any()).ToList());
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace Microsoft.Office.Interop.Excel
                         : value is bool b ? (b ? "TRUE" : "FALSE")
                         : Convert.ToString(value ?? 0, CultureInfo.InvariantCulture);
                 });
-                return XLCellValue.FromObject(sheet.Evaluate(expression));
+                return sheet.Evaluate(expression);
             }
             catch (Exception)
             {

@@ -225,7 +225,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             if (Path.IsPathRooted(FullName))
             {
-                XL.SaveAs(FullName);
+                SaveAs(FullName);
             }
             else
             {
@@ -237,6 +237,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             string path = Path.GetFullPath((string)Filename);
             XL.SaveAs(path);
+            ChartObjectClass.Write(this, path);
             FullName = path;
         }
 

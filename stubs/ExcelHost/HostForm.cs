@@ -36,6 +36,7 @@ namespace ExcelHost
         private WorksheetClass _shown;
         private string _tabNames = "";
         private string _selection = "";
+        private XlReferenceStyle _style;
         private (int Row, int Column)? _editing;
         private bool _syncing;
 
@@ -170,7 +171,8 @@ namespace ExcelHost
         {
             var workbook = _excel.ActiveWorkbook;
             Text = workbook == null ? "ProXL" : workbook.Name + " - ProXL";
-            var sheets = workbook == null ? new List<WorksheetClass>() : workbook.Worksheets.Cast<WorksheetClass>().ToList();
+            var sheets = workbook == null ? new List<WorksheetClass>() : workbook.Worksheets.Cast<WorksheetClass>().Where(s => s.Visible == XlSheetVisibility.xlSheetVisible).ToList();
+            _tabs.Visible = workbook != null && _excel.ActiveWindow.DisplayWorkbookTabs;
             string names = string.Join("\n", sheets.Select(s => s.Name));
             _syncing = true;
             if (names != _tabNames)
@@ -202,12 +204,13 @@ namespace ExcelHost
             var used = (RangeClass)_shown.UsedRange;
             int rows = Math.Max(100, used.Row + used.Rows.Count + 20);
             int columns = Math.Max(26, used.Column + used.Columns.Count + 5);
-            if (_grid.ColumnCount != columns)
+            if (_grid.ColumnCount != columns || _style != _excel.ReferenceStyle)
             {
+                _style = _excel.ReferenceStyle;
                 _grid.ColumnCount = columns;
                 for (int c = 0; c < columns; c++)
                 {
-                    _grid.Columns[c].HeaderText = ((RangeClass)_shown.Cells[1, c + 1]).get_Address(false, false).TrimEnd('1');
+                    _grid.Columns[c].HeaderText = _style == XlReferenceStyle.xlR1C1 ? (c + 1).ToString() : ((RangeClass)_shown.Cells[1, c + 1]).get_Address(false, false).TrimEnd('1');
                     _grid.Columns[c].SortMode = DataGridViewColumnSortMode.NotSortable;
                 }
             }
@@ -372,7 +375,7 @@ namespace ExcelHost
         {
             if (!_syncing && _tabs.SelectedIndex >= 0)
             {
-                ((WorksheetClass)_excel.ActiveWorkbook.Worksheets[_tabs.SelectedIndex + 1]).Activate();
+                ((WorksheetClass)_excel.ActiveWorkbook.Worksheets[_tabs.SelectedTab.Text]).Activate();
                 RefreshView();
             }
         }

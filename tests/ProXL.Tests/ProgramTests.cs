@@ -113,13 +113,13 @@ namespace ProXL.Tests
         }
 
         [Fact]
-        public void UpdatorTakesOnlyNewerVersionsNewestFirst()
+        public async System.Threading.Tasks.Task UpdatorTakesOnlyNewerVersionsNewestFirst()
         {
             using (var server = new Server(200, Feed("0.9.9.9", "1.2.3.4", "1.2.3.5", "1.2.4", "1.3.0", "2.0.0", "1.1.9.9")))
             {
                 var updator = new Updator(new MS.Programs.Version { Major = 1, Minor = 2, Build = 3, Revision = 4 }, server.Url);
 
-                Assert.True(updator.CheckUpdate().Result);
+                Assert.True(await updator.CheckUpdate());
                 Assert.Equal(new[] { "2.0.0.0", "1.3.0.0", "1.2.4.0", "1.2.3.5" }, updator.NewVersions.Select(v => v.Text));
                 var parsed = updator.Versions[3];
                 Assert.Equal("ProXL", parsed.Name);
@@ -128,7 +128,7 @@ namespace ProXL.Tests
                 Assert.Equal(new DateTime(2026, 3, 2), parsed.Date);
 
                 server.Body = "<root><Version name=\"ProXL\"><Number>3.0.0</Number></Version></root>";
-                Assert.False(updator.CheckUpdate().Result);
+                Assert.False(await updator.CheckUpdate());
             }
         }
 

@@ -1,8 +1,8 @@
 namespace ProXL.Modules.Commands
 {
-    using System.Diagnostics;
     using System.IO;
     using System.Windows.Forms;
+    using MS.Functions;
     using ProXL.Exceptions;
 
     internal static class FileSystemCommands
@@ -25,7 +25,7 @@ namespace ProXL.Modules.Commands
             {
                 throw new ModuleException("Книга ещё не сохранена");
             }
-            Process.Start(folder);
+            ShellFunctions.Open(folder);
         }
     }
 }

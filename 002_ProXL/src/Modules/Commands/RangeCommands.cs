@@ -224,7 +224,15 @@ namespace ProXL.Modules.Commands
         return;
       }
 
-      range = (Range)range.SpecialCells(XlCellType.xlCellTypeFormulas);
+      try
+      {
+        range = (Range)range.SpecialCells(XlCellType.xlCellTypeFormulas);
+      }
+      catch (System.Runtime.InteropServices.COMException)
+      {
+        // Excel raises an error, not null, when the range has no formula cells.
+        return;
+      }
       if (range is null)
       {
         return;

@@ -272,8 +272,8 @@ namespace ProXL.Modules.Commands
             }
 
             // Sheets are ordered by the numeric tab colour value, highest first, so tabs with the
-            // same colour end up next to each other.
-            list = list.OrderByDescending(x => x.Tab.Color).ToList();
+            // same colour end up next to each other. A tab without a colour gives False and goes last.
+            list = list.OrderByDescending(x => x.Tab.Color is bool ? -1d : x.Tab.Color).ToList();
 
             for (int i = 1; i < list.Count; i++)
             {
