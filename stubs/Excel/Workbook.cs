@@ -127,9 +127,11 @@ namespace Microsoft.Office.Interop.Excel
         {
             get
             {
-                if (_activeSheet == null || !XL.Worksheets.Contains(_activeSheet.XL))
+                // As in Excel, a hidden or deleted sheet isn't active: the file's active tab, or the
+                // first visible sheet, is.
+                if (_activeSheet == null || !XL.Worksheets.Contains(_activeSheet.XL) || _activeSheet.XL.Visibility != XLWorksheetVisibility.Visible)
                 {
-                    _activeSheet = SheetList.First();
+                    _activeSheet = SheetList.Where(s => s.XL.Visibility == XLWorksheetVisibility.Visible).OrderByDescending(s => s.XL.TabActive).First();
                 }
                 return _activeSheet;
             }
