@@ -22,6 +22,9 @@ namespace Microsoft.Office.Interop.Excel
         Range Rows { get; }
         Range Columns { get; }
         XlReferenceStyle ReferenceStyle { get; set; }
+        WorksheetFunction WorksheetFunction { get; }
+        dynamic InputBox(string Prompt, object Title = null, object Default = null, object Left = null, object Top = null, object HelpFile = null, object HelpContextID = null, object Type = null);
+        dynamic ConvertFormula(object Formula, XlReferenceStyle FromReferenceStyle, object ToReferenceStyle = null, object ToAbsolute = null, object RelativeTo = null);
     }
 
     public class ApplicationClass : Application
@@ -67,6 +70,56 @@ namespace Microsoft.Office.Interop.Excel
         /// How addresses are shown (A1 or R1C1); the host follows it.
         /// </summary>
         public XlReferenceStyle ReferenceStyle { get; set; } = XlReferenceStyle.xlA1;
+
+        public WorksheetFunction WorksheetFunction { get; } = new WorksheetFunctionClass();
+
+        /// <summary>
+        /// Asks for a value in a small dialog; False when cancelled. Type 8 asks for a range (the
+        /// selection's address to begin with) and gives the Range, as Excel does.
+        /// </summary>
+        public dynamic InputBox(string Prompt, object Title = null, object Default = null, object Left = null, object Top = null, object HelpFile = null, object HelpContextID = null, object Type = null)
+        {
+            bool range = Type is 8;
+            using (var form = new InputBoxForm(Prompt, Title as string ?? "Microsoft Excel", range ? ((RangeClass)Selection)?.get_Address() : Default as string))
+            {
+                while (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    if (!range)
+                    {
+                        return form.Value;
+                    }
+                    try
+                    {
+                        return get_Range(form.Value);
+                    }
+                    catch (System.Runtime.InteropServices.COMException)
+                    {
+                        System.Windows.Forms.MessageBox.Show("Неверная ссылка.", "Microsoft Excel");
+                    }
+                }
+                return false;
+            }
+        }
+
+        private static readonly System.Text.RegularExpressions.Regex Reference = new System.Text.RegularExpressions.Regex(
+            @"(?<![\w.$])\$?([A-Za-z]{1,3})\$?(\d+)(?![\w(])");
+
+        /// <summary>
+        /// An A1 formula with every cell reference made absolute, relative or fixed in row or column
+        /// only; text in quotes is left as it is.
+        /// </summary>
+        public dynamic ConvertFormula(object Formula, XlReferenceStyle FromReferenceStyle, object ToReferenceStyle = null, object ToAbsolute = null, object RelativeTo = null)
+        {
+            var type = XlIndexer.IsMissing(ToAbsolute) ? XlReferenceType.xlRelative : (XlReferenceType)ToAbsolute;
+            string column = type == XlReferenceType.xlAbsolute || type == XlReferenceType.xlRelRowAbsColumn ? "$" : "";
+            string row = type == XlReferenceType.xlAbsolute || type == XlReferenceType.xlAbsRowRelColumn ? "$" : "";
+            var parts = ((string)Formula).Split('"');
+            for (int i = 0; i < parts.Length; i += 2)
+            {
+                parts[i] = Reference.Replace(parts[i], m => column + m.Groups[1].Value + row + m.Groups[2].Value);
+            }
+            return string.Join("\"", parts);
+        }
 
         /// <summary>
         /// The clipboard: cells marked by Cut, a picture from CopyPicture.

@@ -49,7 +49,7 @@ namespace Microsoft.Office.Interop.Excel
                 return null;
             }
             string col1 = m.Groups[1].Value, row1 = m.Groups[2].Value, col2 = m.Groups[3].Value, row2 = m.Groups[4].Value;
-            bool range = m.Groups[3].Success || m.Groups[4].Success;
+            bool range = text.Contains(":");
             Area area;
             if (col1 != "" && row1 != "" && (!range || col2 != "" && row2 != ""))
             {

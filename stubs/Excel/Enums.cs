@@ -62,4 +62,30 @@ namespace Microsoft.Office.Interop.Excel
         xlSheetHidden = 0,
         xlSheetVeryHidden = 2,
     }
+
+    public enum XlReferenceType
+    {
+        xlAbsolute = 1,
+        xlAbsRowRelColumn = 2,
+        xlRelRowAbsColumn = 3,
+        xlRelative = 4,
+    }
+
+    public enum XlSearchOrder
+    {
+        xlByRows = 1,
+        xlByColumns = 2,
+    }
+
+    public enum XlSearchDirection
+    {
+        xlNext = 1,
+        xlPrevious = 2,
+    }
+
+    public enum XlLookAt
+    {
+        xlWhole = 1,
+        xlPart = 2,
+    }
 }

@@ -55,6 +55,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic ShowDependents(object Remove = null);
         dynamic CopyPicture(XlPictureAppearance Appearance = XlPictureAppearance.xlScreen, XlCopyPictureFormat Format = XlCopyPictureFormat.xlPicture);
         dynamic PasteSpecial(XlPasteType Paste = XlPasteType.xlPasteAll, XlPasteSpecialOperation Operation = XlPasteSpecialOperation.xlPasteSpecialOperationNone, object SkipBlanks = null, object Transpose = null);
+        Range Find(object What, object After = null, object LookIn = null, object LookAt = null, object SearchOrder = null, XlSearchDirection SearchDirection = XlSearchDirection.xlNext, object MatchCase = null, object MatchByte = null, object SearchFormat = null);
     }
 
     public class RangeClass : Range
@@ -240,7 +241,12 @@ namespace Microsoft.Office.Interop.Excel
             var a = Blocks[0];
             if (row is string address)
             {
-                return Relative(address);
+                // Rows["3"] is row 3; Columns["B"] is column B.
+                if (_kind != Kind.Rows || !int.TryParse(address, out _))
+                {
+                    return Relative(_kind == Kind.Columns && !address.Contains(":") ? address + ":" + address : address);
+                }
+                row = int.Parse(address);
             }
             int i = Convert.ToInt32(row);
             if (!XlIndexer.IsMissing(column))
@@ -600,6 +606,31 @@ namespace Microsoft.Office.Interop.Excel
         {
             Sheet.Paste(this);
             return true;
+        }
+
+        /// <summary>
+        /// The next (or previous) cell after After, by rows or by columns, whose formula or value
+        /// holds What (* and ? are wildcards); null when none does.
+        /// </summary>
+        public Range Find(object What, object After = null, object LookIn = null, object LookAt = null, object SearchOrder = null, XlSearchDirection SearchDirection = XlSearchDirection.xlNext, object MatchCase = null, object MatchByte = null, object SearchFormat = null)
+        {
+            string pattern = System.Text.RegularExpressions.Regex.Escape(Convert.ToString(What)).Replace("\\*", ".*").Replace("\\?", ".");
+            var regex = new System.Text.RegularExpressions.Regex(LookAt is XlLookAt.xlWhole ? "^" + pattern + "$" : pattern,
+                MatchCase is true ? System.Text.RegularExpressions.RegexOptions.None : System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            bool byColumns = SearchOrder is XlSearchOrder.xlByColumns;
+            Func<int, int, long> key = (r, c) => byColumns ? (long)c * Area.MaxRow + r : (long)r * Area.MaxColumn + c;
+            var found = XLRanges.SelectMany(r => r.CellsUsed()).Where(c => regex.IsMatch(Convert.ToString(Sheet.Workbook.LinkFormula(c) ?? (c.HasFormula ? "=" + c.FormulaA1 : c.GetFormattedString()))))
+                .Select(c => (c.Address.RowNumber, c.Address.ColumnNumber)).OrderBy(p => key(p.RowNumber, p.ColumnNumber)).ToList();
+            if (found.Count == 0)
+            {
+                return null;
+            }
+            var after = XlIndexer.IsMissing(After) ? this : (RangeClass)After;
+            long start = key(after.Row, after.Column);
+            var (row, column) = SearchDirection == XlSearchDirection.xlPrevious
+                ? found.LastOrDefault(p => key(p.RowNumber, p.ColumnNumber) < start) is var before && before != default ? before : found.Last()
+                : found.FirstOrDefault(p => key(p.RowNumber, p.ColumnNumber) > start) is var next && next != default ? next : found.First();
+            return Cell(row, column);
         }
 
         public IEnumerator GetEnumerator()

@@ -10,12 +10,13 @@ using Timer = System.Windows.Forms.Timer;
 namespace ProXL.Tests
 {
     /// <summary>
-    /// Answers the message boxes an action shows, as a user would, and keeps their texts; runs the
+    /// Answers the message boxes (and Excel's input boxes) an action shows, as a user would, and keeps
+    /// the messages' texts; runs the
     /// continuations of async handlers on this thread until the condition holds.
     /// </summary>
     internal static class Dialogs
     {
-        internal static List<string> Answer(Action action, DialogResult answer = DialogResult.OK, Func<List<string>, bool> until = null)
+        internal static List<string> Answer(Action action, DialogResult answer = DialogResult.OK, Func<List<string>, bool> until = null, string input = null)
         {
             var texts = new List<string>();
             var timer = new Timer { Interval = 20 };
@@ -25,6 +26,12 @@ namespace ProXL.Tests
                 {
                     texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                     box.DialogResult = answer;
+                }
+                // Excel's InputBox: the address typed, then OK.
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "InputBoxForm").ToList())
+                {
+                    box.Controls.Find("txtValue", false)[0].Text = input;
+                    box.DialogResult = DialogResult.OK;
                 }
             };
             var context = SynchronizationContext.Current;

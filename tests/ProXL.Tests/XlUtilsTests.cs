@@ -18,6 +18,7 @@ namespace ProXL.Tests
         [InlineData("A0", false)]
         [InlineData("XFE1", false)]
         [InlineData("1A", false)]
+        [InlineData("A1:", false)]
         [InlineData("Нет!A1", false)]
         public void IsRangeTakesOnlyAddressesExcelTakes(string address, bool expected)
         {

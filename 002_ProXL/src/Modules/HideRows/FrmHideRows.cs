@@ -41,9 +41,9 @@ namespace ProXL.Modules.HideRows
         {
             RunCommand(() =>
             {
-                // The range box is read only while ignoring is on; it starts disabled to match the
+                // The range box is used only while ignoring is on; it starts disabled to match the
                 // unchecked box.
-                txtHeaders.Enabled = !Chbx_IgnoreNumbers.Checked;
+                txtHeaders.Enabled = Chbx_IgnoreNumbers.Checked;
             });
         }
 

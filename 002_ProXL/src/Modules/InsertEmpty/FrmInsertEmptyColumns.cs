@@ -128,7 +128,7 @@ namespace ProXL.Modules.InsertEmpty
                     @"Укажите ячейку или диапазон, в котором первой будет желаемый столбец",
                     "Выбор столбца",
                     Type: 8) is Excel.Range range)
-                    txtRowStart.Text = range.Row.ToString();
+                    txtRowStart.Text = range.Column.ToString();
             });
 
         private void SelectColumn(object sender, EventArgs e) => 
@@ -138,7 +138,7 @@ namespace ProXL.Modules.InsertEmpty
                     @"Выберите любую ячейку строки",
                     "Выбор строки",
                     Type: 8) is Excel.Range range)
-                    this.txtColumn.Text = range.Column.ToString();
+                    this.txtColumn.Text = range.Row.ToString();
             });
 
         private void OK(object sender, EventArgs e) =>
@@ -219,7 +219,7 @@ namespace ProXL.Modules.InsertEmpty
             switch (_type)
             {
                 case TypesInsert.AfterN:
-                    if (!int.TryParse(txtValue.Text, out int _))
+                    if (!int.TryParse(txtValue.Text, out int step) || step <= 0)
                     {
                         this.MessageFormFillError(
                             "Укажите корректное значение столбцов, после которых вставлять пустые столбцы");
@@ -267,7 +267,7 @@ namespace ProXL.Modules.InsertEmpty
             // txtValue was already checked with TryParse in CheckAndMessageError, so Parse here
             // relies on that check.
             int moduleN = int.Parse(txtValue.Text);
-            int countInRange = _range.Columns.Count;
+            int countInRange = _range.Column + _range.Columns.Count - 1;
             int nextColumn = _columnStart + moduleN;
             try
             {
@@ -293,7 +293,7 @@ namespace ProXL.Modules.InsertEmpty
         private void InsertByColumnChanged()
         {
             
-            int countInRange = _range.Columns.Count;
+            int countInRange = _range.Column + _range.Columns.Count - 1;
             int nextColumn = _columnStart+1;
             // The start column's cell in the chosen row is the first baseline. Columns after it
             // are compared against the last non-empty value seen.
@@ -329,7 +329,7 @@ namespace ProXL.Modules.InsertEmpty
         private void InsertByColumnValue()
         {
 
-            int countInRange = _range.Columns.Count;
+            int countInRange = _range.Column + _range.Columns.Count - 1;
             int nextColumn = _columnStart + 1;
             var value = txtValue.Text;
             

@@ -237,9 +237,8 @@ namespace ProXL.Modules.InsertEmpty
         private void InserAfterN()
         {
             int n = int.Parse(txtValue.Text);
-            // Uses the row count of _range as the last sheet row, which matches sheet row numbers
-            // only when the range begins at row 1.
-            int lastRow = _range.Rows.Count;
+            // The last sheet row of _range.
+            int lastRow = _range.Row + _range.Rows.Count - 1;
 
             // The first insert goes n rows below the start row, so the first n rows stay together
             // as one group.
@@ -264,7 +263,7 @@ namespace ProXL.Modules.InsertEmpty
 
         private void InsertByColumnChanged()
         {
-            int lastRow = _range.Rows.Count;
+            int lastRow = _range.Row + _range.Rows.Count - 1;
             int start = _rowStart + 1;
 
             // The start row's value is the baseline; each change found later becomes the new
@@ -299,7 +298,7 @@ namespace ProXL.Modules.InsertEmpty
 
         private void InsertByColumnValue()
         {
-            int lastRow = _range.Rows.Count;
+            int lastRow = _range.Row + _range.Rows.Count - 1;
             // The start row itself is never tested; the search begins on the row below it.
             int start = _rowStart + 1;
 
