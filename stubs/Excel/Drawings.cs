@@ -115,16 +115,20 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         private void MoveTo(double left, double top)
         {
+            // Running totals: the columns (rows) before the one the point falls in.
             int column = 1, row = 1;
-            while (_sheet.ColumnsWidth(1, column) <= left && column < Area.MaxColumn)
+            double x = 0, y = 0;
+            while (column < Area.MaxColumn && x + _sheet.ColumnsWidth(column, column) <= left)
             {
+                x += _sheet.ColumnsWidth(column, column);
                 column++;
             }
-            while (_sheet.RowsHeight(1, row) <= top && row < Area.MaxRow)
+            while (row < Area.MaxRow && y + _sheet.RowsHeight(row, row) <= top)
             {
+                y += _sheet.RowsHeight(row, row);
                 row++;
             }
-            _picture.MoveTo(_sheet.XL.Cell(row, column), (int)Math.Round((left - _sheet.ColumnsWidth(1, column - 1)) / 0.75), (int)Math.Round((top - _sheet.RowsHeight(1, row - 1)) / 0.75));
+            _picture.MoveTo(_sheet.XL.Cell(row, column), (int)Math.Round((left - x) / 0.75), (int)Math.Round((top - y) / 0.75));
         }
 
         public override void ScaleWidth(float Factor, MsoTriState RelativeToOriginalSize, object Scale = null) => _picture.ScaleWidth(Factor, RelativeToOriginalSize == MsoTriState.msoTrue);

@@ -33,12 +33,14 @@ namespace Microsoft.Office.Interop.Excel
 
         internal static XLCellValue Evaluate(ApplicationClass app, IXLWorksheet sheet, string formula)
         {
+            // A closed workbook is read from disk once for all the references to it.
+            var closed = new Dictionary<string, XLWorkbook>();
             try
             {
                 string expression = Reference.Replace(formula.Substring(1), m =>
                 {
-                    var open = Workbook(app, m);
-                    var book = open?.XL ?? new XLWorkbook(m.Groups["dir"].Value + m.Groups["file"].Value);
+                    string path = m.Groups["dir"].Value + m.Groups["file"].Value;
+                    var book = Workbook(app, m)?.XL ?? (closed.TryGetValue(path, out var read) ? read : closed[path] = new XLWorkbook(path));
                     var value = RangeClass.ReadCell(book.Worksheet(m.Groups["sheet"].Value).Cell(int.Parse(m.Groups["row"].Value), m.Groups["col"].Value), true);
                     return value is string text ? "\"" + text.Replace("\"", "\"\"") + "\""
                         : value is bool b ? (b ? "TRUE" : "FALSE")
