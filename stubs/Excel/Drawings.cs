@@ -76,7 +76,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public override MsoShapeType Type => MsoShapeType.msoPicture;
 
-        public override Range TopLeftCell => new RangeClass(_sheet, new Area(_picture.TopLeftCell.Address.RowNumber, _picture.TopLeftCell.Address.ColumnNumber, _picture.TopLeftCell.Address.RowNumber, _picture.TopLeftCell.Address.ColumnNumber));
+        public override Range TopLeftCell => new RangeClass(_sheet, _picture.TopLeftCell.Address);
 
         private Point Offset => _picture.GetOffset(XLMarkerPosition.TopLeft);
 
@@ -248,7 +248,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public override MsoShapeType Type => MsoShapeType.msoChart;
 
-        public override Range TopLeftCell => new RangeClass(_sheet, new Area(_topLeft.RangeAddress.FirstAddress.RowNumber, _topLeft.RangeAddress.FirstAddress.ColumnNumber, _topLeft.RangeAddress.FirstAddress.RowNumber, _topLeft.RangeAddress.FirstAddress.ColumnNumber));
+        public override Range TopLeftCell => new RangeClass(_sheet, _topLeft.RangeAddress.FirstAddress);
 
         public dynamic CopyPicture(XlPictureAppearance Appearance = XlPictureAppearance.xlScreen, XlCopyPictureFormat Format = XlCopyPictureFormat.xlPicture)
         {

@@ -184,7 +184,7 @@ namespace Microsoft.Office.Interop.Excel
 
         private List<Comment> List => _sheet.XL.CellsUsed(XLCellsUsedOptions.Comments).Where(c => c.HasComment)
             .OrderBy(c => c.Address.RowNumber).ThenBy(c => c.Address.ColumnNumber)
-            .Select(c => (Comment)new CommentClass(new RangeClass(_sheet, new Area(c.Address.RowNumber, c.Address.ColumnNumber, c.Address.RowNumber, c.Address.ColumnNumber)))).ToList();
+            .Select(c => (Comment)new CommentClass(new RangeClass(_sheet, c.Address))).ToList();
 
         public int Count => List.Count;
 

@@ -76,6 +76,10 @@ namespace Microsoft.Office.Interop.Excel
         {
         }
 
+        internal RangeClass(WorksheetClass sheet, IXLAddress cell) : this(sheet, new Area(cell.RowNumber, cell.ColumnNumber, cell.RowNumber, cell.ColumnNumber))
+        {
+        }
+
         internal RangeClass(WorksheetClass sheet, List<Area> areas) : this(sheet, areas.Select(a => sheet.XL.Range(a.R1, a.C1, a.R2, a.C2)).ToList(), Kind.Cells)
         {
         }
