@@ -145,7 +145,7 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public dynamic Formula
         {
-            get => Block(c => Sheet.Workbook.LinkFormula(c) ?? (c.HasFormula ? "=" + c.FormulaA1 : FormulaText(ReadCell(c, true))));
+            get => Block(c => FormulaOf(c, false));
             set => Write(value);
         }
 
@@ -160,7 +160,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public dynamic FormulaR1C1
         {
-            get => Block(c => Sheet.Workbook.LinkFormula(c) ?? (c.HasFormula ? "=" + c.FormulaR1C1 : FormulaText(ReadCell(c, true))));
+            get => Block(c => FormulaOf(c, true));
             set
             {
                 foreach (var (r, c) in Blocks.SelectMany(Points))
@@ -774,6 +774,12 @@ namespace Microsoft.Office.Interop.Excel
                 return FormulaText(ReadCell(cell, false));
             }
         }
+
+        /// <summary>
+        /// A cell's formula in A1 or R1C1 style, else its constant as text.
+        /// </summary>
+        private string FormulaOf(IXLCell cell, bool r1c1) =>
+            Sheet.Workbook.LinkFormula(cell) ?? (cell.HasFormula ? "=" + (r1c1 ? cell.FormulaR1C1 : cell.FormulaA1) : FormulaText(ReadCell(cell, true)));
 
         private static string FormulaText(object value) =>
             value is bool b ? (b ? "TRUE" : "FALSE") : Convert.ToString(value, CultureInfo.InvariantCulture) ?? "";
