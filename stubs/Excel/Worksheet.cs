@@ -73,7 +73,7 @@ namespace Microsoft.Office.Interop.Excel
                 : XL.Visibility == XLWorksheetVisibility.Hidden ? XlSheetVisibility.xlSheetHidden : XlSheetVisibility.xlSheetVeryHidden;
             set
             {
-                if (value != XlSheetVisibility.xlSheetVisible && !Workbook.SheetList.Any(s => s != this && s.XL.Visibility == XLWorksheetVisibility.Visible))
+                if (value != XlSheetVisibility.xlSheetVisible && IsLastVisible)
                 {
                     throw XlError.Invalid();
                 }
@@ -81,6 +81,8 @@ namespace Microsoft.Office.Interop.Excel
                     : value == XlSheetVisibility.xlSheetHidden ? XLWorksheetVisibility.Hidden : XLWorksheetVisibility.VeryHidden;
             }
         }
+
+        private bool IsLastVisible => !Workbook.SheetList.Any(s => s != this && s.XL.Visibility == XLWorksheetVisibility.Visible);
 
         public Range Cells => new RangeClass(this, new Area(1, 1, Area.MaxRow, Area.MaxColumn));
 
@@ -145,7 +147,7 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public void Delete()
         {
-            if (!Workbook.SheetList.Any(s => s != this && s.XL.Visibility == XLWorksheetVisibility.Visible))
+            if (IsLastVisible)
             {
                 throw XlError.Invalid();
             }
