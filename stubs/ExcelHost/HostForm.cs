@@ -217,10 +217,13 @@ namespace ExcelHost
             if (_grid.RowCount != rows)
             {
                 _grid.RowCount = rows;
+                for (int r = 0; r < rows; r++)
+                {
+                    _grid.Rows[r].HeaderCell.Value = (r + 1).ToString();
+                }
             }
             for (int r = 0; r < rows; r++)
             {
-                _grid.Rows[r].HeaderCell.Value = (r + 1).ToString();
                 bool visible = !_shown.XL.Row(r + 1).IsHidden;
                 if (_grid.Rows[r].Visible != visible && !(_grid.CurrentCell?.RowIndex == r && !visible))
                 {
