@@ -48,8 +48,6 @@ namespace ProXL.Tests
         private static List<string> Click(Form form, string button, DialogResult answer = DialogResult.OK, string input = null) =>
             Dialogs.Answer(() => ((Button)form.Controls.Find(button, true)[0]).PerformClick(), answer, input: input);
 
-        private object[] Column(string address) => ((object[,])Sheet.Range[address].Value).Cast<object>().ToArray();
-
         [Theory]
         [InlineData("rbtnDollarADollar1", "=$A$1+SUM($A$2:$A$3)&\"A1\"")]
         [InlineData("rbtnADollar1", "=A$1+SUM(A$2:A$3)&\"A1\"")]
@@ -90,7 +88,7 @@ namespace ProXL.Tests
 
             Click(form, "btnOk");
 
-            Assert.Equal(new object[] { "a", "b", null, "c", "d", null, "e", "f" }, Column("A3:A10"));
+            Assert.Equal(new object[] { "a", "b", null, "c", "d", null, "e", "f" }, Sheet.Values("A3:A10"));
         }
 
         [Fact]
@@ -103,13 +101,13 @@ namespace ProXL.Tests
             Set(form, "txtCount", "2");
 
             Click(form, "btnOk");
-            Assert.Equal(new object[] { "x", "x", null, null, "y", null, null, null, "z" }, Column("B1:B9"));
+            Assert.Equal(new object[] { "x", "x", null, null, "y", null, null, null, "z" }, Sheet.Values("B1:B9"));
 
             Set(form, "cboCondition", 3);
             Set(form, "txtValue", "z");
             Set(form, "txtCount", "1");
             Click(form, "btnOk");
-            Assert.Equal(new object[] { null, "z" }, Column("B9:B10"));
+            Assert.Equal(new object[] { null, "z" }, Sheet.Values("B9:B10"));
         }
 
         [Fact]
@@ -140,7 +138,7 @@ namespace ProXL.Tests
             Click(form, "btnOk");
 
             Assert.Equal("3", form.Controls.Find("txtRowStart", true)[0].Text);
-            Assert.Equal(new object[] { 1d, 2d, null, 3d, 4d, null, 5d, 6d }, Column("C1:J1"));
+            Assert.Equal(new object[] { 1d, 2d, null, 3d, 4d, null, 5d, 6d }, Sheet.Values("C1:J1"));
         }
 
         [Fact]
@@ -154,7 +152,7 @@ namespace ProXL.Tests
             Click(form, "btnOk");
 
             Assert.Equal("2", form.Controls.Find("txtColumn", true)[0].Text);
-            Assert.Equal(new object[] { "x", "x", null, "y", "y" }, Column("A2:E2"));
+            Assert.Equal(new object[] { "x", "x", null, "y", "y" }, Sheet.Values("A2:E2"));
         }
 
         [Fact]

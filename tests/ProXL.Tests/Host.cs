@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Microsoft.Office.Interop.Excel;
 using Xunit;
 
@@ -30,6 +31,11 @@ namespace ProXL.Tests
         }
 
         internal static Worksheet Sheet(this ApplicationClass excel) => (Worksheet)excel.ActiveSheet;
+
+        /// <summary>
+        /// The values of a block, row by row.
+        /// </summary>
+        internal static object[] Values(this Worksheet sheet, string address) => ((object[,])sheet.Range[address].Value).Cast<object>().ToArray();
 
         private class Services : IServiceProvider
         {

@@ -17,8 +17,6 @@ namespace ProXL.Tests
 
         private Range R(string address) => _sheet.Range[address];
 
-        private object[] Values(string address) => ((object[,])_sheet.Range[address].Value).Cast<object>().ToArray();
-
         private Range Fill(string address, object[,] values)
         {
             var range = _sheet.Range[address];
@@ -96,7 +94,7 @@ namespace ProXL.Tests
             RangeCommands.DeleteEmptyColumns(_sheet.UsedRange);
 
             Assert.Equal("$B$2:$C$4", _sheet.UsedRange.get_Address());
-            Assert.Equal(new object[] { "a", "b", null, "c", "d", "e" }, Values("B2:C4"));
+            Assert.Equal(new object[] { "a", "b", null, "c", "d", "e" }, _sheet.Values("B2:C4"));
         }
 
         [Fact]
@@ -105,13 +103,13 @@ namespace ProXL.Tests
             Fill("A1:D2", new object[,] { { 1, 2, 3, 4 }, { 5, 6, 7, 8 } });
 
             RangeCommands.InterchangeColumns(_sheet.Range["A:A,C:D"]);
-            Assert.Equal(new object[] { 3d, 4d, 2d, 1d, 7d, 8d, 6d, 5d }, Values("A1:D2"));
+            Assert.Equal(new object[] { 3d, 4d, 2d, 1d, 7d, 8d, 6d, 5d }, _sheet.Values("A1:D2"));
 
             RangeCommands.InterchangeRows(_sheet.Range["1:1,2:2"]);
-            Assert.Equal(new object[] { 7d, 8d, 6d, 5d, 3d, 4d, 2d, 1d }, Values("A1:D2"));
+            Assert.Equal(new object[] { 7d, 8d, 6d, 5d, 3d, 4d, 2d, 1d }, _sheet.Values("A1:D2"));
 
             RangeCommands.InterchangeRange(_sheet.Range["A1,D2"]);
-            Assert.Equal(new object[] { 1d, 8d, 6d, 5d, 3d, 4d, 2d, 7d }, Values("A1:D2"));
+            Assert.Equal(new object[] { 1d, 8d, 6d, 5d, 3d, 4d, 2d, 7d }, _sheet.Values("A1:D2"));
         }
 
         [Fact]
@@ -135,7 +133,7 @@ namespace ProXL.Tests
             RangeCommands.DeleteFilteredRows(_sheet.UsedRange);
 
             Assert.Equal("$A$1:$B$2", _sheet.UsedRange.get_Address());
-            Assert.Equal(new object[] { 3d, 3d, 5d, 5d }, Values("A1:B2"));
+            Assert.Equal(new object[] { 3d, 3d, 5d, 5d }, _sheet.Values("A1:B2"));
             Assert.False((bool)_sheet.Range["A1:A2"].EntireRow.Hidden);
         }
 
