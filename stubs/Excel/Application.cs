@@ -25,6 +25,7 @@ namespace Microsoft.Office.Interop.Excel
         WorksheetFunction WorksheetFunction { get; }
         dynamic InputBox(string Prompt, object Title = null, object Default = null, object Left = null, object Top = null, object HelpFile = null, object HelpContextID = null, object Type = null);
         dynamic ConvertFormula(object Formula, XlReferenceStyle FromReferenceStyle, object ToReferenceStyle = null, object ToAbsolute = null, object RelativeTo = null);
+        XlIndexer FileDialog { get; }
     }
 
     public class ApplicationClass : Application
@@ -120,6 +121,12 @@ namespace Microsoft.Office.Interop.Excel
             }
             return string.Join("\"", parts);
         }
+
+        /// <summary>
+        /// The stand-in has the folder picker only.
+        /// </summary>
+        public XlIndexer FileDialog => new XlIndexer(a => (Microsoft.Office.Core.MsoFileDialogType)a[0] == Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFolderPicker
+            ? new FolderPicker() : throw new System.NotSupportedException());
 
         /// <summary>
         /// The clipboard: cells marked by Cut, a picture from CopyPicture.

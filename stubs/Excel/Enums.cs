@@ -88,4 +88,36 @@ namespace Microsoft.Office.Interop.Excel
         xlWhole = 1,
         xlPart = 2,
     }
+
+    public enum XlEnableSelection
+    {
+        xlNoRestrictions = 0,
+        xlUnlockedCells = 1,
+        xlNoSelection = -4142,
+    }
+
+    public enum XlSaveAsAccessMode
+    {
+        xlNoChange = 1,
+        xlShared = 2,
+        xlExclusive = 3,
+    }
+
+    public enum XlFileFormat
+    {
+        xlOpenXMLWorkbook = 51,
+        xlOpenXMLWorkbookMacroEnabled = 52,
+    }
+
+    public enum XlFixedFormatType
+    {
+        xlTypePDF = 0,
+        xlTypeXPS = 1,
+    }
+
+    public enum XlFixedFormatQuality
+    {
+        xlQualityStandard = 0,
+        xlQualityMinimum = 1,
+    }
 }

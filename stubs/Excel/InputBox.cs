@@ -1,10 +1,13 @@
 // Part of the Excel stand-in (Microsoft.Office.Interop.Excel): the small dialog behind
-// Application.InputBox, and WorksheetFunction.
+// Application.InputBox and the folder picker of Application.FileDialog (the folder's path typed or
+// pasted into a box), and WorksheetFunction.
 namespace Microsoft.Office.Interop.Excel
 {
+    using System.Collections.Generic;
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
+    using Core = Microsoft.Office.Core;
 
     internal class InputBoxForm : Form
     {
@@ -27,6 +30,46 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         internal string Value => _value.Text;
+    }
+
+    /// <summary>
+    /// Application.FileDialog[msoFileDialogFolderPicker]: the Office type the project declares.
+    /// </summary>
+    internal class FolderPicker : Core.FileDialog
+    {
+        private readonly SelectedFolders _selected = new SelectedFolders();
+
+        public string Title { get; set; } = "Обзор";
+
+        public string ButtonName { get; set; }
+
+        public string InitialFileName { get; set; }
+
+        public Core.FileDialogSelectedItems SelectedItems => _selected;
+
+        public string Item => _selected.FirstOrDefault();
+
+        /// <summary>
+        /// -1 when a folder was chosen, 0 when cancelled.
+        /// </summary>
+        public int Show()
+        {
+            using (var form = new InputBoxForm(Title, "Microsoft Excel", InitialFileName))
+            {
+                _selected.Clear();
+                if (form.ShowDialog() != DialogResult.OK)
+                {
+                    return 0;
+                }
+                _selected.Add(form.Value);
+                return -1;
+            }
+        }
+
+        internal class SelectedFolders : List<string>, Core.FileDialogSelectedItems
+        {
+            public string Item(int Index) => this[Index - 1];
+        }
     }
 
     public interface WorksheetFunction

@@ -36,14 +36,19 @@ namespace Microsoft.Office.Interop.Excel
                 : List.ElementAtOrDefault(Convert.ToInt32(Index) - 1))
             ?? throw XlError.Invalid();
 
-        public Workbook Add(object Template = null)
+        public Workbook Add(object Template = null) => Add(new XLWorkbook());
+
+        /// <summary>
+        /// A new workbook, not yet saved, named Книга1, Книга2...
+        /// </summary>
+        internal Workbook Add(XLWorkbook xl)
         {
             int number = 1;
             while (List.Any(w => w.Name == "Книга" + number))
             {
                 number++;
             }
-            return Activate(new WorkbookClass(_app, new XLWorkbook(), "Книга" + number));
+            return Activate(new WorkbookClass(_app, xl, "Книга" + number));
         }
 
         public Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null)
@@ -80,6 +85,8 @@ namespace Microsoft.Office.Interop.Excel
         Application Application { get; }
         string Name { get; }
         string FullName { get; }
+        string Path { get; }
+        XlFileFormat FileFormat { get; }
         Sheets Worksheets { get; }
         Sheets Sheets { get; }
         dynamic ActiveSheet { get; }
@@ -87,7 +94,8 @@ namespace Microsoft.Office.Interop.Excel
         dynamic LinkSources(object Type = null);
         void BreakLink(string Name, XlLinkType Type);
         void Save();
-        void SaveAs(object Filename);
+        void SaveAs(object Filename, object FileFormat = null, XlSaveAsAccessMode AccessMode = XlSaveAsAccessMode.xlNoChange);
+        void ExportAsFixedFormat(XlFixedFormatType Type, object Filename = null, object Quality = null);
         void Close(object SaveChanges = null);
     }
 
@@ -115,9 +123,16 @@ namespace Microsoft.Office.Interop.Excel
 
         public Application Application => _app;
 
-        public string Name => Path.GetFileName(FullName);
+        public string Name => System.IO.Path.GetFileName(FullName);
 
         public string FullName { get; private set; }
+
+        /// <summary>
+        /// The folder of the file; empty for a workbook never saved.
+        /// </summary>
+        public string Path => System.IO.Path.IsPathRooted(FullName) ? System.IO.Path.GetDirectoryName(FullName) : "";
+
+        public XlFileFormat FileFormat => FullName.EndsWith(".xlsm", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlOpenXMLWorkbookMacroEnabled : XlFileFormat.xlOpenXMLWorkbook;
 
         public Sheets Worksheets => new SheetsClass(this);
 
@@ -225,23 +240,36 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public void Save()
         {
-            if (Path.IsPathRooted(FullName))
+            if (System.IO.Path.IsPathRooted(FullName))
             {
                 SaveAs(FullName);
             }
             else
             {
-                SaveAs(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Name + ".xlsx"));
+                SaveAs(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Name + ".xlsx"));
             }
         }
 
-        public void SaveAs(object Filename)
+        /// <summary>
+        /// A name without an extension takes the format's, as in Excel.
+        /// </summary>
+        public void SaveAs(object Filename, object FileFormat = null, XlSaveAsAccessMode AccessMode = XlSaveAsAccessMode.xlNoChange)
         {
-            string path = Path.GetFullPath((string)Filename);
+            string path = System.IO.Path.GetFullPath((string)Filename);
+            if (System.IO.Path.GetExtension(path) == "")
+            {
+                path += FileFormat is XlFileFormat.xlOpenXMLWorkbookMacroEnabled ? ".xlsm" : ".xlsx";
+            }
             XL.SaveAs(path);
             ChartObjectClass.Write(this, path);
             FullName = path;
         }
+
+        /// <summary>
+        /// A plain PDF of the visible sheets' cell texts, page after page.
+        /// </summary>
+        public void ExportAsFixedFormat(XlFixedFormatType Type, object Filename = null, object Quality = null) =>
+            PdfExport.Write(SheetList.Where(s => s.XL.Visibility == XLWorksheetVisibility.Visible), (string)Filename);
 
         public void Close(object SaveChanges = null)
         {

@@ -28,7 +28,12 @@ namespace Microsoft.Office.Interop.Excel
         void Activate();
         void Delete();
         void Move(object Before = null, object After = null);
+        void Copy(object Before = null, object After = null);
         void ClearArrows();
+        bool ProtectContents { get; }
+        XlEnableSelection EnableSelection { get; set; }
+        void Protect(object Password = null, object DrawingObjects = null, object Contents = null, object Scenarios = null, object UserInterfaceOnly = null, object AllowFormattingCells = null, object AllowFormattingColumns = null, object AllowFormattingRows = null, object AllowInsertingColumns = null, object AllowInsertingRows = null, object AllowInsertingHyperlinks = null, object AllowDeletingColumns = null, object AllowDeletingRows = null, object AllowSorting = null, object AllowFiltering = null, object AllowUsingPivotTables = null);
+        void Unprotect(object Password = null);
     }
 
     public class WorksheetClass : Worksheet
@@ -160,7 +165,102 @@ namespace Microsoft.Office.Interop.Excel
             XL.Position = target > Index ? target - 1 : target;
         }
 
+        /// <summary>
+        /// Without Before or After the copy goes into a new workbook (a hidden sheet can't be copied
+        /// there, as in Excel); else it goes beside the sheet given, named "Name (2)", "Name (3)"...
+        /// as Excel names it, and becomes the active sheet.
+        /// </summary>
+        public void Copy(object Before = null, object After = null)
+        {
+            if (XlIndexer.IsMissing(Before) && XlIndexer.IsMissing(After))
+            {
+                if (Visible != XlSheetVisibility.xlSheetVisible)
+                {
+                    throw XlError.Invalid();
+                }
+                var book = new XLWorkbook();
+                XL.CopyTo(book, Name);
+                ((WorkbooksClass)Application.Workbooks).Add(book);
+                return;
+            }
+            string stem = System.Text.RegularExpressions.Regex.Replace(Name, @" \(\d+\)$", "");
+            int number = 2;
+            while (Workbook.XL.Worksheets.Contains($"{stem} ({number})"))
+            {
+                number++;
+            }
+            var copy = Workbook.Wrap(XL.CopyTo($"{stem} ({number})"));
+            copy.Move(Before, After);
+            if (copy.Visible == XlSheetVisibility.xlSheetVisible)
+            {
+                copy.Activate();
+            }
+        }
+
         public void ClearArrows() => Arrows.Clear();
+
+        public bool ProtectContents => XL.Protection.IsProtected;
+
+        /// <summary>
+        /// Which cells of a protected sheet can be selected, kept with its protection.
+        /// </summary>
+        public XlEnableSelection EnableSelection
+        {
+            get => XL.Protection.AllowedElements.HasFlag(XLSheetProtectionElements.SelectLockedCells) ? XlEnableSelection.xlNoRestrictions
+                : XL.Protection.AllowedElements.HasFlag(XLSheetProtectionElements.SelectUnlockedCells) ? XlEnableSelection.xlUnlockedCells : XlEnableSelection.xlNoSelection;
+            set
+            {
+                XL.Protection.AllowElement(XLSheetProtectionElements.SelectLockedCells, value == XlEnableSelection.xlNoRestrictions);
+                XL.Protection.AllowElement(XLSheetProtectionElements.SelectUnlockedCells, value != XlEnableSelection.xlNoSelection);
+            }
+        }
+
+        /// <summary>
+        /// Protects the sheet (again, if the password fits) with what its users may still do; as in
+        /// Excel, shapes and scenarios are protected unless DrawingObjects or Scenarios is False, and
+        /// the password is kept as a SHA-512 hash.
+        /// </summary>
+        public void Protect(object Password = null, object DrawingObjects = null, object Contents = null, object Scenarios = null, object UserInterfaceOnly = null, object AllowFormattingCells = null, object AllowFormattingColumns = null, object AllowFormattingRows = null, object AllowInsertingColumns = null, object AllowInsertingRows = null, object AllowInsertingHyperlinks = null, object AllowDeletingColumns = null, object AllowDeletingRows = null, object AllowSorting = null, object AllowFiltering = null, object AllowUsingPivotTables = null)
+        {
+            Unprotect(Password);
+            var options = new (bool Allowed, XLSheetProtectionElements Element)[]
+            {
+                (DrawingObjects is false, XLSheetProtectionElements.EditObjects),
+                (Scenarios is false, XLSheetProtectionElements.EditScenarios),
+                (AllowFormattingCells is true, XLSheetProtectionElements.FormatCells),
+                (AllowFormattingColumns is true, XLSheetProtectionElements.FormatColumns),
+                (AllowFormattingRows is true, XLSheetProtectionElements.FormatRows),
+                (AllowInsertingColumns is true, XLSheetProtectionElements.InsertColumns),
+                (AllowInsertingRows is true, XLSheetProtectionElements.InsertRows),
+                (AllowInsertingHyperlinks is true, XLSheetProtectionElements.InsertHyperlinks),
+                (AllowDeletingColumns is true, XLSheetProtectionElements.DeleteColumns),
+                (AllowDeletingRows is true, XLSheetProtectionElements.DeleteRows),
+                (AllowSorting is true, XLSheetProtectionElements.Sort),
+                (AllowFiltering is true, XLSheetProtectionElements.AutoFilter),
+                (AllowUsingPivotTables is true, XLSheetProtectionElements.PivotTables),
+            };
+            XL.Protect(Password as string ?? "", XLProtectionAlgorithm.Algorithm.SHA512,
+                options.Where(o => o.Allowed).Aggregate(XLSheetProtectionElements.SelectEverything, (all, o) => all | o.Element));
+        }
+
+        /// <summary>
+        /// Excel's error when the password doesn't fit.
+        /// </summary>
+        public void Unprotect(object Password = null)
+        {
+            if (!XL.Protection.IsProtected)
+            {
+                return;
+            }
+            try
+            {
+                XL.Unprotect(Password as string ?? "");
+            }
+            catch (System.Exception ex) when (ex is System.ArgumentException || ex is System.InvalidOperationException)
+            {
+                throw new System.Runtime.InteropServices.COMException("Указан неверный пароль.", unchecked((int)0x800A03EC));
+            }
+        }
 
         /// <summary>
         /// Width of columns first..last in points, as Excel converts a width in characters.
