@@ -170,6 +170,13 @@ namespace ProXL.Utils
         public static Excel.Worksheet AddSheet(string name) => AddSheet(Application.ActiveWorkbook, name);
 
         /// <summary>
+        /// True when Excel takes the text as a sheet's name: 1 to 31 characters, none of : \ / ? * [ ],
+        /// no apostrophe at either end.
+        /// </summary>
+        public static bool IsValidSheetName(string name) =>
+            name.Length > 0 && name.Length <= 31 && name.IndexOfAny(@":\/?*[]".ToCharArray()) < 0 && !name.StartsWith("'") && !name.EndsWith("'");
+
+        /// <summary>
         /// True when the active workbook has a sheet with the name.
         /// </summary>
         public static bool SheetExists(string name) => WorkbookFunctions.SheetExists(Application.ActiveWorkbook, name);

@@ -404,7 +404,7 @@ namespace ProXL.Modules.ManagerSheets
         {
             RunCommand(() =>
             {
-                var searchString = ((TextBox)sender).Text;
+                var searchString = ((System.Windows.Forms.TextBox)sender).Text;
                 gridSheets.Rows.Clear();
                 if (!string.IsNullOrEmpty(searchString))
                 {

@@ -33,14 +33,14 @@ namespace ProXL.Modules.SheetsProtection
                     // sheets protected and the rest untouched.
                     foreach (var sh in Worksheets)
                     {
-                        // DrawingObjects set to true protects shapes, so the "allow editing
-                        // drawings" box is inverted; Contents and AllowInsertingHyperlinks are
-                        // always true, whatever the boxes say.
+                        // DrawingObjects and Scenarios set to true protect shapes and scenarios,
+                        // so the "allow editing" boxes are inverted; Contents and
+                        // AllowInsertingHyperlinks are always true, whatever the boxes say.
                         sh.Protect(
                         Password: txtPassword.Text,
                         DrawingObjects: !chbox13.Checked,
                         Contents: true,
-                        Scenarios: chbox14.Checked,
+                        Scenarios: !chbox14.Checked,
                         AllowFormattingCells: chbox3.Checked,
                         AllowFormattingColumns: chbox4.Checked,
                         AllowFormattingRows: chbox5.Checked,
@@ -53,9 +53,8 @@ namespace ProXL.Modules.SheetsProtection
                         AllowFiltering: chbox11.Checked,
                         AllowUsingPivotTables: chbox12.Checked);
 
-                        // EnableSelection is changed only when both selection boxes agree; if just
-                        // one is ticked, the sheet keeps its current setting.
-                        if (chbox1.Checked && chbox2.Checked)
+                        // Selecting locked cells takes unlocked ones with it, as in Excel's dialog.
+                        if (chbox1.Checked)
                         {
                             sh.EnableSelection = XlEnableSelection.xlNoRestrictions;
                         }
@@ -63,6 +62,11 @@ namespace ProXL.Modules.SheetsProtection
                         if (!chbox1.Checked && !chbox2.Checked)
                         {
                             sh.EnableSelection = XlEnableSelection.xlNoSelection;
+                        }
+
+                        if (!chbox1.Checked && chbox2.Checked)
+                        {
+                            sh.EnableSelection = XlEnableSelection.xlUnlockedCells;
                         }
                     }
 

@@ -1,0 +1,5 @@
+// FrmSheetsManager imports this namespace; the sheets are sorted by WorkbookCommands.SortWorksheets*,
+// so it holds nothing.
+namespace ProXL.Modules.SheetsSort
+{
+}
