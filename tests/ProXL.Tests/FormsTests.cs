@@ -7,6 +7,7 @@ using ProXL.Modules.HideRows;
 using ProXL.Modules.InsertEmpty;
 using ProXL.Modules.RangeHold;
 using Xunit;
+using static ProXL.Tests.Ui;
 
 namespace ProXL.Tests
 {
@@ -18,35 +19,6 @@ namespace ProXL.Tests
         private readonly ApplicationClass _excel = Host.Start();
 
         private Worksheet Sheet => (Worksheet)_excel.ActiveSheet;
-
-        private static T Show<T>(T form) where T : Form
-        {
-            form.Show();
-            return form;
-        }
-
-        private static void Set(Form form, string name, object value)
-        {
-            var control = form.Controls.Find(name, true)[0];
-            switch (control)
-            {
-                case ComboBox combo:
-                    combo.SelectedIndex = (int)value;
-                    break;
-                case CheckBox check:
-                    check.Checked = (bool)value;
-                    break;
-                case RadioButton radio:
-                    radio.Checked = (bool)value;
-                    break;
-                default:
-                    control.Text = (string)value;
-                    break;
-            }
-        }
-
-        private static List<string> Click(Form form, string button, DialogResult answer = DialogResult.OK, string input = null) =>
-            Dialogs.Answer(() => ((Button)form.Controls.Find(button, true)[0]).PerformClick(), answer, input: input);
 
         [Theory]
         [InlineData("rbtnDollarADollar1", "=$A$1+SUM($A$2:$A$3)&\"A1\"")]

@@ -7,6 +7,7 @@ using ClosedXML.Excel;
 using Microsoft.Office.Interop.Excel;
 using ProXL.Modules.ManagerSheets;
 using Xunit;
+using static ProXL.Tests.Ui;
 
 namespace ProXL.Tests
 {
@@ -46,49 +47,12 @@ namespace ProXL.Tests
         /// </summary>
         private static FrmSheetsManager Manager(params string[] selected)
         {
-            var form = new FrmSheetsManager();
-            form.Show();
-            Select(form, selected);
+            var form = Show(new FrmSheetsManager());
+            Select(Grid(form), selected);
             return form;
         }
 
-        private static void Select(Form form, params string[] names)
-        {
-            foreach (DataGridViewRow row in Grid(form).Rows)
-            {
-                row.Selected = names.Contains(row.Cells["ColName"].Value);
-            }
-        }
-
-        private static DataGridView Grid(Form form) => (DataGridView)form.Controls.Find("gridSheets", true)[0];
-
-        private static List<string> Menu(Form form, string item, DialogResult answer = DialogResult.OK) =>
-            Dialogs.Answer(() => Item(((MenuStrip)form.Controls.Find("menuStrip1", true)[0]).Items, item).PerformClick(), answer);
-
-        private static ToolStripItem Item(ToolStripItemCollection items, string name) =>
-            items.Cast<ToolStripItem>().Select(i => i.Name == name ? i : i is ToolStripMenuItem menu ? Item(menu.DropDownItems, name) : null).FirstOrDefault(i => i != null);
-
-        private static List<string> Click(Form form, string button, string input = null) =>
-            Dialogs.Answer(() => ((Button)form.Controls.Find(button, true)[0]).PerformClick(), input: input);
-
-        private static T Opened<T>() where T : Form => System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
-
-        private static void Set(Form form, string name, object value)
-        {
-            var control = form.Controls.Find(name, true)[0];
-            if (control is CheckBox check)
-            {
-                check.Checked = (bool)value;
-            }
-            else if (control is RadioButton radio)
-            {
-                radio.Checked = (bool)value;
-            }
-            else
-            {
-                control.Text = (string)value;
-            }
-        }
+        private static DataGridView Grid(Form form) => Ui.Grid(form, "gridSheets");
 
         [Fact]
         public void SheetsAreListedAndFoundByNameOrVisibility()
@@ -99,7 +63,7 @@ namespace ProXL.Tests
             Assert.Equal(new[] { "Январь|Видимый|Нет|8", "Февраль|Видимый|Есть|4", "Пустой|Видимый|Нет|0", "Скрытый|Скрытый|Нет|1" }, rows);
 
             form.Controls.Find("tbSearchString", true)[0].Text = "ь";
-            Assert.Equal(new object[] { "Январь", "Февраль" }, Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColName"].Value));
+            Assert.Equal(new object[] { "Январь", "Февраль" }, Column(Grid(form), "ColName"));
             form.Controls.Find("tbSearchString", true)[0].Text = "";
             ((ListBox)form.Controls.Find("lboxSelect", true)[0]).SelectedIndex = 4;
             Assert.Equal(new object[] { "Скрытый" }, Grid(form).SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells["ColName"].Value));
@@ -136,8 +100,7 @@ namespace ProXL.Tests
             Assert.True(form.IsDisposed);
 
             Sheet("Январь").Range["D1:D2"].Value = new object[,] { { "Май" }, { 6 } };
-            form = new Modules.SheetsCreate.FrmSheetsCreate();
-            form.Show();
+            form = Show(new Modules.SheetsCreate.FrmSheetsCreate());
             Set(form, "rbtnRange", true);
             Set(form, "refEditRange", "Январь!D:D");
             Click(form, "btnOk");
@@ -168,7 +131,7 @@ namespace ProXL.Tests
             var form = Opened<Modules.SheetsSave.FrmSheetsSave>();
             Set(form, "chboxExcel", true);
             Set(form, "chboxPDF", true);
-            Click(form, "btnSelectFolder", folder);
+            Click(form, "btnSelectFolder", input: folder);
             Assert.Equal(folder, form.Controls.Find("txtSaveFolder", true)[0].Text);
             Assert.Single(Click(form, "btnOk"));
 
@@ -207,7 +170,7 @@ namespace ProXL.Tests
             var form = Manager("Скрытый");
             Menu(form, "tsmiSheetsShow");
             Assert.Equal("Видимый", Grid(form).Rows[3].Cells["ColVisible"].Value);
-            Select(form, "Скрытый");
+            Select(Grid(form), "Скрытый");
             Menu(form, "tsmiSheetsSuperHide");
             Assert.Equal(XlSheetVisibility.xlSheetVeryHidden, Sheet("Скрытый").Visible);
 
@@ -217,7 +180,7 @@ namespace ProXL.Tests
             Menu(form, "tsmiSheetsSortAsc");
             Assert.Equal(new[] { "Пустой", "Скрытый", "Февраль", "Январь" }, SheetNames);
             Menu(form, "tsmiSheetsSortDesc");
-            Assert.Equal(new object[] { "Январь", "Февраль", "Скрытый", "Пустой" }, Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColName"].Value));
+            Assert.Equal(new object[] { "Январь", "Февраль", "Скрытый", "Пустой" }, Column(Grid(form), "ColName"));
 
             Menu(form, "tsmiSheetsLabelShowHide");
             Assert.False(_excel.ActiveWindow.DisplayWorkbookTabs);
@@ -239,8 +202,7 @@ namespace ProXL.Tests
             Assert.True(january.XL.Protection.AllowedElements.HasFlag(XLSheetProtectionElements.EditScenarios));
             Assert.False(january.XL.Protection.AllowedElements.HasFlag(XLSheetProtectionElements.EditObjects));
 
-            form = new Modules.SheetsProtection.FrmSheetsProtection(new List<Worksheet> { january });
-            form.Show();
+            form = Show(new Modules.SheetsProtection.FrmSheetsProtection(new List<Worksheet> { january }));
             Set(form, "txtPassword", "другой");
             Assert.Single(Click(form, "btnUnprotect"));
             Set(form, "txtPassword", "пароль");
@@ -282,7 +244,7 @@ namespace ProXL.Tests
             Menu(form, "tsmiSheetsEmptyDelete", DialogResult.No);
             Assert.Equal(4, SheetNames.Length);
             Menu(form, "tsmiSheetsEmptyDelete", DialogResult.Yes);
-            Select(form, "Февраль");
+            Select(Grid(form), "Февраль");
             Menu(form, "tsmiSheetsDelete");
             Assert.Equal(new[] { "Январь", "Скрытый" }, SheetNames);
             Assert.Equal(2, Grid(form).Rows.Count);
