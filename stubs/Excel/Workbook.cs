@@ -91,6 +91,10 @@ namespace Microsoft.Office.Interop.Excel
         Sheets Sheets { get; }
         dynamic ActiveSheet { get; }
         dynamic BuiltinDocumentProperties { get; }
+        Names Names { get; }
+        Styles Styles { get; }
+        bool Saved { get; set; }
+        void Activate();
         dynamic LinkSources(object Type = null);
         void BreakLink(string Name, XlLinkType Type);
         void Save();
@@ -119,6 +123,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 xl.AddWorksheet("Лист1");
             }
+            Saved = true;
         }
 
         public Application Application => _app;
@@ -155,6 +160,29 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic BuiltinDocumentProperties => new DocumentPropertiesClass(XL);
 
         internal bool DisplayWorkbookTabs = true;
+
+        public Names Names => new NamesClass(XL);
+
+        private readonly List<string> _styles = new List<string>();
+
+        public Styles Styles => new StylesClass(_styles);
+
+        private string _savedState;
+
+        /// <summary>
+        /// True while the sheets and their cells' contents are as they were when the workbook was
+        /// opened or saved.
+        /// </summary>
+        public bool Saved
+        {
+            get => State == _savedState;
+            set => _savedState = value ? State : null;
+        }
+
+        private string State => string.Join("\n", SheetList.Select(s => s.Name + "|" + s.XL.Visibility + "|"
+            + string.Join("|", s.XL.CellsUsed().Select(c => c.Address + "=" + (c.HasFormula ? c.FormulaA1 : c.Value.ToString())))));
+
+        public void Activate() => _app.ActiveWorkbook = this;
 
         /// <summary>
         /// Formulas that refer to other workbooks, which ClosedXML can't hold: the stand-in keeps
@@ -263,6 +291,7 @@ namespace Microsoft.Office.Interop.Excel
             XL.SaveAs(path);
             ChartObjectClass.Write(this, path);
             FullName = path;
+            Saved = true;
         }
 
         /// <summary>
