@@ -8,7 +8,7 @@ namespace ProXL.Modules.ManagerNames
 {
 	public partial class FrmNamesManager : FrmBase
 	{
-		private readonly Application _xlApp;
+		private readonly Microsoft.Office.Interop.Excel.Application _xlApp;
 		
 		public List<Name> Names { get; private set; }
 		private List<DataGridViewRow> SavedRows { get; } = new List<DataGridViewRow>();
@@ -159,7 +159,7 @@ namespace ProXL.Modules.ManagerNames
 		{
 			RunCommand(() =>
 			{
-				var text = ((TextBox)sender).Text;
+				var text = ((System.Windows.Forms.TextBox)sender).Text;
 				gridNames.Rows.Clear();
 				
 				if (!string.IsNullOrEmpty(text))
