@@ -129,9 +129,10 @@ namespace Microsoft.Office.Interop.Excel
             ? new FolderPicker() : throw new System.NotSupportedException());
 
         /// <summary>
-        /// The clipboard: cells marked by Cut, a picture from CopyPicture.
+        /// The clipboard: cells marked by Cut, cells from Copy, a picture from CopyPicture.
         /// </summary>
         internal RangeClass CutRange;
+        internal RangeClass CopiedRange;
         internal System.Drawing.Image Picture;
 
         public Range Intersect(Range Arg1, Range Arg2)

@@ -49,6 +49,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic Delete(object Shift = null);
         dynamic Insert(object Shift = null, object CopyOrigin = null);
         dynamic Cut(object Destination = null);
+        dynamic Copy(object Destination = null);
         dynamic Merge(object Across = null);
         dynamic AutoFit();
         dynamic ShowPrecedents(object Remove = null);
@@ -519,6 +520,24 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
+        /// Copies the first area's cells (values, formulas, formats) to the destination's first
+        /// cell; without a destination, onto the clipboard for PasteSpecial.
+        /// </summary>
+        public dynamic Copy(object Destination = null)
+        {
+            if (XlIndexer.IsMissing(Destination))
+            {
+                App.Picture = null;
+                App.CopiedRange = this;
+            }
+            else
+            {
+                XLRanges.First().CopyTo(((RangeClass)Destination).FirstCell);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Merges the block (each row apart when Across); as in Excel only the first cell's value stays.
         /// </summary>
         public dynamic Merge(object Across = null)
@@ -600,15 +619,33 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic CopyPicture(XlPictureAppearance Appearance = XlPictureAppearance.xlScreen, XlCopyPictureFormat Format = XlCopyPictureFormat.xlPicture)
         {
             App.Picture = PictureShape.Of(this);
+            App.CopiedRange = null;
             return true;
         }
 
         /// <summary>
-        /// The picture on the clipboard goes on the sheet at the range's first cell.
+        /// The cells on the clipboard go from the range's first cell, all of them or their values
+        /// only; a picture goes on the sheet there.
         /// </summary>
         public dynamic PasteSpecial(XlPasteType Paste = XlPasteType.xlPasteAll, XlPasteSpecialOperation Operation = XlPasteSpecialOperation.xlPasteSpecialOperationNone, object SkipBlanks = null, object Transpose = null)
         {
-            Sheet.Paste(this);
+            var copied = App.CopiedRange;
+            if (copied == null)
+            {
+                Sheet.Paste(this);
+            }
+            else if (Paste == XlPasteType.xlPasteValues)
+            {
+                var from = copied.Blocks[0];
+                foreach (var (r, c) in Points(from))
+                {
+                    WriteCell(Sheet.XL.Cell(Row + r - from.R1, Column + c - from.C1), ReadCell(copied.Sheet.XL.Cell(r, c), false));
+                }
+            }
+            else
+            {
+                copied.Copy(this);
+            }
             return true;
         }
 

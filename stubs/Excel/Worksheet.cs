@@ -61,10 +61,22 @@ namespace Microsoft.Office.Interop.Excel
 
         public dynamic Parent => Workbook;
 
+        /// <summary>
+        /// Excel's error for a name it doesn't take: empty, over 31 characters, with one of
+        /// : \ / ? * [ ], an apostrophe at either end, or another sheet's.
+        /// </summary>
         public string Name
         {
             get => XL.Name;
-            set => XL.Name = value;
+            set
+            {
+                if (value == null || value.Length == 0 || value.Length > 31 || value.IndexOfAny(@":\/?*[]".ToCharArray()) >= 0 || value.StartsWith("'") || value.EndsWith("'")
+                    || Workbook.SheetList.Any(s => s != this && string.Equals(s.Name, value, System.StringComparison.OrdinalIgnoreCase)))
+                {
+                    throw XlError.Invalid();
+                }
+                XL.Name = value;
+            }
         }
 
         public int Index => XL.Position;
