@@ -30,6 +30,9 @@ namespace ProXL.Tests
                 case RadioButton radio:
                     radio.Checked = (bool)value;
                     break;
+                case NumericUpDown number:
+                    number.Value = (int)value;
+                    break;
                 default:
                     control.Text = (string)value;
                     break;

@@ -158,10 +158,15 @@ namespace ProXL.Utils
         }
 
         /// <summary>
-        /// Adds a sheet with the name after the last sheet of the workbook, and returns it.
+        /// Adds a sheet with the name after the last sheet of the workbook, and returns it; a sheet
+        /// that has the name already is replaced.
         /// </summary>
         public static Excel.Worksheet AddSheet(Excel.Workbook workbook, string name)
         {
+            if (WorkbookFunctions.SheetExists(workbook, name))
+            {
+                DoNoAlerts(() => ((Excel.Worksheet)workbook.Worksheets[name]).Delete());
+            }
             var sheet = (Excel.Worksheet)workbook.Worksheets.Add(After: workbook.Worksheets[workbook.Worksheets.Count]);
             sheet.Name = name;
             return sheet;

@@ -20,11 +20,8 @@ namespace ProXL.Modules.SplitIntoSheets {
         private void NameSheets(bool NameByStandart, Worksheet sh, Worksheet shPaste, bool IsCreateNewName,
           bool NameByNumbers) {
             if (NameByStandart) {
-                int sheetCount = _wb.Sheets.Count;
-                int counter = 1;
                 foreach(Worksheet worksheet in _wb.Sheets) {
-                    if (counter == sheetCount) return;
-                    counter++;
+                    if (_sheetsBefore.Contains(worksheet)) continue;
                     shPaste = (Worksheet)Globals.ThisAddIn.Application.ActiveWorkbook.Worksheets.Add();
                     var name = shPaste.Name;
                     shPaste.Delete();
@@ -36,10 +33,9 @@ namespace ProXL.Modules.SplitIntoSheets {
                 return;
             }
             if (NameByNumbers) {
-                int sheetCount = _wb.Sheets.Count;
                 int counter = 1;
                 foreach(Worksheet worksheet in _wb.Sheets) {
-                    if (counter == sheetCount) return;
+                    if (_sheetsBefore.Contains(worksheet)) continue;
                     if (IsCreateNewName)
                         worksheet.Name = counter.ToString() + " (" + nameCounter.ToString() + ")";
                     else
@@ -63,7 +59,7 @@ namespace ProXL.Modules.SplitIntoSheets {
             base.Dispose(disposing);
         }
 
-        private void no() {
+        private void ToSheets(bool nameByCellValue, bool nameByNumbers, bool nameByStandart, bool copyHeader, bool isCreateNewNames, bool typeOfOutput) {
             try {
                 Range range = XlApp.Range[refRange.Text];
             }
@@ -87,6 +83,10 @@ namespace ProXL.Modules.SplitIntoSheets {
                 return;
             }
 
+            _sheetsBefore.Clear();
+            foreach (Worksheet worksheet in _wb.Sheets) {
+                _sheetsBefore.Add(worksheet);
+            }
             if (rdbByColumnValues.Checked) {
                 SplitByColumnValues(rdbNameByCellValue.Checked, rdbNameByNumbers.Checked, rdbNameByStandart.Checked,
                   chkCopyHeader.Checked, !chkIsCreateNewNames.Checked, chkTypeOfOutput.Checked);
@@ -108,6 +108,8 @@ namespace ProXL.Modules.SplitIntoSheets {
             _settings.RowsInHeader = (int)numericRowsInHeader.Value;
             _settings.ByColumnValues = rdbByColumnValues.Checked;
             _settings.NameByCellValue = rdbNameByCellValue.Checked;
+            _settings.NameByNumbers = rdbNameByNumbers.Checked;
+            _settings.NameByStandart = rdbNameByStandart.Checked;
             _settings.IsCreateNewName = chkIsCreateNewNames.Checked;
             _settings.TypeOfOutPut = chkTypeOfOutput.Checked;
             _settings.IsCopyHeader = chkCopyHeader.Checked;
@@ -206,6 +208,7 @@ namespace ProXL.Modules.SplitIntoSheets {
             // numericByRowsCount
             // 
             numericByRowsCount.Location = new Point(209, 103);
+            numericByRowsCount.Minimum = 1;
             numericByRowsCount.Name = "numericByRowsCount";
             numericByRowsCount.Size = new Size(49, 20);
             numericByRowsCount.TabIndex = 7;

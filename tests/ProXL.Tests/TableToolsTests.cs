@@ -1,0 +1,165 @@
+using System.Linq;
+using ClosedXML.Excel;
+using Microsoft.Office.Interop.Excel;
+using ProXL.Modules.SplitIntoSheets;
+using ProXL.Modules.TableTrasform;
+using Xunit;
+using static ProXL.Tests.Ui;
+
+namespace ProXL.Tests
+{
+    /// <summary>
+    /// The split into sheets and the table transform, as CommandsRunner shows them with their
+    /// settings, on a table of Лист1: a header row and twenty rows of city, manager and sum.
+    /// </summary>
+    public class TableToolsTests
+    {
+        private static readonly string[] Cities = { "Москва", "Казань", "Омск" };
+
+        private readonly ApplicationClass _excel = Host.Start();
+
+        public TableToolsTests()
+        {
+            Sheet.Name = "Данные";
+            Sheet.Range["A1:C1"].Value = new object[,] { { "Город", "Менеджер", "Сумма" } };
+            for (int r = 2; r <= 21; r++)
+            {
+                Sheet.Range["A" + r + ":C" + r].Value = new object[,] { { Cities[r % 3], "м" + r % 2, r } };
+                Sheet.Range["B" + r].Interior.Color = r % 2 == 0 ? 65535 : 5296274;
+            }
+        }
+
+        private Worksheet Sheet => (Worksheet)_excel.ActiveWorkbook.Worksheets[1];
+
+        private string[] SheetNames => _excel.ActiveWorkbook.Worksheets.Cast<Worksheet>().Select(s => s.Name).ToArray();
+
+        private Worksheet SheetNamed(string name) => (Worksheet)_excel.ActiveWorkbook.Worksheets[name];
+
+        private static SplitIntoSheetsSettings Settings => Globals.ThisAddIn.Settings.Data.SplitIntoSheets;
+
+        /// <summary>
+        /// The split form with the table chosen and the options given set.
+        /// </summary>
+        private static FrmSplitIntoSheets Split(params (string Control, object Value)[] options)
+        {
+            var form = Show(new FrmSplitIntoSheets(Settings));
+            Set(form, "refRange", "A1:C21");
+            Set(form, "numericRowsInHeader", 1);
+            Set(form, "chkCopyHeader", true);
+            foreach (var (control, value) in options)
+            {
+                Set(form, control, value);
+            }
+            return form;
+        }
+
+        [Fact]
+        public void ByValuesOfAColumnEachKeyGetsASheetWithItsRowsUnderTheHeader()
+        {
+            var form = Split(("rdbByColumnValues", true), ("numericByColumnValues", 1), ("rdbNameByCellValue", true), ("chkIsCreateNewNames", true), ("chkTypeOfOutput", true));
+            Click(form, "btnOK");
+
+            Assert.Equal(new[] { "Данные", "Омск", "Москва", "Казань" }, SheetNames);
+            var moscow = SheetNamed("Москва");
+            Assert.Equal(new object[] { "Город", "Менеджер", "Сумма", "Москва", "м1", 3d, "Москва", "м0", 6d }, moscow.Values("A1:C3"));
+            Assert.Equal(8, moscow.UsedRange.Rows.Count);
+            Assert.Equal(5296274d, (double)moscow.Range["B2"].Interior.Color);
+
+            // The same split again without replacing: new sheets under new names.
+            Sheet.Activate();
+            form = Split(("numericByColumnValues", 1), ("chkIsCreateNewNames", false));
+            Assert.True(((System.Windows.Forms.RadioButton)form.Controls.Find("rdbByColumnValues", true)[0]).Checked);
+            Click(form, "btnOK");
+            Assert.Equal(7, SheetNames.Length);
+            Assert.StartsWith("Казань.", SheetNames[6]);
+        }
+
+        [Fact]
+        public void AKeyThatCannotNameASheetIsReported()
+        {
+            Sheet.Range["A5"].Value = "Итог: 1/2";
+            var form = Split(("rdbByColumnValues", true), ("numericByColumnValues", 1), ("rdbNameByCellValue", true), ("chkIsCreateNewNames", true));
+
+            Assert.Single(Click(form, "btnOK"));
+            Assert.False(form.IsDisposed);
+        }
+
+        [Fact]
+        public void ByFillColourOfItsColumnTheSheetsMadeAreNumberedAndTakeTheHeaderOnce()
+        {
+            var form = Split(("rdbByColumnColor", true), ("numericByColumnColor", 2), ("numericByColumnValues", 1), ("rdbNameByNumbers", true), ("chkIsCreateNewNames", true));
+            Click(form, "btnOK");
+
+            Assert.Equal(new[] { "Данные", "1", "2" }, SheetNames);
+            Assert.Equal(new object[] { "Город", "Менеджер", "Сумма", "Омск", "м0", 2d, "Казань", "м0", 4d }, SheetNamed("1").Values("A1:C3"));
+            Assert.Equal(11, SheetNamed("2").UsedRange.Rows.Count);
+            Assert.True(Settings.NameByNumbers);
+            Assert.True(((System.Windows.Forms.RadioButton)Show(new FrmSplitIntoSheets(Settings)).Controls.Find("rdbNameByNumbers", true)[0]).Checked);
+        }
+
+        [Fact]
+        public void AtBlankRowsEveryBlockGoesToASheetTheLastOneToo()
+        {
+            Sheet.Range["A8:C8"].Value = "";
+            Sheet.Range["A15:C15"].Value = "";
+            var form = Split(("rdbByTableBreaks", true), ("rdbNameByCellValue", true), ("chkIsCreateNewNames", true));
+            Click(form, "btnOK");
+
+            Assert.Equal(new[] { "Данные", "Разбиение до строки 8", "Разбиение до строки 15", "Разбиение до строки 22" }, SheetNames);
+            var last = SheetNamed("Разбиение до строки 22");
+            Assert.Equal(new object[] { "Город", "Менеджер", "Сумма", "Казань", "м0", 16d }, last.Values("A1:C2"));
+            Assert.Equal(7, last.UsedRange.Rows.Count);
+        }
+
+        [Fact]
+        public void InPartsOfNRowsTheSheetsMadeTakeStandardNames()
+        {
+            var form = Split(("rdbByRowsCount", true), ("numericByRowsCount", 10), ("rdbNameByStandart", true), ("chkIsCreateNewNames", true));
+            Click(form, "btnOK");
+
+            Assert.Equal(3, SheetNames.Length);
+            Assert.Equal("Данные", SheetNames[0]);
+            Assert.All(SheetNames.Skip(1), n => Assert.StartsWith("Лист", n));
+            var second = SheetNamed(SheetNames[2]);
+            Assert.Equal(new object[] { "Город", "Менеджер", "Сумма", "Москва", "м0", 12d }, second.Values("A1:C2"));
+            Assert.Equal(11, second.UsedRange.Rows.Count);
+            Assert.Equal(16777215d, (double)second.Range["B2"].Interior.Color);
+        }
+
+        [Fact]
+        public void AMissingRangeOrConditionIsRefused()
+        {
+            var form = Show(new FrmSplitIntoSheets(Settings));
+            Assert.Equal("Выберете диапозон исходных данных", Assert.Single(Click(form, "btnOK")));
+            Set(form, "refRange", "A1:C21");
+            Assert.Equal("Выберете условие, по которому разбивается таблица", Assert.Single(Click(form, "btnOK")));
+            Assert.Single(SheetNames);
+        }
+
+        [Fact]
+        public void TheTableIsWrittenOutAsOneListByRowsOrByColumns()
+        {
+            var settings = Globals.ThisAddIn.Settings.Data.TableTransform;
+            var form = Show(new FrmTrasformTable(settings));
+            Set(form, "refEditRange", "A1:B2");
+            Assert.Single(Click(form, "btnOk"));
+            Set(form, "refEditTarget", "E1");
+            Set(form, "rbtnReadByRows", true);
+            Set(form, "chkTypeOfOutput", true);
+            Click(form, "btnOk");
+            Assert.Equal(new object[] { "Город", "Менеджер", "Омск", "м0" }, Sheet.Values("E1:E4"));
+            Assert.Equal(65535d, (double)Sheet.Range["E4"].Interior.Color);
+            Assert.True(settings.ReadByRows && settings.TypeOfOutPut);
+
+            form = Show(new FrmTrasformTable(settings));
+            Set(form, "refEditRange", "A1:B2");
+            Set(form, "refEditTarget", "A30");
+            Set(form, "rbtnReadByColumns", true);
+            Set(form, "rbtnPrintByRows", true);
+            Set(form, "chkTypeOfOutput", false);
+            Click(form, "btnOk");
+            Assert.Equal(new object[] { "Город", "Омск", "Менеджер", "м0" }, Sheet.Values("A30:D30"));
+            Assert.Equal(16777215d, (double)Sheet.Range["C30"].Interior.Color);
+        }
+    }
+}
