@@ -50,6 +50,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic Insert(object Shift = null, object CopyOrigin = null);
         dynamic Cut(object Destination = null);
         dynamic Copy(object Destination = null);
+        dynamic FillDown();
         dynamic Merge(object Across = null);
         dynamic AutoFit();
         dynamic ShowPrecedents(object Remove = null);
@@ -538,6 +539,23 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
+        /// The first row of each area goes into its other rows (values, formulas, formats); an area
+        /// of one row takes the row above it, as in Excel.
+        /// </summary>
+        public dynamic FillDown()
+        {
+            foreach (var a in Blocks)
+            {
+                var top = Sheet.XL.Range(a.Rows == 1 ? a.R1 - 1 : a.R1, a.C1, a.Rows == 1 ? a.R1 - 1 : a.R1, a.C2);
+                for (int r = a.Rows == 1 ? a.R1 : a.R1 + 1; r <= a.R2; r++)
+                {
+                    top.CopyTo(Sheet.XL.Cell(r, a.C1));
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Merges the block (each row apart when Across); as in Excel only the first cell's value stays.
         /// </summary>
         public dynamic Merge(object Across = null)
@@ -625,7 +643,7 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// The cells on the clipboard go from the range's first cell, all of them or their values
-        /// only; a picture goes on the sheet there.
+        /// only, rows turned into columns with Transpose; a picture goes on the sheet there.
         /// </summary>
         public dynamic PasteSpecial(XlPasteType Paste = XlPasteType.xlPasteAll, XlPasteSpecialOperation Operation = XlPasteSpecialOperation.xlPasteSpecialOperationNone, object SkipBlanks = null, object Transpose = null)
         {
@@ -634,17 +652,27 @@ namespace Microsoft.Office.Interop.Excel
             {
                 Sheet.Paste(this);
             }
-            else if (Paste == XlPasteType.xlPasteValues)
+            else if (Paste != XlPasteType.xlPasteValues && !(Transpose is true))
+            {
+                copied.Copy(this);
+            }
+            else
             {
                 var from = copied.Blocks[0];
                 foreach (var (r, c) in Points(from))
                 {
-                    WriteCell(Sheet.XL.Cell(Row + r - from.R1, Column + c - from.C1), ReadCell(copied.Sheet.XL.Cell(r, c), false));
+                    var source = copied.Sheet.XL.Cell(r, c);
+                    var target = Transpose is true ? Sheet.XL.Cell(Row + c - from.C1, Column + r - from.R1) : Sheet.XL.Cell(Row + r - from.R1, Column + c - from.C1);
+                    Sheet.Workbook.DropLink(target);
+                    if (Paste == XlPasteType.xlPasteValues)
+                    {
+                        target.Value = ValueOf(source);
+                    }
+                    else
+                    {
+                        target.CopyFrom(source);
+                    }
                 }
-            }
-            else
-            {
-                copied.Copy(this);
             }
             return true;
         }
@@ -774,15 +802,7 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         internal static object ReadCell(IXLCell cell, bool value2)
         {
-            XLCellValue v;
-            try
-            {
-                v = cell.Value;
-            }
-            catch (Exception)
-            {
-                v = cell.CachedValue;
-            }
+            var v = ValueOf(cell);
             switch (v.Type)
             {
                 case XLDataType.Blank:
@@ -797,6 +817,21 @@ namespace Microsoft.Office.Interop.Excel
                     return -2146828288 + ErrorCodes[(int)v.GetError()];
                 default:
                     return v.GetUnifiedNumber();
+            }
+        }
+
+        /// <summary>
+        /// The cell's value; a formula that ClosedXML can't compute gives the value the file kept.
+        /// </summary>
+        private static XLCellValue ValueOf(IXLCell cell)
+        {
+            try
+            {
+                return cell.Value;
+            }
+            catch (Exception)
+            {
+                return cell.CachedValue;
             }
         }
 

@@ -36,19 +36,24 @@ namespace Microsoft.Office.Interop.Excel
                 : List.ElementAtOrDefault(Convert.ToInt32(Index) - 1))
             ?? throw XlError.Invalid();
 
-        public Workbook Add(object Template = null) => Add(new XLWorkbook());
+        /// <summary>
+        /// A new workbook; from a file as its template, a copy of it, named after it, and the file
+        /// stays as it is.
+        /// </summary>
+        public Workbook Add(object Template = null) =>
+            Template is string path ? Add(new XLWorkbook(path), Path.GetFileNameWithoutExtension(path)) : Add(new XLWorkbook());
 
         /// <summary>
-        /// A new workbook, not yet saved, named Книга1, Книга2...
+        /// A new workbook, not yet saved, named Книга1, Книга2... or after its template.
         /// </summary>
-        internal Workbook Add(XLWorkbook xl)
+        internal Workbook Add(XLWorkbook xl, string name = "Книга")
         {
             int number = 1;
-            while (List.Any(w => w.Name == "Книга" + number))
+            while (List.Any(w => w.Name == name + number))
             {
                 number++;
             }
-            return Activate(new WorkbookClass(_app, xl, "Книга" + number));
+            return Activate(new WorkbookClass(_app, xl, name + number));
         }
 
         public Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null)
@@ -100,7 +105,7 @@ namespace Microsoft.Office.Interop.Excel
         void Save();
         void SaveAs(object Filename, object FileFormat = null, XlSaveAsAccessMode AccessMode = XlSaveAsAccessMode.xlNoChange);
         void ExportAsFixedFormat(XlFixedFormatType Type, object Filename = null, object Quality = null);
-        void Close(object SaveChanges = null);
+        void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null);
     }
 
     public class WorkbookClass : Workbook
@@ -300,7 +305,7 @@ namespace Microsoft.Office.Interop.Excel
         public void ExportAsFixedFormat(XlFixedFormatType Type, object Filename = null, object Quality = null) =>
             PdfExport.Write(SheetList.Where(s => s.XL.Visibility == XLWorksheetVisibility.Visible), (string)Filename);
 
-        public void Close(object SaveChanges = null)
+        public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
         {
             if (SaveChanges is true)
             {

@@ -179,8 +179,9 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// Without Before or After the copy goes into a new workbook (a hidden sheet can't be copied
-        /// there, as in Excel); else it goes beside the sheet given, named "Name (2)", "Name (3)"...
-        /// as Excel names it, and becomes the active sheet.
+        /// there, as in Excel); else it goes beside the sheet given, in its workbook, under its own
+        /// name where that is free, else as Excel names it: "Name (2)", "Name (3)"...; a visible
+        /// copy becomes the active sheet.
         /// </summary>
         public void Copy(object Before = null, object After = null)
         {
@@ -190,18 +191,24 @@ namespace Microsoft.Office.Interop.Excel
                 {
                     throw XlError.Invalid();
                 }
-                var book = new XLWorkbook();
-                XL.CopyTo(book, Name);
-                ((WorkbooksClass)Application.Workbooks).Add(book);
+                var xl = new XLWorkbook();
+                XL.CopyTo(xl, Name);
+                ((WorkbooksClass)Application.Workbooks).Add(xl);
                 return;
             }
-            string stem = System.Text.RegularExpressions.Regex.Replace(Name, @" \(\d+\)$", "");
-            int number = 2;
-            while (Workbook.XL.Worksheets.Contains($"{stem} ({number})"))
+            var book = ((WorksheetClass)(XlIndexer.IsMissing(Before) ? After : Before)).Workbook;
+            string name = Name;
+            if (book.XL.Worksheets.Contains(name))
             {
-                number++;
+                string stem = System.Text.RegularExpressions.Regex.Replace(Name, @" \(\d+\)$", "");
+                int number = 2;
+                while (book.XL.Worksheets.Contains($"{stem} ({number})"))
+                {
+                    number++;
+                }
+                name = $"{stem} ({number})";
             }
-            var copy = Workbook.Wrap(XL.CopyTo($"{stem} ({number})"));
+            var copy = book.Wrap(book == Workbook ? XL.CopyTo(name) : XL.CopyTo(book.XL, name));
             copy.Move(Before, After);
             if (copy.Visible == XlSheetVisibility.xlSheetVisible)
             {
