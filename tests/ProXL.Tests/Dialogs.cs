@@ -10,9 +10,9 @@ using Timer = System.Windows.Forms.Timer;
 namespace ProXL.Tests
 {
     /// <summary>
-    /// Answers the message boxes (and Excel's input boxes) an action shows, as a user would, and keeps
-    /// the messages' texts; runs the
-    /// continuations of async handlers on this thread until the condition holds.
+    /// Answers the message boxes (and Excel's input boxes, Mono's file dialog) an action shows, as a
+    /// user would, and keeps the messages' texts; runs the continuations of async handlers on this
+    /// thread until the condition holds.
     /// </summary>
     internal static class Dialogs
     {
@@ -32,6 +32,12 @@ namespace ProXL.Tests
                 {
                     box.Controls.Find("txtValue", false)[0].Text = input;
                     box.DialogResult = DialogResult.OK;
+                }
+                // Mono's file dialog: the file's path typed as its name, then Open.
+                foreach (var controls in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").Select(f => All(f).ToList()).Where(c => c.Any(b => b is Button && b.Text == "Open")).ToList())
+                {
+                    controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = input;
+                    controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
                 }
             };
             var context = SynchronizationContext.Current;
@@ -59,6 +65,8 @@ namespace ProXL.Tests
             }
             return texts;
         }
+
+        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         /// <summary>
         /// Keeps what async code posts back to this thread (WinForms' own context posts through one

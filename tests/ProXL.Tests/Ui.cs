@@ -42,8 +42,8 @@ namespace ProXL.Tests
         internal static List<string> Click(Form form, string button, DialogResult answer = DialogResult.OK, string input = null) =>
             Dialogs.Answer(() => ((Button)form.Controls.Find(button, true)[0]).PerformClick(), answer, input: input);
 
-        internal static List<string> Menu(Form form, string item, DialogResult answer = DialogResult.OK) =>
-            Dialogs.Answer(() => Item(((MenuStrip)form.Controls.Find("menuStrip1", true)[0]).Items, item).PerformClick(), answer);
+        internal static List<string> Menu(Form form, string item, DialogResult answer = DialogResult.OK, string input = null) =>
+            Dialogs.Answer(() => Item(((MenuStrip)form.Controls.Find("menuStrip1", true)[0]).Items, item).PerformClick(), answer, input: input);
 
         private static ToolStripItem Item(ToolStripItemCollection items, string name) =>
             items.Cast<ToolStripItem>().Select(i => i.Name == name ? i : i is ToolStripMenuItem menu ? Item(menu.DropDownItems, name) : null).FirstOrDefault(i => i != null);

@@ -538,9 +538,8 @@ namespace ProXL.Modules.SheetsImport {
       Excel.Workbook workbook = null;
       Excel.Workbook CurrentWorkBook = app.ActiveWorkbook;
 
-      // Adds a blank workbook before any file is opened. It is later closed as Workbooks[2], which
-      // assumes it was the second open workbook.
-      app.Workbooks.Add();
+      // Adds a blank workbook before any file is opened; it is closed at the end.
+      Excel.Workbook blank = app.Workbooks.Add();
 
       foreach(string item in listBoxFiles.Items) {
         try {
@@ -641,7 +640,7 @@ namespace ProXL.Modules.SheetsImport {
           MessageBox.Show(exx.Message);
         }
       };
-      app.Workbooks[2].Close(System.Type.Missing, System.Type.Missing, System.Type.Missing);
+      blank.Close(System.Type.Missing, System.Type.Missing, System.Type.Missing);
       this.Close();
     }
   }

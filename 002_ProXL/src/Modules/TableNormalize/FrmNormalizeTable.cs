@@ -227,9 +227,9 @@ namespace ProXL.Modules.TableNormalize
             }
 
             int ToRow;
-            ToRow = To.Row;
+            ToRow = To.Row - 1;
             int ToColumn;
-            ToColumn = To.Column;
+            ToColumn = To.Column - 1;
             int FromRow;
             FromRow = From.Row;
             int FromColumn;
@@ -248,8 +248,8 @@ namespace ProXL.Modules.TableNormalize
             {
                 pr.TaskStart("Строка " + i.ToString(), 1);
                 
-                // Every target cell is shifted by ToRow and ToColumn, plus one row and one column,
-                // as written.
+                // Every target cell is counted from the chosen cell: ToRow and ToColumn are the
+                // row and column before it, and Now and the columns start at 1.
                 NowList.Range[NowList.Cells[FromRow + numRowsInHeader.Value + i - 1, FromColumn], NowList.Cells[FromRow + numRowsInHeader.Value + i - 1, FromColumn + numColumnsInHeader.Value - 1]].Copy();
                 (NowList.Cells[Now + ToRow, (1 + ToColumn) ] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
 
@@ -302,9 +302,9 @@ namespace ProXL.Modules.TableNormalize
             }
 
             int ToRow;
-            ToRow = To.Row;
+            ToRow = To.Row - 1;
             int ToColumn;
-            ToColumn = To.Column;
+            ToColumn = To.Column - 1;
             int FromRow;
             FromRow = From.Row;
             int FromColumn;
@@ -376,9 +376,9 @@ namespace ProXL.Modules.TableNormalize
             }
 
             int ToRow;
-            ToRow = To.Row;
+            ToRow = To.Row - 1;
             int ToColumn;
-            ToColumn = To.Column;
+            ToColumn = To.Column - 1;
             int FromRow;
             FromRow = From.Row;
             int FromColumn;
@@ -446,9 +446,9 @@ namespace ProXL.Modules.TableNormalize
             }
 
             int ToRow;
-            ToRow = To.Row;
+            ToRow = To.Row - 1;
             int ToColumn;
-            ToColumn = To.Column;
+            ToColumn = To.Column - 1;
             int FromRow;
             FromRow = From.Row;
             int FromColumn;

@@ -5,15 +5,16 @@ namespace ProXL.Modules.TableNormalize
 {
     /// <summary>
     /// XmlSerializer requires a public parameterless constructor and public read-write properties
-    /// for loading and saving.
+    /// for loading and saving. The defaults are the form's: one header row, one label column,
+    /// formats kept.
     /// </summary>
     [Serializable]
     [XmlRoot("TableNormalize")]
     public class TableNormalizeSettings
     {
-        public int NumRowsInHeader { get; set; }
-        public int ColumnsInHeader { get; set; }
-        public bool TypeOfOutput { get; set; }
+        public int NumRowsInHeader { get; set; } = 1;
+        public int ColumnsInHeader { get; set; } = 1;
+        public bool TypeOfOutput { get; set; } = true;
         public bool FromCell { get; set; }
     }
 }
