@@ -9,6 +9,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         Workbooks Workbooks { get; }
         Workbook ActiveWorkbook { get; }
+        Sheets Sheets { get; }
         dynamic ActiveSheet { get; }
         Range ActiveCell { get; }
         dynamic Selection { get; }
@@ -44,6 +45,8 @@ namespace Microsoft.Office.Interop.Excel
         public Workbooks Workbooks { get; }
 
         public Workbook ActiveWorkbook { get; internal set; }
+
+        public Sheets Sheets => ActiveWorkbook?.Sheets;
 
         public dynamic ActiveSheet => ActiveWorkbook?.ActiveSheet;
 

@@ -120,4 +120,16 @@ namespace Microsoft.Office.Interop.Excel
         xlQualityStandard = 0,
         xlQualityMinimum = 1,
     }
+
+    public enum XlListObjectSourceType
+    {
+        xlSrcRange = 1,
+    }
+
+    public enum XlYesNoGuess
+    {
+        xlGuess = 0,
+        xlYes = 1,
+        xlNo = 2,
+    }
 }

@@ -1,5 +1,5 @@
 // Part of the Excel stand-in (Microsoft.Office.Interop.Excel): the small objects a Range or a
-// Worksheet hands out (Areas, Interior, Font, Comment, Hyperlinks, Tab), over ClosedXML.
+// Worksheet hands out (Areas, Interior, Font, Comment, Hyperlinks, Tab, ListObjects), over ClosedXML.
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
@@ -227,5 +227,67 @@ namespace Microsoft.Office.Interop.Excel
         /// The tab's colour, or False for a tab without one, as Excel gives it.
         /// </summary>
         public dynamic Color => _sheet.TabColor.HasValue && _sheet.TabColor.ColorType == XLColorType.Color ? XlColor.To(_sheet.TabColor, 0) : (object)false;
+    }
+
+    public interface ListObjects
+    {
+        ListObject AddEx(XlListObjectSourceType SourceType = XlListObjectSourceType.xlSrcRange, object Source = null, object LinkSource = null, XlYesNoGuess XlListObjectHasHeaders = XlYesNoGuess.xlGuess, object Destination = null, object TableStyleName = null);
+    }
+
+    public class ListObjectsClass : ListObjects
+    {
+        private readonly WorksheetClass _sheet;
+
+        internal ListObjectsClass(WorksheetClass sheet)
+        {
+            _sheet = sheet;
+        }
+
+        /// <summary>
+        /// A table over the range, its first row the header (the stand-in guesses no other way).
+        /// </summary>
+        public ListObject AddEx(XlListObjectSourceType SourceType = XlListObjectSourceType.xlSrcRange, object Source = null, object LinkSource = null, XlYesNoGuess XlListObjectHasHeaders = XlYesNoGuess.xlGuess, object Destination = null, object TableStyleName = null) =>
+            new ListObjectClass(((RangeClass)Source).XLRanges.First().CreateTable());
+    }
+
+    public interface ListObject
+    {
+        string Name { get; set; }
+        dynamic TableStyle { get; set; }
+    }
+
+    public class ListObjectClass : ListObject
+    {
+        private readonly IXLTable _table;
+
+        internal ListObjectClass(IXLTable table)
+        {
+            _table = table;
+        }
+
+        /// <summary>
+        /// Excel's error for a name another table of the workbook has.
+        /// </summary>
+        public string Name
+        {
+            get => _table.Name;
+            set
+            {
+                if (_table.Worksheet.Workbook.Worksheets.SelectMany(w => w.Tables).Any(t => t != _table && string.Equals(t.Name, value, StringComparison.OrdinalIgnoreCase)))
+                {
+                    throw XlError.Invalid();
+                }
+                _table.Name = value;
+            }
+        }
+
+        /// <summary>
+        /// One of Excel's table styles, by name ("TableStyleLight9").
+        /// </summary>
+        public dynamic TableStyle
+        {
+            get => _table.Theme.Name;
+            set => _table.Theme = XLTableTheme.FromName((string)value);
+        }
     }
 }

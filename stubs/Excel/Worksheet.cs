@@ -23,6 +23,7 @@ namespace Microsoft.Office.Interop.Excel
         Hyperlinks Hyperlinks { get; }
         Shapes Shapes { get; }
         Tab Tab { get; }
+        ListObjects ListObjects { get; }
         dynamic ChartObjects(object Index = null);
         void Paste(object Destination = null, object Link = null);
         void Activate();
@@ -145,6 +146,8 @@ namespace Microsoft.Office.Interop.Excel
         public Shapes Shapes => new ShapesClass(this);
 
         public Tab Tab => new TabClass(XL);
+
+        public ListObjects ListObjects => new ListObjectsClass(this);
 
         public dynamic ChartObjects(object Index = null) => new ChartObjectsClass(this);
 

@@ -2,6 +2,9 @@
 // one HttpListener on 127.0.0.1 and the port given on the command line. The maker's server: the
 // update feed (data/update/<program>.xml), activation (always refused), feedback and error reports
 // (appended to feedback.log and errors.log in the data folder, so a run can read what arrived).
+// The organisation service: an organisation's card by INN (data/flex/party/<inn>.json). The
+// translation service: word by word between Russian and English from a dictionary
+// (data/translate/ru-en.txt), for the keys of data/translate/keys.txt that have a balance.
 namespace Services
 {
     using System;
@@ -10,6 +13,7 @@ namespace Services
     using System.Linq;
     using System.Net;
     using System.Text;
+    using System.Text.RegularExpressions;
 
     internal static class Program
     {
@@ -49,6 +53,13 @@ namespace Services
                 case "activate":
                     Reply(context, 403, "ключ не найден");
                     break;
+                case "flex":
+                    string card = Path.Combine(Data, "flex", "party", Path.GetFileName(path) + ".json");
+                    Reply(context, File.Exists(card) ? 200 : 404, File.Exists(card) ? File.ReadAllText(card) : "Организация не найдена", "application/json");
+                    break;
+                case "translate":
+                    Translate(context, form);
+                    break;
                 case "feedback":
                 case "error":
                     File.AppendAllText(Path.Combine(Data, path == "error" ? "errors.log" : "feedback.log"),
@@ -59,6 +70,50 @@ namespace Services
                     Reply(context, 404, "Нет такой службы");
                     break;
             }
+        }
+
+        /// <summary>
+        /// The text, its words put from its language ("from", else Russian when it has Cyrillic
+        /// letters, else English) into the language "to"; a word the dictionary lacks stays as it is.
+        /// </summary>
+        private static void Translate(HttpListenerContext context, Dictionary<string, string> form)
+        {
+            var keys = File.ReadAllLines(Path.Combine(Data, "translate", "keys.txt")).Select(l => l.Split(' ')).Where(p => p.Length == 2)
+                .ToDictionary(p => p[0], p => long.Parse(p[1]));
+            if (!form.TryGetValue("key", out string key) || !keys.TryGetValue(key, out long balance))
+            {
+                Reply(context, 403, "Ключ недействителен");
+                return;
+            }
+            if (balance <= 0)
+            {
+                Reply(context, 402, "Баланс исчерпан");
+                return;
+            }
+            string text = form.TryGetValue("text", out string t) ? t : "";
+            string from = form.TryGetValue("from", out string f) ? f : Regex.IsMatch(text, @"\p{IsCyrillic}") ? "ru" : "en";
+            string to = form.TryGetValue("to", out string l2) ? l2 : "";
+            var pairs = File.ReadAllLines(Path.Combine(Data, "translate", "ru-en.txt")).Select(l => l.Split('=')).Where(p => p.Length == 2).ToList();
+            Dictionary<string, string> words;
+            if (from == "ru" && to == "en")
+            {
+                words = pairs.ToDictionary(p => p[0].Trim(), p => p[1].Trim(), StringComparer.OrdinalIgnoreCase);
+            }
+            else if (from == "en" && to == "ru")
+            {
+                words = pairs.ToDictionary(p => p[1].Trim(), p => p[0].Trim(), StringComparer.OrdinalIgnoreCase);
+            }
+            else if (from == to)
+            {
+                words = new Dictionary<string, string>();
+            }
+            else
+            {
+                Reply(context, 400, $"Перевод с «{from}» на «{to}» не поддерживается");
+                return;
+            }
+            Reply(context, 200, Regex.Replace(text, @"\p{L}+", m => !words.TryGetValue(m.Value, out string w) ? m.Value
+                : char.IsUpper(m.Value[0]) ? char.ToUpper(w[0]) + w.Substring(1) : w));
         }
 
         /// <summary>

@@ -72,5 +72,17 @@ namespace MS.Programs.Properties {
                 return ((string)(this["UrlFlexAPI"]));
             }
         }
+        
+        /// <summary>
+        /// The translation service.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/translate")]
+        public string UrlTranslate {
+            get {
+                return ((string)(this["UrlTranslate"]));
+            }
+        }
     }
 }
