@@ -167,28 +167,14 @@ namespace ProXL.Tests
         {
             string path = Source(1);
             _excel.Workbooks.Open(path);
-            string opener = Path.Combine(_folder, "xdg-open");
-            File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" > \"$(dirname \"$0\")/opened\"\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
-            string pathVariable = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", _folder + ":" + pathVariable);
-            try
+            using (var opener = new FakeOpener())
             {
                 FileSystemCommands.CopyFileLink();
                 FileSystemCommands.OpenFileFolder(Book.FullName);
-                var opened = Path.Combine(_folder, "opened");
-                for (int i = 0; i < 100 && !File.Exists(opened); i++)
-                {
-                    System.Threading.Thread.Sleep(50);
-                }
 
                 Assert.Equal(path, Clipboard.GetText());
-                Assert.Equal(_folder, File.ReadAllText(opened).Trim());
+                Assert.Equal(_folder, opener.Opened);
                 Assert.Throws<Exceptions.ModuleException>(() => FileSystemCommands.OpenFileFolder("Книга1"));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", pathVariable);
             }
         }
     }

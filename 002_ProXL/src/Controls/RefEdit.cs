@@ -21,3 +21,8 @@ namespace ProXL.Controls
         }
     }
 }
+
+// FrmOrganizationByINN imports this namespace and uses nothing of it.
+namespace ProXL.Controls.Threads
+{
+}

@@ -128,7 +128,7 @@ namespace ProXL.Modules.DaData
                 {
                     // Resolves the address typed or picked in refINN. An empty or unparseable
                     // address throws and ends the command with a message.
-                    oRange = XlApp[refINN.Text];
+                    oRange = XlApp.Range[refINN.Text];
                 }
                 catch
                 {

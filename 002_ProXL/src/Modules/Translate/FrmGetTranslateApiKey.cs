@@ -30,7 +30,7 @@ namespace ProXL.Modules.Translate
         {
             RunCommand(() =>
             {
-                Process.Start("https://translate-keys.example/lk/yandex-translate.php");
+                MS.Functions.ShellFunctions.Open("https://translate-keys.example/lk/yandex-translate.php");
             });
         }
 

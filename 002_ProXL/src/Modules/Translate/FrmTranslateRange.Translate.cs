@@ -34,7 +34,7 @@ namespace ProXL.Modules.Translate
                 else
                 {
                     string langFrom = ((dynamic)cboLangFrom.SelectedItem).Value;
-                    translate = HttpFunctions.Translate((string)c.Text, translateTo, _apiKey, _langs[langFrom]);
+                    translate = HttpFunctions.Translate((string)c.Text, translateTo, _apiKey, langFrom);
                 }
 
                 // These messages stop the whole run. Cells already written keep their
