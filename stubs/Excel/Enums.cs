@@ -132,4 +132,10 @@ namespace Microsoft.Office.Interop.Excel
         xlYes = 1,
         xlNo = 2,
     }
+
+    public enum XlPattern
+    {
+        xlPatternNone = -4142,
+        xlPatternSolid = 1,
+    }
 }

@@ -1,6 +1,6 @@
 // Part of the Excel stand-in (Microsoft.Office.Interop.Excel): the small dialog behind
 // Application.InputBox and the folder picker of Application.FileDialog (the folder's path typed or
-// pasted into a box), and WorksheetFunction.
+// pasted into a box), and WorksheetFunction (over the first cell of a range).
 namespace Microsoft.Office.Interop.Excel
 {
     using System.Collections.Generic;
@@ -75,6 +75,10 @@ namespace Microsoft.Office.Interop.Excel
     public interface WorksheetFunction
     {
         double CountA(params object[] Args);
+        bool IsError(object Arg1);
+        bool IsLogical(object Arg1);
+        bool IsText(object Arg1);
+        bool IsNumber(object Arg1);
     }
 
     public class WorksheetFunctionClass : WorksheetFunction
@@ -84,5 +88,21 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public double CountA(params object[] Args) =>
             Args.Sum(a => a is RangeClass range ? range.XLRanges.Sum(r => r.CellsUsed().Count()) : XlIndexer.IsMissing(a) ? 0 : 1);
+
+        public bool IsError(object Arg1) => TypeOf(Arg1) == ClosedXML.Excel.XLDataType.Error;
+
+        public bool IsLogical(object Arg1) => TypeOf(Arg1) == ClosedXML.Excel.XLDataType.Boolean;
+
+        public bool IsText(object Arg1) => TypeOf(Arg1) == ClosedXML.Excel.XLDataType.Text;
+
+        /// <summary>
+        /// Dates and times are numbers, as in Excel.
+        /// </summary>
+        public bool IsNumber(object Arg1) => TypeOf(Arg1) is var type && (type == ClosedXML.Excel.XLDataType.Number || type == ClosedXML.Excel.XLDataType.DateTime || type == ClosedXML.Excel.XLDataType.TimeSpan);
+
+        /// <summary>
+        /// The type of a range's first cell's value.
+        /// </summary>
+        private static ClosedXML.Excel.XLDataType? TypeOf(object value) => value is RangeClass range ? RangeClass.ValueOf(range.FirstCell).Type : (ClosedXML.Excel.XLDataType?)null;
     }
 }

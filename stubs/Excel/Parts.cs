@@ -35,9 +35,12 @@ namespace Microsoft.Office.Interop.Excel
     /// </summary>
     internal static class XlColor
     {
+        /// <summary>
+        /// A System.Drawing.Color goes in as COM passes it to Excel, as an OLE colour.
+        /// </summary>
         internal static XLColor From(object color)
         {
-            int bgr = Convert.ToInt32(color);
+            int bgr = color is System.Drawing.Color c ? System.Drawing.ColorTranslator.ToOle(c) : Convert.ToInt32(color);
             return ClosedXML.Excel.XLColor.FromArgb(bgr & 0xFF, (bgr >> 8) & 0xFF, (bgr >> 16) & 0xFF);
         }
 
@@ -55,6 +58,7 @@ namespace Microsoft.Office.Interop.Excel
     public interface Interior
     {
         dynamic Color { get; set; }
+        dynamic Pattern { get; set; }
     }
 
     public class InteriorClass : Interior
@@ -71,12 +75,27 @@ namespace Microsoft.Office.Interop.Excel
         /// </summary>
         public dynamic Color
         {
-            get => XlColor.To(_range.FirstCell.Style.Fill.BackgroundColor, 16777215);
+            get => _range.FirstCell.Style.Fill.PatternType == XLFillPatternValues.None ? 16777215 : XlColor.To(_range.FirstCell.Style.Fill.BackgroundColor, 16777215);
             set
             {
                 foreach (var r in _range.XLRanges)
                 {
                     r.Style.Fill.BackgroundColor = XlColor.From(value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// xlPatternSolid for a fill, xlPatternNone for none; setting xlPatternNone takes the fill off.
+        /// </summary>
+        public dynamic Pattern
+        {
+            get => _range.FirstCell.Style.Fill.PatternType == XLFillPatternValues.None ? XlPattern.xlPatternNone : XlPattern.xlPatternSolid;
+            set
+            {
+                foreach (var r in _range.XLRanges)
+                {
+                    r.Style.Fill.PatternType = (XlPattern)value == XlPattern.xlPatternNone ? XLFillPatternValues.None : XLFillPatternValues.Solid;
                 }
             }
         }

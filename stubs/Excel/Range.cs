@@ -45,6 +45,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic Width { get; }
         dynamic Height { get; }
         dynamic CountLarge { get; }
+        dynamic HasFormula { get; }
         Comment AddComment(object Text = null);
         dynamic Delete(object Shift = null);
         dynamic Insert(object Shift = null, object CopyOrigin = null);
@@ -292,11 +293,18 @@ namespace Microsoft.Office.Interop.Excel
             return new RangeClass(Sheet, new Area(row, column, row, column));
         }
 
+        /// <summary>
+        /// The sheet's SelectionChange is raised, while the application's events are on.
+        /// </summary>
         public dynamic Select()
         {
             Sheet.Activate();
             Sheet.Selection = new RangeClass(Sheet, Blocks);
             Sheet.ActiveCell = Cell(Row, Column);
+            if (App.EnableEvents)
+            {
+                Sheet.OnSelectionChange(Sheet.Selection);
+            }
             return true;
         }
 
@@ -411,6 +419,18 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Height => Sheet.RowsHeight(Row, Blocks[0].R2);
 
         public dynamic CountLarge => Blocks.Sum(a => (long)a.Rows * a.Columns);
+
+        /// <summary>
+        /// True when every cell holds a formula, false when none does, else null, as in Excel.
+        /// </summary>
+        public dynamic HasFormula
+        {
+            get
+            {
+                var formulas = Blocks.SelectMany(Points).Select(p => Sheet.XL.Cell(p.Row, p.Column)).Select(c => c.HasFormula || Sheet.Workbook.LinkFormula(c) != null).Distinct().ToList();
+                return formulas.Count == 1 ? formulas[0] : (object)null;
+            }
+        }
 
         /// <summary>
         /// A note on the first cell, by the user; Excel's error if the cell has one.
@@ -813,6 +833,9 @@ namespace Microsoft.Office.Interop.Excel
                     return v.GetText();
                 case XLDataType.DateTime:
                     return value2 ? (object)v.GetUnifiedNumber() : v.GetDateTime();
+                case XLDataType.TimeSpan:
+                    // Excel gives a time as a date of its day 0.
+                    return value2 ? (object)v.GetUnifiedNumber() : DateTime.FromOADate(v.GetUnifiedNumber());
                 case XLDataType.Error:
                     return -2146828288 + ErrorCodes[(int)v.GetError()];
                 default:
@@ -823,7 +846,7 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>
         /// The cell's value; a formula that ClosedXML can't compute gives the value the file kept.
         /// </summary>
-        private static XLCellValue ValueOf(IXLCell cell)
+        internal static XLCellValue ValueOf(IXLCell cell)
         {
             try
             {

@@ -6,8 +6,11 @@ namespace Microsoft.Office.Interop.Excel
     using System.Linq;
     using ClosedXML.Excel;
 
+    public delegate void DocEvents_SelectionChangeEventHandler(Range Target);
+
     public interface Worksheet
     {
+        event DocEvents_SelectionChangeEventHandler SelectionChange;
         Application Application { get; }
         dynamic Parent { get; }
         string Name { get; set; }
@@ -59,6 +62,10 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public Application Application => Workbook.Application;
+
+        public event DocEvents_SelectionChangeEventHandler SelectionChange;
+
+        internal void OnSelectionChange(Range target) => SelectionChange?.Invoke(target);
 
         public dynamic Parent => Workbook;
 

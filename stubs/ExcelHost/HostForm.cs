@@ -1,6 +1,6 @@
 // The host's window (stand-in for Excel's): the add-in's ribbon as menus, the active sheet as a grid
-// whose selection is Excel's Selection and whose edits write cells, a name box, sheet tabs, File
-// open/save and the add-in's task panes docked at the right.
+// (with the cells' fill and font colours) whose selection is Excel's Selection and whose edits write
+// cells, a name box, sheet tabs, File open/save and the add-in's task panes docked at the right.
 namespace ExcelHost
 {
     using System;
@@ -69,6 +69,7 @@ namespace ExcelHost
 
             _grid.CellValueNeeded += Grid_CellValueNeeded;
             _grid.CellValuePushed += Grid_CellValuePushed;
+            _grid.CellFormatting += Grid_CellFormatting;
             _grid.CellBeginEdit += (s, e) => _editing = (e.RowIndex + 1, e.ColumnIndex + 1);
             _grid.CellEndEdit += (s, e) => _editing = null;
             _grid.SelectionChanged += Grid_SelectionChanged;
@@ -274,6 +275,19 @@ namespace ExcelHost
         {
             var cell = (RangeClass)_shown?.Cells[e.RowIndex + 1, e.ColumnIndex + 1];
             e.Value = cell == null ? null : _editing == (e.RowIndex + 1, e.ColumnIndex + 1) ? cell.Formula : cell.Text;
+        }
+
+        private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            var style = _shown?.XL.Cell(e.RowIndex + 1, e.ColumnIndex + 1).Style;
+            if (style?.Fill.PatternType != ClosedXML.Excel.XLFillPatternValues.None && style?.Fill.BackgroundColor.ColorType == ClosedXML.Excel.XLColorType.Color)
+            {
+                e.CellStyle.BackColor = style.Fill.BackgroundColor.Color;
+            }
+            if (style?.Font.FontColor.ColorType == ClosedXML.Excel.XLColorType.Color)
+            {
+                e.CellStyle.ForeColor = style.Font.FontColor.Color;
+            }
         }
 
         private void Grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)

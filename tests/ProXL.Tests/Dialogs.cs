@@ -43,6 +43,8 @@ namespace ProXL.Tests
             var context = SynchronizationContext.Current;
             var pump = new Pump();
             SynchronizationContext.SetSynchronizationContext(pump);
+            // A form made by the action would put WinForms' own context back in the pump's place.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             timer.Start();
             try
             {
@@ -61,6 +63,7 @@ namespace ProXL.Tests
             finally
             {
                 timer.Stop();
+                WindowsFormsSynchronizationContext.AutoInstall = true;
                 SynchronizationContext.SetSynchronizationContext(context);
             }
             return texts;

@@ -84,10 +84,11 @@ namespace ProXL.Tests
         /// </summary>
         private static FrmTranslateRange Translator(string from, string to)
         {
-            var form = Show(new FrmTranslateRange());
+            // Made where the tests pump what its lists' filling awaits.
+            FrmTranslateRange form = null;
+            Dialogs.Answer(() => form = Show(new FrmTranslateRange()), until: m => ((ComboBox)form.Controls.Find("cboLangTo", true)[0]).Items.Count > 0);
             var boxFrom = (ComboBox)form.Controls.Find("cboLangFrom", true)[0];
             var boxTo = (ComboBox)form.Controls.Find("cboLangTo", true)[0];
-            Dialogs.Answer(() => { }, until: m => boxTo.Items.Count > 0);
             int Index(ComboBox box, string code) => box.Items.Cast<object>().ToList().FindIndex(i => (string)i.GetType().GetProperty("Value").GetValue(i) == code);
             Set(form, "chkLangAuto", from == null);
             if (from != null)
