@@ -50,8 +50,9 @@ namespace ProXL.Modules.ColorMap
                 // The A1 address carries no sheet name, so Off resolves it against whatever sheet
                 // is active at that time.
                 scm.Address = c.Address[Missing.Value, Missing.Value, Excel.XlReferenceStyle.xlA1];
-                scm.ColorInt = Color.FromArgb((int)c.Interior.Color);
-                scm.ColorFont = Color.FromArgb((int)c.Font.Color);
+                // Excel's colours are OLE (BGR) numbers.
+                scm.ColorInt = ColorTranslator.FromOle((int)c.Interior.Color);
+                scm.ColorFont = ColorTranslator.FromOle((int)c.Font.Color);
                 _saveCellColorMaps.Add(scm);
 
                 // The branches are ordered: a cell gets at most one category, and the first

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Xml.Serialization;
 
 namespace ProXL.Modules.CrossSelection
@@ -10,5 +11,9 @@ namespace ProXL.Modules.CrossSelection
     [XmlRoot("CrossSelection")]
     public class CrossSelectionSettings
     {
+        /// <summary>
+        /// The fill of the active cell's row and column, from Color.ToArgb.
+        /// </summary>
+        public int HighlightColor { get; set; } = Color.LightGreen.ToArgb();
     }
 }
