@@ -71,16 +71,17 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// The fill of the first cell (white when none); setting it fills every cell.
+        /// The fill of the first cell (white when none); setting it fills every cell solid.
         /// </summary>
         public dynamic Color
         {
             get => _range.FirstCell.Style.Fill.PatternType == XLFillPatternValues.None ? 16777215 : XlColor.To(_range.FirstCell.Style.Fill.BackgroundColor, 16777215);
             set
             {
-                foreach (var r in _range.XLRanges)
+                foreach (var cell in _range.XLCells)
                 {
-                    r.Style.Fill.BackgroundColor = XlColor.From(value);
+                    cell.Style.Fill.PatternType = XLFillPatternValues.Solid;
+                    cell.Style.Fill.BackgroundColor = XlColor.From(value);
                 }
             }
         }
@@ -93,9 +94,9 @@ namespace Microsoft.Office.Interop.Excel
             get => _range.FirstCell.Style.Fill.PatternType == XLFillPatternValues.None ? XlPattern.xlPatternNone : XlPattern.xlPatternSolid;
             set
             {
-                foreach (var r in _range.XLRanges)
+                foreach (var cell in _range.XLCells)
                 {
-                    r.Style.Fill.PatternType = (XlPattern)value == XlPattern.xlPatternNone ? XLFillPatternValues.None : XLFillPatternValues.Solid;
+                    cell.Style.Fill.PatternType = (XlPattern)value == XlPattern.xlPatternNone ? XLFillPatternValues.None : XLFillPatternValues.Solid;
                 }
             }
         }
@@ -139,9 +140,9 @@ namespace Microsoft.Office.Interop.Excel
 
         private void Set(Action<IXLFont> set)
         {
-            foreach (var r in _range.XLRanges)
+            foreach (var cell in _range.XLCells)
             {
-                set(r.Style.Font);
+                set(cell.Style.Font);
             }
         }
     }

@@ -153,12 +153,40 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// The stand-in has no language of its own: the same as Formula.
+        /// As a Russian Excel writes it: ";" between arguments and a decimal comma; function names
+        /// stay English, as the stand-in knows no others.
         /// </summary>
         public dynamic FormulaLocal
         {
-            get => Formula;
-            set => Formula = value;
+            get => Formula is string formula ? Localize(formula, true) : Formula;
+            set => Formula = value is string text && text.StartsWith("=") ? Localize(text, false) : value;
+        }
+
+        /// <summary>
+        /// Separators and decimal points turned into the local ones or back, outside texts in quotes
+        /// and sheet names in apostrophes.
+        /// </summary>
+        private static string Localize(string formula, bool toLocal)
+        {
+            var text = new System.Text.StringBuilder(formula);
+            char quote = '\0';
+            for (int i = 0; i < text.Length; i++)
+            {
+                char c = text[i];
+                if (quote != '\0' || c == '"' || c == '\'')
+                {
+                    quote = quote == '\0' ? c : c == quote ? '\0' : quote;
+                }
+                else if (c == (toLocal ? ',' : ';'))
+                {
+                    text[i] = toLocal ? ';' : ',';
+                }
+                else if (c == (toLocal ? '.' : ',') && i > 0 && i < text.Length - 1 && char.IsDigit(text[i - 1]) && char.IsDigit(text[i + 1]))
+                {
+                    text[i] = toLocal ? ',' : '.';
+                }
+            }
+            return text.ToString();
         }
 
         public dynamic FormulaR1C1
@@ -338,6 +366,11 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         internal IEnumerable<IXLRange> XLRanges => Blocks.Select(a => Sheet.XL.Range(a.R1, a.C1, a.R2, a.C2));
+
+        /// <summary>
+        /// Each cell apart: ClosedXML skips a range's style change that its first cell has already.
+        /// </summary>
+        internal IEnumerable<IXLCell> XLCells => XLRanges.SelectMany(r => r.Cells(false));
 
         internal IXLCell FirstCell => Sheet.XL.Cell(Row, Column);
 
