@@ -1,9 +1,12 @@
 using System.Drawing;
 using System.Linq;
 using Microsoft.Office.Interop.Excel;
+using ProXL.Modules.ColorDuplicate;
 using ProXL.Modules.ColorRange;
 using ProXL.Modules.FillEmptyCells;
 using ProXL.Modules.MergeSaveText;
+using ProXL.Modules.TableMatching;
+using ProXL.Modules.UniqueList;
 using ProXL.Modules.UseFormulas;
 using Xunit;
 using static ProXL.Tests.Ui;
@@ -102,6 +105,54 @@ namespace ProXL.Tests
             Set(form, "txtFormula", "ROUND(A1;2)");
             Assert.Single(Click(form, "btnOk"));
             Assert.False(form.IsDisposed);
+        }
+
+        [Fact]
+        public void DistinctValuesAreListedInTheirFirstOrderWithoutEmptyCells()
+        {
+            R("A1:B4").Value = new object[,] { { "б", "а" }, { null, "б" }, { "а", 1 }, { "Б", 1 } };
+            R("A1:B4").Select();
+            var form = Show(new FrmUniqueList());
+            Assert.Equal("Укажите ячейку, с которой выводить список", Assert.Single(Click(form, "btnOk")));
+            Set(form, "refEditTarget", "D2");
+            Click(form, "btnOk");
+            Assert.Equal(new object[] { "б", "а", 1d, "Б", null }, _sheet.Values("D2:D6"));
+
+            form = Show(new FrmUniqueList());
+            Set(form, "refEditRange", "A1:A4");
+            Set(form, "rbtnNewSheet", true);
+            Click(form, "btnOk");
+            Assert.Equal(new object[] { "б", "а", "Б" }, ((Worksheet)_sheet.Application.ActiveSheet).Values("A1:A3"));
+        }
+
+        [Theory]
+        [InlineData(false, new[] { "B1", "B2" })]
+        [InlineData(true, new[] { "A1", "A2", "B1", "B2" })]
+        public void CellsWhoseValueRepeatsAreFilledWithOrWithoutTheirCase(bool ignoreCase, string[] filled)
+        {
+            R("A1:B3").Value = new object[,] { { "Да", 5 }, { "да", 5 }, { "нет", null } };
+            R("A1:B4").Select();
+            var form = Show(new FrmColorDuplicate());
+            form.Controls.Find("lblColor", true)[0].BackColor = Color.Yellow;
+            Set(form, "chkIgnoreCase", ignoreCase);
+            Click(form, "btnOk");
+            Assert.Equal(filled, new[] { "A1", "A2", "A3", "B1", "B2", "B3" }.Where(a => (double)R(a).Interior.Color == 65535));
+        }
+
+        [Fact]
+        public void RowsWithoutAnEqualRowInTheOtherTableAreFilledAndCounted()
+        {
+            R("A1:B3").Value = new object[,] { { 1, "a" }, { 2, "b" }, { 2, "b" } };
+            R("D1:E2").Value = new object[,] { { 2, "b" }, { 3, "c" } };
+            R("A1:B3").Select();
+            var form = Show(new FrmMatching());
+            Set(form, "refEditSecond", "D1:D2");
+            Assert.Equal("Таблицы должны быть одной ширины", Assert.Single(Click(form, "btnOk")));
+            Set(form, "refEditSecond", "D1:E2");
+            form.Controls.Find("lblColor", true)[0].BackColor = Color.Yellow;
+
+            Assert.Equal("Строк без пары в первой таблице: 1\nСтрок без пары во второй таблице: 1", Assert.Single(Click(form, "btnOk")));
+            Assert.Equal(new[] { "A1", "B1", "D2", "E2" }, new[] { "A1", "B1", "A2", "B3", "D1", "D2", "E2" }.Where(a => (double)R(a).Interior.Color == 65535));
         }
     }
 }

@@ -74,6 +74,20 @@ namespace ProXL.Base
         }
 
         /// <summary>
+        /// The colour picker of a swatch: the swatch takes the colour chosen, unless the user cancels.
+        /// </summary>
+        protected void PickColor(Label swatch)
+        {
+            using (var dialog = new ColorDialog { Color = swatch.BackColor })
+            {
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    swatch.BackColor = dialog.Color;
+                }
+            }
+        }
+
+        /// <summary>
         /// Tells the user that a field of the form is empty or wrong.
         /// </summary>
         protected void MessageFormFillError(string message)

@@ -37,7 +37,6 @@ namespace ProXL.Modules.ColorRange
             this.chkClear = new System.Windows.Forms.CheckBox();
             this.btnOk = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.colDialog = new System.Windows.Forms.ColorDialog();
             ((System.ComponentModel.ISupportInitialize)(this.numBand)).BeginInit();
             this.SuspendLayout();
             // 
@@ -165,6 +164,5 @@ namespace ProXL.Modules.ColorRange
         private System.Windows.Forms.CheckBox chkClear;
         private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.ColorDialog colDialog;
     }
 }

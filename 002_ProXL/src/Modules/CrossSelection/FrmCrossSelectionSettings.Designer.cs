@@ -32,7 +32,6 @@ namespace ProXL.Modules.CrossSelection
             this.lblColor = new System.Windows.Forms.Label();
             this.btnOk = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.colDialog = new System.Windows.Forms.ColorDialog();
             this.SuspendLayout();
             // 
             // label1
@@ -102,6 +101,5 @@ namespace ProXL.Modules.CrossSelection
         private System.Windows.Forms.Label lblColor;
         private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.ColorDialog colDialog;
     }
 }

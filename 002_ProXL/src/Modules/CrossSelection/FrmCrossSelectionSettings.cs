@@ -24,14 +24,7 @@ namespace ProXL.Modules.CrossSelection
 
         private void SetColor(object sender, EventArgs e)
         {
-            RunCommand(() =>
-            {
-                colDialog.Color = lblColor.BackColor;
-                if (colDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                {
-                    lblColor.BackColor = colDialog.Color;
-                }
-            });
+            RunCommand(() => PickColor(lblColor));
         }
 
         private void Ok(object sender, EventArgs e)

@@ -39,7 +39,7 @@ namespace ProXL.Modules.FillEmptyCells
                 }
 
                 // Nothing is empty beyond the used range that is worth filling.
-                var range = XlUtils.GetUsedRange(XlApp.Range[refEditRange.Text]);
+                Excel.Range range = XlUtils.GetUsedRange(XlApp.Range[refEditRange.Text]);
                 XlUtils.DoFast(() =>
                 {
                     foreach (Excel.Range area in range == null ? new Excel.Range[0] : (System.Collections.IEnumerable)range.Areas)

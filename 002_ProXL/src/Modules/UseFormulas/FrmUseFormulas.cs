@@ -38,7 +38,7 @@ namespace ProXL.Modules.UseFormulas
                     return;
                 }
 
-                var range = XlUtils.GetUsedRange(XlApp.Range[refEditRange.Text]);
+                Excel.Range range = XlUtils.GetUsedRange(XlApp.Range[refEditRange.Text]);
                 XlUtils.DoFast(() =>
                 {
                     foreach (Excel.Range cell in range == null ? new Excel.Range[0] : (System.Collections.IEnumerable)range.Cells)
