@@ -4,7 +4,9 @@
 // (appended to feedback.log and errors.log in the data folder, so a run can read what arrived).
 // The organisation service: an organisation's card by INN (data/flex/party/<inn>.json). The
 // translation service: word by word between Russian and English from a dictionary
-// (data/translate/ru-en.txt), for the keys of data/translate/keys.txt that have a balance.
+// (data/translate/ru-en.txt), for the keys of data/translate/keys.txt that have a balance. The
+// official currency rates: a day's rates (data/rates/<yyyy-MM-dd>.xml) and the list of currencies
+// (data/rates/list.xml).
 namespace Services
 {
     using System;
@@ -56,6 +58,11 @@ namespace Services
                 case "flex":
                     string card = Path.Combine(Data, "flex", "party", Path.GetFileName(path) + ".json");
                     Reply(context, File.Exists(card) ? 200 : 404, File.Exists(card) ? File.ReadAllText(card) : "Организация не найдена", "application/json");
+                    break;
+                case "rates":
+                    string rates = Path.Combine(Data, "rates", path.EndsWith("list") ? "list.xml"
+                        : DateTime.TryParseExact(context.Request.QueryString["date_req"], "dd.MM.yyyy", null, System.Globalization.DateTimeStyles.None, out var date) ? date.ToString("yyyy-MM-dd") + ".xml" : "-");
+                    Reply(context, File.Exists(rates) ? 200 : 404, File.Exists(rates) ? File.ReadAllText(rates) : "Нет курсов на эту дату", "text/xml");
                     break;
                 case "translate":
                     Translate(context, form);

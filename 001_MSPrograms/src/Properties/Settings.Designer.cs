@@ -84,5 +84,17 @@ namespace MS.Programs.Properties {
                 return ((string)(this["UrlTranslate"]));
             }
         }
+        
+        /// <summary>
+        /// The official currency rates.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/rates/")]
+        public string UrlRates {
+            get {
+                return ((string)(this["UrlRates"]));
+            }
+        }
     }
 }
