@@ -19,7 +19,7 @@ namespace Microsoft.Office.Interop.Excel
 
     public interface Shape
     {
-        string Name { get; }
+        string Name { get; set; }
         MsoShapeType Type { get; }
         string AlternativeText { get; }
         Range TopLeftCell { get; }
@@ -34,7 +34,11 @@ namespace Microsoft.Office.Interop.Excel
 
     public class ShapeClass : Shape
     {
-        public virtual string Name => null;
+        public virtual string Name
+        {
+            get => null;
+            set => throw XlError.Invalid();
+        }
 
         public virtual MsoShapeType Type => MsoShapeType.msoComment;
 
@@ -72,7 +76,11 @@ namespace Microsoft.Office.Interop.Excel
             _picture = picture;
         }
 
-        public override string Name => _picture.Name;
+        public override string Name
+        {
+            get => _picture.Name;
+            set => _picture.Name = value;
+        }
 
         public override MsoShapeType Type => MsoShapeType.msoPicture;
 
@@ -178,6 +186,7 @@ namespace Microsoft.Office.Interop.Excel
     public interface Shapes : IEnumerable
     {
         int Count { get; }
+        Shape AddPicture2(string Filename, MsoTriState LinkToFile, MsoTriState SaveWithDocument, float Left, float Top, float Width, float Height, MsoPictureCompress Compress = MsoPictureCompress.msoPictureCompressDocDefault);
     }
 
     /// <summary>
@@ -197,6 +206,22 @@ namespace Microsoft.Office.Interop.Excel
         public int Count => List.Count;
 
         public IEnumerator GetEnumerator() => List.GetEnumerator();
+
+        private static readonly System.Net.Http.HttpClient Http = new System.Net.Http.HttpClient();
+
+        /// <summary>
+        /// A picture from a file or a web address, kept in the workbook, at the place and size given.
+        /// </summary>
+        public Shape AddPicture2(string Filename, MsoTriState LinkToFile, MsoTriState SaveWithDocument, float Left, float Top, float Width, float Height, MsoPictureCompress Compress = MsoPictureCompress.msoPictureCompressDocDefault)
+        {
+            byte[] bytes = Filename.StartsWith("http://") || Filename.StartsWith("https://")
+                ? System.Threading.Tasks.Task.Run(() => Http.GetByteArrayAsync(Filename)).Result
+                : File.ReadAllBytes(Filename);
+            var shape = new PictureShape(_sheet, _sheet.XL.AddPicture(new MemoryStream(bytes))) { Left = Left, Top = Top };
+            shape.Width = Width;
+            shape.Height = Height;
+            return shape;
+        }
     }
 
     public interface ChartObjects : IEnumerable

@@ -138,4 +138,21 @@ namespace Microsoft.Office.Interop.Excel
         xlPatternNone = -4142,
         xlPatternSolid = 1,
     }
+
+    public enum XlDirection
+    {
+        xlUp = -4162,
+        xlDown = -4121,
+        xlToLeft = -4159,
+        xlToRight = -4161,
+    }
+
+    public enum XlUnderlineStyle
+    {
+        xlUnderlineStyleNone = -4142,
+        xlUnderlineStyleSingle = 2,
+        xlUnderlineStyleDouble = -4119,
+        xlUnderlineStyleSingleAccounting = 4,
+        xlUnderlineStyleDoubleAccounting = 5,
+    }
 }

@@ -105,6 +105,9 @@ namespace Microsoft.Office.Interop.Excel
     public interface Font
     {
         dynamic Bold { get; set; }
+        dynamic Italic { get; }
+        dynamic Underline { get; }
+        dynamic Name { get; }
         dynamic Color { get; set; }
         dynamic Size { get; set; }
     }
@@ -125,6 +128,15 @@ namespace Microsoft.Office.Interop.Excel
             get => First.Bold;
             set => Set(f => f.Bold = (bool)value);
         }
+
+        public dynamic Italic => First.Italic;
+
+        public dynamic Underline => First.Underline == XLFontUnderlineValues.Single ? XlUnderlineStyle.xlUnderlineStyleSingle
+            : First.Underline == XLFontUnderlineValues.Double ? XlUnderlineStyle.xlUnderlineStyleDouble
+            : First.Underline == XLFontUnderlineValues.SingleAccounting ? XlUnderlineStyle.xlUnderlineStyleSingleAccounting
+            : First.Underline == XLFontUnderlineValues.DoubleAccounting ? XlUnderlineStyle.xlUnderlineStyleDoubleAccounting : XlUnderlineStyle.xlUnderlineStyleNone;
+
+        public dynamic Name => First.FontName;
 
         public dynamic Color
         {
@@ -152,6 +164,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic Parent { get; }
         string Author { get; }
         Shape Shape { get; }
+        string Text(object Text = null, object Start = null, object Overwrite = null);
     }
 
     public class CommentClass : Comment
@@ -166,6 +179,11 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Parent => _cell;
 
         public string Author => _cell.FirstCell.GetComment().Author;
+
+        /// <summary>
+        /// The note's text; the stand-in only reads it.
+        /// </summary>
+        public string Text(object Text = null, object Start = null, object Overwrite = null) => _cell.FirstCell.GetComment().Text;
 
         /// <summary>
         /// The note's shape; its AlternativeText is the note's text.
@@ -214,10 +232,24 @@ namespace Microsoft.Office.Interop.Excel
     public interface Hyperlinks
     {
         dynamic Add(object Anchor, string Address, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null);
+        Hyperlink this[object Index] { get; }
     }
 
     public class HyperlinksClass : Hyperlinks
     {
+        private readonly RangeClass _range;
+
+        internal HyperlinksClass(RangeClass range = null)
+        {
+            _range = range;
+        }
+
+        /// <summary>
+        /// The n-th link of the range's cells, from 1.
+        /// </summary>
+        public Hyperlink this[object Index] =>
+            new Hyperlink(_range.XLRanges.SelectMany(r => r.CellsUsed(c => c.HasHyperlink)).ElementAtOrDefault(Convert.ToInt32(Index) - 1)?.GetHyperlink() ?? throw XlError.Invalid());
+
         /// <summary>
         /// A link from the anchor cell to an address, or to a place in the workbook (SubAddress).
         /// </summary>
@@ -227,6 +259,21 @@ namespace Microsoft.Office.Interop.Excel
             cell.SetHyperlink(string.IsNullOrEmpty(Address) ? new XLHyperlink((string)SubAddress) : new XLHyperlink(Address));
             return null;
         }
+    }
+
+    public class Hyperlink
+    {
+        private readonly XLHyperlink _link;
+
+        internal Hyperlink(XLHyperlink link)
+        {
+            _link = link;
+        }
+
+        /// <summary>
+        /// The address outside the workbook; empty for a place in it.
+        /// </summary>
+        public string Address => _link.IsExternal ? _link.ExternalAddress.OriginalString : "";
     }
 
     public interface Tab

@@ -46,6 +46,14 @@ namespace Microsoft.Office.Interop.Excel
         dynamic Height { get; }
         dynamic CountLarge { get; }
         dynamic HasFormula { get; }
+        dynamic Parent { get; }
+        Comment Comment { get; }
+        Hyperlinks Hyperlinks { get; }
+        XlIndexer End { get; }
+        dynamic FormulaR1C1Local { get; set; }
+        dynamic NumberFormatLocal { get; }
+        dynamic IndentLevel { get; }
+        dynamic OutlineLevel { get; }
         Comment AddComment(object Text = null);
         dynamic Delete(object Shift = null);
         dynamic Insert(object Shift = null, object CopyOrigin = null);
@@ -293,7 +301,7 @@ namespace Microsoft.Office.Interop.Excel
                 case Kind.Rows:
                     return new RangeClass(Sheet, new Area(a.R1 + i - 1, a.C1, a.R1 + i - 1, a.C2));
                 case Kind.Columns:
-                    return new RangeClass(Sheet, new Area(a.R1, a.C1 + i - 1, a.R2, a.C1 + i - 1));
+                    return new RangeClass(Sheet, new Area(a.R1, a.C1 + i - 1, a.R2, a.C1 + i - 1)) { IsColumn = true };
                 default:
                     return Cell(a.R1 + (i - 1) / a.Columns, a.C1 + (i - 1) % a.Columns);
             }
@@ -452,6 +460,76 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Height => Sheet.RowsHeight(Row, Blocks[0].R2);
 
         public dynamic CountLarge => Blocks.Sum(a => (long)a.Rows * a.Columns);
+
+        public dynamic Parent => Sheet;
+
+        /// <summary>
+        /// The note of the first cell; null when it has none.
+        /// </summary>
+        public Comment Comment => FirstCell.HasComment ? new CommentClass(Cell(Row, Column)) : null;
+
+        public Hyperlinks Hyperlinks => new HyperlinksClass(this);
+
+        /// <summary>
+        /// End[direction]: where Ctrl+arrow goes from the first cell: to the last filled cell of
+        /// the run it is in, else to the next filled cell, else to the sheet's edge.
+        /// </summary>
+        public XlIndexer End => new XlIndexer(a =>
+        {
+            var direction = (XlDirection)a[0];
+            bool vertical = direction == XlDirection.xlUp || direction == XlDirection.xlDown;
+            int step = direction == XlDirection.xlDown || direction == XlDirection.xlToRight ? 1 : -1;
+            int limit = step > 0 ? (vertical ? Area.MaxRow : Area.MaxColumn) : 1;
+            var line = vertical ? (IXLRangeBase)Sheet.XL.Column(Column) : Sheet.XL.Row(Row);
+            var filled = new HashSet<int>(line.CellsUsed(XLCellsUsedOptions.Contents).Select(c => vertical ? c.Address.RowNumber : c.Address.ColumnNumber));
+            int p = vertical ? Row : Column;
+            if (p != limit && filled.Contains(p) && filled.Contains(p + step))
+            {
+                while (p != limit && filled.Contains(p + step))
+                {
+                    p += step;
+                }
+            }
+            else if (p != limit)
+            {
+                int from = p;
+                var next = filled.Where(x => step > 0 ? x > from : x < from).ToList();
+                p = next.Count == 0 ? limit : step > 0 ? next.Min() : next.Max();
+            }
+            return vertical ? Cell(p, Column) : Cell(Row, p);
+        });
+
+        public dynamic FormulaR1C1Local
+        {
+            get => FormulaR1C1 is string formula ? Localize(formula, true) : FormulaR1C1;
+            set => FormulaR1C1 = value is string text && text.StartsWith("=") ? Localize(text, false) : value;
+        }
+
+        /// <summary>
+        /// The first cell's format as a Russian Excel names it; the stand-in knows the names of the
+        /// general, date and time formats only, and gives the others' numbers.
+        /// </summary>
+        public dynamic NumberFormatLocal
+        {
+            get
+            {
+                var format = FirstCell.Style.NumberFormat;
+                return format.Format != "" ? format.Format
+                    : new Dictionary<int, string> { [0] = "Основной", [14] = "ДД.ММ.ГГГГ", [21] = "ч:мм:сс", [22] = "ДД.ММ.ГГГГ ч:мм" }.TryGetValue(format.NumberFormatId, out string name) ? name : format.NumberFormatId.ToString();
+            }
+        }
+
+        public dynamic IndentLevel => FirstCell.Style.Alignment.Indent;
+
+        /// <summary>
+        /// Set for the columns that Columns[n] hands out, whose outline level is the column's.
+        /// </summary>
+        internal bool IsColumn;
+
+        /// <summary>
+        /// The outline level of the first row, or of the first column for a column.
+        /// </summary>
+        public dynamic OutlineLevel => IsColumn || Blocks[0].WholeColumns ? Sheet.XL.Column(Column).OutlineLevel : Sheet.XL.Row(Row).OutlineLevel;
 
         /// <summary>
         /// True when every cell holds a formula, false when none does, else null, as in Excel.

@@ -1,6 +1,7 @@
 // The host's window (stand-in for Excel's): the add-in's ribbon as menus, the active sheet as a grid
 // (with the cells' fill and font colours) whose selection is Excel's Selection and whose edits write
-// cells, a name box, sheet tabs, File open/save and the add-in's task panes docked at the right.
+// cells (a formula of the add-in's functions worked out by Functions), a name box, sheet tabs, File
+// open/save and the add-in's task panes docked at the right.
 namespace ExcelHost
 {
     using System;
@@ -33,6 +34,7 @@ namespace ExcelHost
         private readonly Panel _panes = new Panel { Dock = DockStyle.Right, Width = 0 };
         private readonly Timer _timer = new Timer { Interval = 400 };
         private readonly ThisAddInHandle _addIn;
+        private readonly Functions _functions;
         private WorksheetClass _shown;
         private string _tabNames = "";
         private string _selection = "";
@@ -80,6 +82,7 @@ namespace ExcelHost
             CreateHandle();
             _excel.Hwnd = (int)Handle;
             _addIn = new ThisAddInHandle(this);
+            _functions = new Functions(_addIn.Automation);
             foreach (var ribbon in _addIn.Ribbons)
             {
                 AddRibbon(ribbon);
@@ -112,6 +115,8 @@ namespace ExcelHost
             }
 
             internal List<RibbonBase> Ribbons { get; }
+
+            internal object Automation => _addIn.GetAutomationObject();
 
             internal IEnumerable<CustomTaskPane> Panes => _addIn.CustomTaskPanes.Where(p => p.Visible);
 
@@ -274,7 +279,7 @@ namespace ExcelHost
         private void Grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
             var cell = (RangeClass)_shown?.Cells[e.RowIndex + 1, e.ColumnIndex + 1];
-            e.Value = cell == null ? null : _editing == (e.RowIndex + 1, e.ColumnIndex + 1) ? cell.Formula : cell.Text;
+            e.Value = cell == null ? null : _editing == (e.RowIndex + 1, e.ColumnIndex + 1) ? _functions.FormulaAt(_shown, cell.Row, cell.Column) ?? cell.Formula : cell.Text;
         }
 
         private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -290,9 +295,21 @@ namespace ExcelHost
             }
         }
 
+        /// <summary>
+        /// A formula of the add-in's functions is the add-in's to work out; every edit works them
+        /// out again.
+        /// </summary>
         private void Grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
-            RunSafely(() => ((RangeClass)_shown.Cells[e.RowIndex + 1, e.ColumnIndex + 1]).Formula = Convert.ToString(e.Value));
+            RunSafely(() =>
+            {
+                var cell = (RangeClass)_shown.Cells[e.RowIndex + 1, e.ColumnIndex + 1];
+                if (!_functions.Enter(cell, Convert.ToString(e.Value)))
+                {
+                    cell.Formula = Convert.ToString(e.Value);
+                }
+                _functions.Recalculate();
+            });
         }
 
         private void Grid_KeyDown(object sender, KeyEventArgs e)
@@ -300,6 +317,7 @@ namespace ExcelHost
             if (e.KeyCode == Keys.Delete && _shown != null)
             {
                 ((RangeClass)_shown.Selection).Value = null;
+                _functions.Drop((RangeClass)_shown.Selection);
                 _grid.Invalidate();
             }
         }
