@@ -32,6 +32,13 @@ namespace ProXL
             }
         }
 
+        private AddInUtilities _utilities;
+
+        /// <summary>
+        /// The worksheet functions, the object the add-in offers Excel.
+        /// </summary>
+        protected override object RequestComAddInAutomationService() => _utilities ?? (_utilities = new AddInUtilities());
+
         private void InternalStartup()
         {
             this.Startup += new EventHandler(ThisAddIn_Startup);

@@ -70,9 +70,8 @@ namespace ProXL.Modules.Functions
         {
             dynamic bgr;
             int count = 0;
-            // Comparison is dynamic so the boxed colour values compare by value, not by object
-            // reference.
-            object target = cellTarget.Interior.Color;
+            // Both colours are dynamic, so they compare by value, not by object reference.
+            dynamic target = cellTarget.Interior.Color;
 
             foreach (Range x in range)
             {
@@ -91,7 +90,7 @@ namespace ProXL.Modules.Functions
         {
             dynamic bgr;
             int count = 0;
-            object target = cellTarget.Font.Color;
+            dynamic target = cellTarget.Font.Color;
 
             foreach (Range x in range)
             {
@@ -114,7 +113,7 @@ namespace ProXL.Modules.Functions
         {
             dynamic bgr;
             decimal sum = 0;
-            object target = cellTarget.Interior.Color;
+            dynamic target = cellTarget.Interior.Color;
 
             foreach (Range x in range)
             {
@@ -138,7 +137,7 @@ namespace ProXL.Modules.Functions
         {
             dynamic bgr;
             decimal sum = 0;
-            object target = cellTarget.Font.Color;
+            dynamic target = cellTarget.Font.Color;
 
             foreach (Range x in range)
             {
@@ -282,9 +281,10 @@ namespace ProXL.Modules.Functions
             return range.Cells[randomNumber] as Range;
         }
 
-        public static int RowsCount(Range range)
+        public static int RowsCount(Range range = null)
         {
-            Range x = (range.Parent as Worksheet).UsedRange;
+            // Without a range the active cell's sheet is used.
+            Range x = ((range ?? Globals.ThisAddIn.Application.ActiveCell).Parent as Worksheet).UsedRange;
 
             // UsedRange may start below row 1, so its offset is added to give the last used row
             // number; e.g. used rows 3..7 give 2 + 5 = 7.
