@@ -224,26 +224,134 @@ namespace MS.Functions
             int fraction = (int)((Math.Abs(value) - units) * 100);
             bool showFraction = fraction > 0 || showEmptyFraction;
 
-            string words = NumberInWords(value < 0 ? -units : units, names.Unit.Gender, caseNumber);
-            if (uppercase)
-            {
-                words = char.ToUpper(words[0]) + words.Substring(1);
-            }
-            if (braceShow)
-            {
-                words = "(" + words + ")";
-            }
-            if (amountShow)
-            {
-                var format = new NumberFormatInfo { NumberGroupSeparator = " " };
-                words = (value < 0 ? "-" : "") + units.ToString("#,0", format) + (showFraction ? "," + fraction.ToString("00") : "") + " " + words;
-            }
+            string words = Compose(NumberInWords(value < 0 ? -units : units, names.Unit.Gender, caseNumber),
+                (value < 0 ? "-" : "") + Figures(units) + (showFraction ? "," + fraction.ToString("00") : ""), amountShow, braceShow, uppercase);
             words += " " + NounForm(units, c, names.Unit);
             if (showFraction)
             {
                 words += " " + (fractionInWords ? NumberInWords(fraction, names.Fraction.Gender, caseNumber) : fraction.ToString("00")) + " " + NounForm(fraction, c, names.Fraction);
             }
             return words;
+        }
+
+        /// <summary>
+        /// The words with a capital letter when uppercase, in brackets when braceShow, after the
+        /// figures when amountShow.
+        /// </summary>
+        private static string Compose(string words, string figures, bool amountShow, bool braceShow, bool uppercase)
+        {
+            words = uppercase ? char.ToUpper(words[0]) + words.Substring(1) : words;
+            words = braceShow ? "(" + words + ")" : words;
+            return amountShow ? figures + " " + words : words;
+        }
+
+        private static string Figures(long number) => number.ToString("#,0", new NumberFormatInfo { NumberGroupSeparator = " " });
+
+        private static long Quantity(string number) =>
+            long.TryParse((number ?? "").Replace(" ", "").Replace("\u00a0", ""), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out long value)
+                ? value : throw new FormatException($"«{number}» — не целое число");
+
+        /// <summary>
+        /// The nouns of ThingInWords' types; "free" has none.
+        /// </summary>
+        private static readonly Dictionary<string, Noun> Things = new Dictionary<string, Noun>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["integer"] = new Noun("рубль рубля рублю рубль рублём рубле", "рубли рублей рублям рубли рублями рублях", Gender.Masculine),
+            ["kopeck"] = new Noun("копейка копейки копейке копейку копейкой копейке", "копейки копеек копейкам копейки копейками копейках", Gender.Feminine),
+            ["measure"] = new Noun("единица единицы единице единицу единицей единице", "единицы единиц единицам единицы единицами единицах", Gender.Feminine),
+        };
+
+        /// <summary>
+        /// A whole quantity in words in the case, with the noun of its type: integer (рубль),
+        /// kopeck (копейка), measure (единица) or free (the numeral alone, masculine), set out as
+        /// MoneyInWords sets out an amount.
+        /// </summary>
+        public static string ThingInWords(string number, string type, int caseNumber = 1, bool amountShow = true, bool braceShow = true, bool uppercase = true)
+        {
+            long value = Quantity(number);
+            if (!Things.TryGetValue(type ?? "", out var noun) && !string.Equals(type, "free", StringComparison.OrdinalIgnoreCase))
+            {
+                throw new FormatException($"Неизвестный тип «{type}»");
+            }
+            string words = Compose(NumberInWords(value, noun?.Gender ?? Gender.Masculine, caseNumber), Figures(value), amountShow, braceShow, uppercase);
+            return noun == null ? words : words + " " + NounForm(value, CaseIndex(caseNumber), noun);
+        }
+
+        /// <summary>
+        /// A whole quantity in words in the case, the numeral in the gender given (0 masculine,
+        /// 1 feminine, 2 neuter), followed by the caller's word for 1 (one), for 2–4 (two) or for
+        /// 5 and more (five), as the number takes it.
+        /// </summary>
+        public static string ThingInWordsCustom(string number, string one = "", string two = "", string five = "", int gender = 1, int caseNumber = 1, bool amountShow = true, bool braceShow = true, bool uppercase = true)
+        {
+            long value = Quantity(number);
+            if (gender < 0 || gender > 2)
+            {
+                throw new ArgumentOutOfRangeException(nameof(gender), "Род — 0, 1 или 2");
+            }
+            long lastTwo = Math.Abs(value) % 100, last = lastTwo % 10;
+            string word = last == 1 && lastTwo != 11 ? one : last >= 2 && last <= 4 && (lastTwo < 12 || lastTwo > 14) ? two : five;
+            return (Compose(NumberInWords(value, (Gender)gender, caseNumber), Figures(value), amountShow, braceShow, uppercase) + " " + word).TrimEnd();
+        }
+
+        private static readonly string[] Months = Forms("января февраля марта апреля мая июня июля августа сентября октября ноября декабря");
+
+        /// <summary>
+        /// The ordinal's stem: 1–9, 10–19, tens from 20, hundreds from 100; "трет" takes the soft
+        /// endings.
+        /// </summary>
+        private static readonly string[] OrdinalUnits = Forms("перв втор трет четвёрт пят шест седьм восьм девят"),
+            OrdinalTeens = Forms("десят одиннадцат двенадцат тринадцат четырнадцат пятнадцат шестнадцат семнадцат восемнадцат девятнадцат"),
+            OrdinalTens = Forms("двадцат тридцат сороков пятидесят шестидесят семидесят восьмидесят девяност"),
+            OrdinalHundreds = Forms("сот двухсот трёхсот четырёхсот пятисот шестисот семисот восьмисот девятисот"),
+            ThousandsPrefix = Forms("- двух трёх четырёх пяти шести семи восьми девяти");
+
+        private static readonly string[] NeuterEndings = Forms("ое ого ому ое ым ом"), SoftNeuterEndings = Forms("ье ьего ьему ье ьим ьем");
+
+        /// <summary>
+        /// The ordinal of 1 to 9999 in its neuter form of the case (the genitive is masculine's
+        /// too): its leading part in figures' words, the last one ordinal ("две тысячи двадцать
+        /// пятого").
+        /// </summary>
+        private static string Ordinal(int number, int c)
+        {
+            string stem, lead;
+            if (number % 1000 == 0)
+            {
+                lead = "";
+                stem = (number == 1000 ? "" : ThousandsPrefix[number / 1000 - 1]) + "тысячн";
+            }
+            else
+            {
+                int rest = number % 100 == 0 ? number % 1000 : number % 100 < 20 || number % 10 == 0 ? number % 100 : number % 10;
+                lead = number - rest > 0 ? NumberInWords(number - rest, Gender.Masculine, 1) : "";
+                stem = rest >= 100 ? OrdinalHundreds[rest / 100 - 1] : rest >= 20 ? OrdinalTens[rest / 10 - 2] : rest >= 10 ? OrdinalTeens[rest - 10] : OrdinalUnits[rest - 1];
+            }
+            string word = stem + (stem == "трет" ? SoftNeuterEndings : NeuterEndings)[c];
+            return lead == "" ? word : (lead.StartsWith("одна тысяча") ? lead.Substring(5) : lead) + " " + word;
+        }
+
+        /// <summary>
+        /// The date in words, its day ordinal in the case: "первое января две тысячи двадцать
+        /// пятого года"; in brackets after the date in figures when braceShow.
+        /// </summary>
+        public static string DateInWord(DateTime date, int caseNumber = 1, bool braceShow = true, bool uppercase = true) =>
+            Compose(Ordinal(date.Day, CaseIndex(caseNumber)) + " " + Months[date.Month - 1] + " " + Ordinal(date.Year, 1) + " года",
+                date.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture), braceShow, braceShow, uppercase);
+
+        private static readonly Noun Hour = new Noun("час часа часу час часом часе", "часы часов часам часы часами часах", Gender.Masculine),
+            Minute = new Noun("минута минуты минуте минуту минутой минуте", "минуты минут минутам минуты минутами минутах", Gender.Feminine),
+            Second = new Noun("секунда секунды секунде секунду секундой секунде", "секунды секунд секундам секунды секундами секундах", Gender.Feminine);
+
+        /// <summary>
+        /// The time in words by the mask: [ч] gives the hours, [м] the minutes and [с] the seconds,
+        /// each with its noun ("[ч] [м]" gives "двенадцать часов тридцать минут"); the rest of the
+        /// mask stays as it is; an empty mask is "[ч] [м]".
+        /// </summary>
+        public static string TimeInWord(DateTime time, string mask)
+        {
+            string Part(int value, Noun noun) => NumberInWords(value, noun.Gender, 1) + " " + NounForm(value, 0, noun);
+            return (string.IsNullOrEmpty(mask) ? "[ч] [м]" : mask).Replace("[ч]", Part(time.Hour, Hour)).Replace("[м]", Part(time.Minute, Minute)).Replace("[с]", Part(time.Second, Second));
         }
     }
 }
