@@ -94,30 +94,35 @@ namespace ProXL
         public object PrintDate() => Call(() => throw new NotImplementedException());
 
         public object MoneyInWords(string amount, string currency = "RUR", int caseNumber = 1, bool amountShow = true, bool fractionInWords = false, bool showEmptyFraction = false, bool braceShow = true, bool uppercase = true) =>
-            Call(() => throw new NotImplementedException());
+            Call(() => NumberFunctions.MoneyInWords(amount, currency, caseNumber, amountShow, fractionInWords, showEmptyFraction, braceShow, uppercase));
 
-        public object ThingInWords(string number, string type, int caseNumber = 1, bool amountShow = true, bool braceShow = true, bool uppercase = true) => Call(() => throw new NotImplementedException());
+        public object ThingInWords(string number, string type, int caseNumber = 1, bool amountShow = true, bool braceShow = true, bool uppercase = true) =>
+            Call(() => NumberFunctions.ThingInWords(number, type, caseNumber, amountShow, braceShow, uppercase));
 
         public object ThingInWordsCustom(string number, string one = "", string two = "", string five = "", int gender = 1, int caseNumber = 1, bool amountShow = true, bool braceShow = true, bool uppercase = true) =>
-            Call(() => throw new NotImplementedException());
+            Call(() => NumberFunctions.ThingInWordsCustom(number, one, two, five, gender, caseNumber, amountShow, braceShow, uppercase));
 
-        public object DeclensionFIO(string fio, int caseNumber) => Call(() => throw new NotImplementedException());
+        public object DeclensionFIO(string fio, int caseNumber) => Call(() => NameFunctions.DeclensionFIO(fio, caseNumber));
 
-        public object DeclensionPhrase(string words, int caseNumber) => Call(() => throw new NotImplementedException());
+        public object DeclensionPhrase(string words, int caseNumber) => Call(() => NameFunctions.DeclensionPhrase(words, caseNumber));
 
-        public object GetGender(string fio) => Call(() => throw new NotImplementedException());
+        public object GetGender(string fio) => Call(() => NameFunctions.GetGender(fio));
 
-        public object GetSurname(string fio) => Call(() => throw new NotImplementedException());
+        public object GetSurname(string fio) => Call(() => NameFunctions.GetSurname(fio));
 
-        public object GetName(string fio) => Call(() => throw new NotImplementedException());
+        public object GetName(string fio) => Call(() => NameFunctions.GetName(fio));
 
-        public object GetPatronymic(string fio) => Call(() => throw new NotImplementedException());
+        public object GetPatronymic(string fio) => Call(() => NameFunctions.GetPatronymic(fio));
 
-        public object FormatFIO(string fio, string pattern) => Call(() => throw new NotImplementedException());
+        public object FormatFIO(string fio, string pattern) => Call(() => NameFunctions.FormatFIO(fio, pattern));
 
-        public object TimeInWord(DateTime time, string mask) => Call(() => throw new NotImplementedException());
+        /// <summary>
+        /// The time in words by the mask: [ч] the hours, [м] the minutes, [с] the seconds, each
+        /// with its noun; the rest of the mask stays; an empty mask is "[ч] [м]".
+        /// </summary>
+        public object TimeInWord(DateTime time, string mask) => Call(() => NumberFunctions.TimeInWord(time, mask));
 
-        public object DateInWord(DateTime date, int caseNumber = 1, bool braceShow = true, bool uppercase = true) => Call(() => throw new NotImplementedException());
+        public object DateInWord(DateTime date, int caseNumber = 1, bool braceShow = true, bool uppercase = true) => Call(() => NumberFunctions.DateInWord(date, caseNumber, braceShow, uppercase));
 
         /// <summary>
         /// Days after 01.01.1900 as Excel counts them.
