@@ -84,6 +84,11 @@ namespace Microsoft.Office.Interop.Excel
 
         public override MsoShapeType Type => MsoShapeType.msoPicture;
 
+        /// <summary>
+        /// The file or web address the picture came from, for one AddPicture2 put in.
+        /// </summary>
+        internal string Source => _sheet.PictureSources.TryGetValue(_picture, out string source) ? source : null;
+
         public override Range TopLeftCell => new RangeClass(_sheet, _picture.TopLeftCell.Address);
 
         private Point Offset => _picture.GetOffset(XLMarkerPosition.TopLeft);
@@ -207,17 +212,34 @@ namespace Microsoft.Office.Interop.Excel
 
         public IEnumerator GetEnumerator() => List.GetEnumerator();
 
-        private static readonly System.Net.Http.HttpClient Http = new System.Net.Http.HttpClient();
-
         /// <summary>
-        /// A picture from a file or a web address, kept in the workbook, at the place and size given.
+        /// A picture from a file, kept in the workbook, at the place and size given. A web address
+        /// is not fetched (these machines have no web): it is kept as the picture's source, and the
+        /// picture is a blank frame.
         /// </summary>
         public Shape AddPicture2(string Filename, MsoTriState LinkToFile, MsoTriState SaveWithDocument, float Left, float Top, float Width, float Height, MsoPictureCompress Compress = MsoPictureCompress.msoPictureCompressDocDefault)
         {
-            byte[] bytes = Filename.StartsWith("http://") || Filename.StartsWith("https://")
-                ? System.Threading.Tasks.Task.Run(() => Http.GetByteArrayAsync(Filename)).Result
-                : File.ReadAllBytes(Filename);
-            var shape = new PictureShape(_sheet, _sheet.XL.AddPicture(new MemoryStream(bytes))) { Left = Left, Top = Top };
+            var image = new MemoryStream();
+            if (Filename.StartsWith("http://") || Filename.StartsWith("https://"))
+            {
+                using (var frame = new Bitmap(100, 100))
+                {
+                    using (var g = Graphics.FromImage(frame))
+                    {
+                        g.Clear(System.Drawing.Color.White);
+                        g.DrawRectangle(Pens.Gray, 0, 0, 99, 99);
+                    }
+                    frame.Save(image, ImageFormat.Png);
+                }
+                image.Position = 0;
+            }
+            else
+            {
+                image = new MemoryStream(File.ReadAllBytes(Filename));
+            }
+            var picture = _sheet.XL.AddPicture(image).MoveTo(_sheet.XL.Cell(1, 1));
+            _sheet.PictureSources[picture] = Filename;
+            var shape = new PictureShape(_sheet, picture) { Left = Left, Top = Top };
             shape.Width = Width;
             shape.Height = Height;
             return shape;

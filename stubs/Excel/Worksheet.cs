@@ -46,6 +46,7 @@ namespace Microsoft.Office.Interop.Excel
         internal RangeClass Selection;
         internal RangeClass ActiveCell;
         internal readonly List<ChartObjectClass> Charts = new List<ChartObjectClass>();
+        internal readonly Dictionary<ClosedXML.Excel.Drawings.IXLPicture, string> PictureSources = new Dictionary<ClosedXML.Excel.Drawings.IXLPicture, string>();
 
         /// <summary>
         /// The dependency arrows shown, from a cell to the formula that uses it.

@@ -6,7 +6,7 @@
 // translation service: word by word between Russian and English from a dictionary
 // (data/translate/ru-en.txt), for the keys of data/translate/keys.txt that have a balance. The
 // official currency rates: a day's rates (data/rates/<yyyy-MM-dd>.xml) and the list of currencies
-// (data/rates/list.xml).
+// (data/rates/list.xml). The exact time: this machine's clock.
 namespace Services
 {
     using System;
@@ -63,6 +63,9 @@ namespace Services
                     string rates = Path.Combine(Data, "rates", path.EndsWith("list") ? "list.xml"
                         : DateTime.TryParseExact(context.Request.QueryString["date_req"], "dd.MM.yyyy", null, System.Globalization.DateTimeStyles.None, out var date) ? date.ToString("yyyy-MM-dd") + ".xml" : "-");
                     Reply(context, File.Exists(rates) ? 200 : 404, File.Exists(rates) ? File.ReadAllText(rates) : "Нет курсов на эту дату", "text/xml");
+                    break;
+                case "time":
+                    Reply(context, 200, DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                     break;
                 case "translate":
                     Translate(context, form);

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -30,10 +32,8 @@ namespace MS.Functions
             {
                 fields["from"] = from;
             }
-            // Run apart from the caller's thread, whose context the wait would block.
-            var response = Task.Run(() => Http.PostAsync(Settings.Default.UrlTranslate, new FormUrlEncodedContent(fields))).Result;
-            string body = response.Content.ReadAsStringAsync().Result;
-            switch (response.StatusCode)
+            var (status, body) = Send(() => Http.PostAsync(Settings.Default.UrlTranslate, new FormUrlEncodedContent(fields)));
+            switch (status)
             {
                 case HttpStatusCode.OK:
                     return body;
@@ -44,6 +44,30 @@ namespace MS.Functions
                 default:
                     throw new HttpRequestException(body);
             }
+        }
+
+        /// <summary>
+        /// The exact time now, from the time service ("yyyy-MM-ddTHH:mm:ss").
+        /// </summary>
+        public static DateTime ExactTime() =>
+            DateTime.ParseExact(Text(Settings.Default.UrlTime), "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+
+        /// <summary>
+        /// The text of the page at the address; an error when it can't be had.
+        /// </summary>
+        public static string Text(string url)
+        {
+            var (status, body) = Send(() => Http.GetAsync(url));
+            return status == HttpStatusCode.OK ? body : throw new HttpRequestException(body);
+        }
+
+        /// <summary>
+        /// Runs the request apart from the caller's thread, whose context the wait would block.
+        /// </summary>
+        private static (HttpStatusCode Status, string Body) Send(Func<Task<HttpResponseMessage>> request)
+        {
+            var response = Task.Run(request).Result;
+            return (response.StatusCode, response.Content.ReadAsStringAsync().Result);
         }
     }
 }

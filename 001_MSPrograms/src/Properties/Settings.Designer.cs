@@ -96,5 +96,17 @@ namespace MS.Programs.Properties {
                 return ((string)(this["UrlRates"]));
             }
         }
+        
+        /// <summary>
+        /// The exact time.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/time")]
+        public string UrlTime {
+            get {
+                return ((string)(this["UrlTime"]));
+            }
+        }
     }
 }
