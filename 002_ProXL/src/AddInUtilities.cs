@@ -59,21 +59,47 @@ namespace ProXL
 
         #region TIN
 
-        public object AddressByINN(string INN) => Call(() => throw new NotImplementedException());
+        /// <summary>
+        /// The organisation or entrepreneur with the INN from the organisation service, and the
+        /// field the function wants of it; for an INN that is wrong or that the service doesn't
+        /// know, the message that says so.
+        /// </summary>
+        private static object ByINN(string inn, Func<MS.DataFlexWrapper.Clients.Client, object> field) => Call(() =>
+        {
+            if (!TextFunctions.IsValidINN(inn))
+            {
+                return $"Неверный ИНН «{inn}»";
+            }
+            var client = System.Threading.Tasks.Task.Run(() => Globals.ThisAddIn.Program.FlexAPI.DaData.GetClientByInnAsync(inn)).Result;
+            return client == null ? $"Организация с ИНН {inn} не найдена" : field(client) ?? "";
+        });
 
-        public object FullNameByINN(string INN) => Call(() => throw new NotImplementedException());
+        public object AddressByINN(string INN) => ByINN(INN, c => c.Address?.Value);
 
-        public object KPPByINN(string INN) => Call(() => throw new NotImplementedException());
+        public object FullNameByINN(string INN) => ByINN(INN, c => c.Name?.FullName);
 
-        public object ManagerByINN(string INN, int typeOfOutput) => Call(() => throw new NotImplementedException());
+        public object KPPByINN(string INN) => ByINN(INN, c => c.Kpp);
 
-        public object OGRNByINN(string INN, int typeOfOutput) => Call(() => throw new NotImplementedException());
+        /// <summary>
+        /// typeOfOutput 0: the head's name (an entrepreneur's own); 1: his post and name.
+        /// </summary>
+        public object ManagerByINN(string INN, int typeOfOutput) => ByINN(INN, c =>
+        {
+            string name = c.Manager?.Name ?? string.Join(" ", new[] { c.IpName?.Surname, c.IpName?.Name, c.IpName?.Patronymic }.Where(p => p != null));
+            return typeOfOutput == 0 ? name : typeOfOutput == 1 ? (c.Manager?.Post ?? "Индивидуальный предприниматель") + ": " + name : throw new ArgumentOutOfRangeException(nameof(typeOfOutput));
+        });
 
-        public object OKVEDByINN(string INN) => Call(() => throw new NotImplementedException());
+        /// <summary>
+        /// typeOfOutput 0: the ОГРН; 1: the ОГРН, its date and the short name, through ";".
+        /// </summary>
+        public object OGRNByINN(string INN, int typeOfOutput) => ByINN(INN, c =>
+            typeOfOutput == 0 ? c.Ogrn : typeOfOutput == 1 ? $"{c.Ogrn}; {c.OgrN_Date:dd.MM.yyyy}; {c.Name?.ShortName}" : throw new ArgumentOutOfRangeException(nameof(typeOfOutput)));
 
-        public object OrganizationByINN(string INN) => Call(() => throw new NotImplementedException());
+        public object OKVEDByINN(string INN) => ByINN(INN, c => c.Okved);
 
-        public object ShortNameByINN(string INN) => Call(() => throw new NotImplementedException());
+        public object OrganizationByINN(string INN) => ByINN(INN, c => c.Name?.FullName);
+
+        public object ShortNameByINN(string INN) => ByINN(INN, c => c.Name?.ShortName);
 
         #endregion
 
@@ -81,7 +107,7 @@ namespace ProXL
 
         public object SaveDate() => Call(() => DateText(WorkbookFunctions.SaveDate(Application.ActiveWorkbook)));
 
-        public object DateTodayStat() => Call(() => throw new NotImplementedException());
+        public object DateTodayStat() => Call(() => HttpFunctions.ExactTime().ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
 
         public object CreationDate() => Call(() => DateText(WorkbookFunctions.CreationDate(Application.ActiveWorkbook)));
 
@@ -91,7 +117,7 @@ namespace ProXL
         private static string DateText(DateTime date) =>
             date == DateTime.MinValue ? throw new ArgumentException() : date.ToString("yyyy-MM-dd HH-mm-ss", CultureInfo.InvariantCulture);
 
-        public object PrintDate() => Call(() => throw new NotImplementedException());
+        public object PrintDate() => Call(() => HttpFunctions.ExactTime().ToString("dd.MM.yyyy HH:mm", CultureInfo.InvariantCulture));
 
         public object MoneyInWords(string amount, string currency = "RUR", int caseNumber = 1, bool amountShow = true, bool fractionInWords = false, bool showEmptyFraction = false, bool braceShow = true, bool uppercase = true) =>
             Call(() => NumberFunctions.MoneyInWords(amount, currency, caseNumber, amountShow, fractionInWords, showEmptyFraction, braceShow, uppercase));
@@ -202,7 +228,7 @@ namespace ProXL
 
         public object LastInRow(Range range) => Call(() => RangeFunctions.LastInRow(range));
 
-        public object Image(Range range, string source) => Call(() => throw new NotImplementedException());
+        public object Image(Range range, string source) => Call(() => RangeFunctions.IMAGE(range, source));
 
         public object ColoumnOutlineLevel(Range range) => Call(() => RangeFunctions.GetColoumnOutlineLevel(range));
 
@@ -312,9 +338,31 @@ namespace ProXL
         public object TextEnd(string text, string find, int start = 0) =>
             Call(() => text.IndexOf(find, start, StringComparison.Ordinal) is int i && i >= 0 ? text.Substring(0, i) : "");
 
-        public object GetCurrency(DateTime? date, string currency = "USD", bool forOne = false) => Call(() => throw new NotImplementedException());
+        /// <summary>
+        /// The official rouble rate on the date (today when none); for a date without rates, the
+        /// message that says so.
+        /// </summary>
+        public object GetCurrency(DateTime? date, string currency = "USD", bool forOne = false) =>
+            Rates(() => (double)CurrencyFunctions.GetCurrency(date ?? DateTime.Today, currency, forOne));
 
-        public object GetCurrencyPeriod(DateTime? dateFrom, DateTime? dateTo, string currency = "USD") => Call(() => throw new NotImplementedException());
+        /// <summary>
+        /// The rates for one unit on each date of the period that has rates: "15.01.2024: 88,691; ...".
+        /// </summary>
+        public object GetCurrencyPeriod(DateTime? dateFrom, DateTime? dateTo, string currency = "USD") =>
+            Rates(() => string.Join("; ", CurrencyFunctions.GetCurrencyPeriod(dateFrom ?? DateTime.Today, dateTo ?? DateTime.Today, currency)
+                .Select(r => r.Date.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture) + ": " + r.Rate.ToString(CultureInfo.GetCultureInfo("ru-RU")))));
+
+        private static object Rates(Func<object> rates) => Call(() =>
+        {
+            try
+            {
+                return rates();
+            }
+            catch (ArgumentException ex)
+            {
+                return ex.Message;
+            }
+        });
 
         /// <summary>
         /// The number with the tax added, or the tax alone when only_VAT.
@@ -327,19 +375,40 @@ namespace ProXL
 
         public object Translit(string text) => Call(() => TextFunctions.Translit(text));
 
-        public object Translate(string text, string language, string sourcelanguage = null) => Call(() => throw new NotImplementedException());
+        /// <summary>
+        /// The translation service's answer with the user's key: the translation, or the message
+        /// about the key.
+        /// </summary>
+        public object Translate(string text, string language, string sourcelanguage = null) =>
+            Call(() => HttpFunctions.Translate(text, language, Globals.ThisAddIn.Settings.Data.TranslateApiKey, string.IsNullOrEmpty(sourcelanguage) ? null : sourcelanguage));
 
-        public object TranslateEn(string text) => Call(() => throw new NotImplementedException());
+        public object TranslateEn(string text) => Translate(text, "en");
 
-        public object TranslateEnRu(string text) => Call(() => throw new NotImplementedException());
+        public object TranslateEnRu(string text) => Translate(text, "ru", "en");
 
-        public object TranslateRu(string text) => Call(() => throw new NotImplementedException());
+        public object TranslateRu(string text) => Translate(text, "ru");
 
-        public object TranslateRuEn(string text) => Call(() => throw new NotImplementedException());
+        public object TranslateRuEn(string text) => Translate(text, "en", "ru");
 
-        public object QR(Range range, string text, int size = 300) => Call(() => throw new NotImplementedException());
+        public object QR(Range range, string text, int size = 300) => Call(() => RangeFunctions.QR(range, text, size));
 
-        public object TextFromURL(string url, string teg_start = "", string teg_end = "") => Call(() => throw new NotImplementedException());
+        /// <summary>
+        /// The page's text after the first teg_start and before the next teg_end (to the end when
+        /// teg_end is empty); all of it when teg_start is empty too; empty when teg_start isn't
+        /// there.
+        /// </summary>
+        public object TextFromURL(string url, string teg_start = "", string teg_end = "") => Call(() =>
+        {
+            string page = HttpFunctions.Text(url);
+            int start = string.IsNullOrEmpty(teg_start) ? 0 : page.IndexOf(teg_start, StringComparison.Ordinal);
+            if (start < 0)
+            {
+                return "";
+            }
+            start += (teg_start ?? "").Length;
+            int end = string.IsNullOrEmpty(teg_end) ? -1 : page.IndexOf(teg_end, start, StringComparison.Ordinal);
+            return end < 0 ? page.Substring(start) : page.Substring(start, end - start);
+        });
 
         public object IsEmail(string email) => Call(() => Regex.IsMatch(email, @"^[\w.+-]+@[\w-]+(?:\.[\w-]+)+$"));
 
@@ -377,11 +446,11 @@ namespace ProXL
 
         public object GetNumberFormat(Range range) => Call(() => RangeFunctions.GetNumberFormat(range));
 
-        public object ISBN13(Range range, string code) => Call(() => throw new NotImplementedException());
+        public object ISBN13(Range range, string code) => Call(() => RangeFunctions.ISBN13(range, code));
 
-        public object ISMN(Range range, string code) => Call(() => throw new NotImplementedException());
+        public object ISMN(Range range, string code) => Call(() => RangeFunctions.ISMN(range, code));
 
-        public object ISSN(Range range, string code) => Call(() => throw new NotImplementedException());
+        public object ISSN(Range range, string code) => Call(() => RangeFunctions.ISSN(range, code));
 
         public object GetIndentValue(Range cell) => Call(() => RangeFunctions.GetIndentValue(cell));
 
