@@ -183,7 +183,7 @@ namespace ExcelHost
             }
             if (type == typeof(DateTime))
             {
-                return value is DateTime date ? date : value is string s ? DateTime.Parse(s, CultureInfo.CurrentCulture) : DateTime.FromOADate(System.Convert.ToDouble(value ?? 0d));
+                return value is DateTime date ? date : value is string s ? DateTime.Parse(s, CultureInfo.GetCultureInfo("ru-RU")) : DateTime.FromOADate(System.Convert.ToDouble(value ?? 0d));
             }
             if (type == typeof(bool) && value is string logical)
             {
