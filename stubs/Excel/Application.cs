@@ -3,6 +3,7 @@
 // application flags and the handle of the window that plays Excel's part (stubs/ExcelHost).
 namespace Microsoft.Office.Interop.Excel
 {
+    using System;
     using System.Linq;
 
     public interface Application
@@ -41,6 +42,12 @@ namespace Microsoft.Office.Interop.Excel
         /// Set by the host.
         /// </summary>
         public int Hwnd { get; set; }
+
+        /// <summary>
+        /// What was typed into a cell goes in: a formula in the local form, or a constant. The host
+        /// puts its own in place, which also works out the add-in's functions.
+        /// </summary>
+        internal Action<RangeClass, string> Enter = (cell, text) => cell.FormulaLocal = text;
 
         public Workbooks Workbooks { get; }
 

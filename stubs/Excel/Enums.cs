@@ -83,6 +83,11 @@ namespace Microsoft.Office.Interop.Excel
         xlPrevious = 2,
     }
 
+    public enum XlFindLookIn
+    {
+        xlValues = -4163,
+    }
+
     public enum XlLookAt
     {
         xlWhole = 1,

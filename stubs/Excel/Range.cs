@@ -67,6 +67,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic CopyPicture(XlPictureAppearance Appearance = XlPictureAppearance.xlScreen, XlCopyPictureFormat Format = XlCopyPictureFormat.xlPicture);
         dynamic PasteSpecial(XlPasteType Paste = XlPasteType.xlPasteAll, XlPasteSpecialOperation Operation = XlPasteSpecialOperation.xlPasteSpecialOperationNone, object SkipBlanks = null, object Transpose = null);
         Range Find(object What, object After = null, object LookIn = null, object LookAt = null, object SearchOrder = null, XlSearchDirection SearchDirection = XlSearchDirection.xlNext, object MatchCase = null, object MatchByte = null, object SearchFormat = null);
+        dynamic FunctionWizard();
     }
 
     public class RangeClass : Range
@@ -810,7 +811,7 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// The next (or previous) cell after After, by rows or by columns, whose formula or value
-        /// holds What (* and ? are wildcards); null when none does.
+        /// (the value shown, with LookIn xlValues) holds What (* and ? are wildcards); null when none does.
         /// </summary>
         public Range Find(object What, object After = null, object LookIn = null, object LookAt = null, object SearchOrder = null, XlSearchDirection SearchDirection = XlSearchDirection.xlNext, object MatchCase = null, object MatchByte = null, object SearchFormat = null)
         {
@@ -819,7 +820,7 @@ namespace Microsoft.Office.Interop.Excel
                 MatchCase is true ? System.Text.RegularExpressions.RegexOptions.None : System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             bool byColumns = SearchOrder is XlSearchOrder.xlByColumns;
             Func<int, int, long> key = (r, c) => byColumns ? (long)c * Area.MaxRow + r : (long)r * Area.MaxColumn + c;
-            var found = XLRanges.SelectMany(r => r.CellsUsed()).Where(c => regex.IsMatch(Convert.ToString(Sheet.Workbook.LinkFormula(c) ?? (c.HasFormula ? "=" + c.FormulaA1 : c.GetFormattedString()))))
+            var found = XLRanges.SelectMany(r => r.CellsUsed()).Where(c => regex.IsMatch(Convert.ToString(LookIn is XlFindLookIn.xlValues ? c.GetFormattedString() : Sheet.Workbook.LinkFormula(c) ?? (c.HasFormula ? "=" + c.FormulaA1 : c.GetFormattedString()))))
                 .Select(c => (c.Address.RowNumber, c.Address.ColumnNumber)).OrderBy(p => key(p.RowNumber, p.ColumnNumber)).ToList();
             if (found.Count == 0)
             {
@@ -831,6 +832,22 @@ namespace Microsoft.Office.Interop.Excel
                 ? found.LastOrDefault(p => key(p.RowNumber, p.ColumnNumber) < start) is var before && before != default ? before : found.Last()
                 : found.FirstOrDefault(p => key(p.RowNumber, p.ColumnNumber) > start) is var next && next != default ? next : found.First();
             return Cell(row, column);
+        }
+
+        /// <summary>
+        /// Excel's function wizard, here a box holding the cell's formula: OK enters what it holds
+        /// into the cell, as if typed there.
+        /// </summary>
+        public dynamic FunctionWizard()
+        {
+            using (var form = new InputBoxForm("Аргументы функции, через «;»:", "Аргументы функции", FormulaLocal))
+            {
+                if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    App.Enter(this, form.Value);
+                }
+            }
+            return true;
         }
 
         public IEnumerator GetEnumerator()

@@ -104,6 +104,7 @@ namespace Microsoft.Office.Interop.Excel
         void BreakLink(string Name, XlLinkType Type);
         void Save();
         void SaveAs(object Filename, object FileFormat = null, XlSaveAsAccessMode AccessMode = XlSaveAsAccessMode.xlNoChange);
+        void SaveCopyAs(object Filename = null);
         void ExportAsFixedFormat(XlFixedFormatType Type, object Filename = null, object Quality = null);
         void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null);
     }
@@ -297,6 +298,16 @@ namespace Microsoft.Office.Interop.Excel
             ChartObjectClass.Write(this, path);
             FullName = path;
             Saved = true;
+        }
+
+        /// <summary>
+        /// The workbook written to another file; it stays as it was (name, path, saved or not).
+        /// </summary>
+        public void SaveCopyAs(object Filename = null)
+        {
+            string path = System.IO.Path.GetFullPath((string)Filename);
+            XL.SaveAs(path);
+            ChartObjectClass.Write(this, path);
         }
 
         /// <summary>

@@ -83,6 +83,7 @@ namespace ExcelHost
             _excel.Hwnd = (int)Handle;
             _addIn = new ThisAddInHandle(this);
             _functions = new Functions(_addIn.Automation);
+            _excel.Enter = Enter;
             foreach (var ribbon in _addIn.Ribbons)
             {
                 AddRibbon(ribbon);
@@ -301,15 +302,19 @@ namespace ExcelHost
         /// </summary>
         private void Grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
-            RunSafely(() =>
+            RunSafely(() => Enter((RangeClass)_shown.Cells[e.RowIndex + 1, e.ColumnIndex + 1], Convert.ToString(e.Value)));
+        }
+
+        /// <summary>
+        /// What was typed into a cell, or entered by Excel's function wizard.
+        /// </summary>
+        private void Enter(RangeClass cell, string text)
+        {
+            if (!_functions.Enter(cell, text))
             {
-                var cell = (RangeClass)_shown.Cells[e.RowIndex + 1, e.ColumnIndex + 1];
-                if (!_functions.Enter(cell, Convert.ToString(e.Value)))
-                {
-                    cell.Formula = Convert.ToString(e.Value);
-                }
-                _functions.Recalculate();
-            });
+                cell.Formula = text;
+            }
+            _functions.Recalculate();
         }
 
         private void Grid_KeyDown(object sender, KeyEventArgs e)
