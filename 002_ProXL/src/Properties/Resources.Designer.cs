@@ -974,5 +974,14 @@ namespace ProXL.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to the XML of the function menus' buttons.
+        /// </summary>
+        internal static string RibbonFunctionButtons {
+            get {
+                return ResourceManager.GetString("RibbonFunctionButtons", resourceCulture);
+            }
+        }
     }
 }

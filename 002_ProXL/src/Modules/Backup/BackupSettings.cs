@@ -10,5 +10,14 @@ namespace ProXL.Modules.Backup
     [XmlRoot("Backup")]
     public class BackupSettings
     {
+        /// <summary>
+        /// The folder the copies go to.
+        /// </summary>
+        public string Folder { get; set; } = "";
+
+        /// <summary>
+        /// The minutes between two copies.
+        /// </summary>
+        public int Interval { get; set; } = 10;
     }
 }

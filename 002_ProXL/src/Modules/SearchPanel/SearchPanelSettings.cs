@@ -10,5 +10,14 @@ namespace ProXL.Modules.SearchPanel
     [XmlRoot("SearchPanel")]
     public class SearchPanelSettings
     {
+        /// <summary>
+        /// Upper and lower case letters differ.
+        /// </summary>
+        public bool MatchCase { get; set; }
+
+        /// <summary>
+        /// The text is the whole of the cell, not a part of it.
+        /// </summary>
+        public bool WholeCell { get; set; }
     }
 }
