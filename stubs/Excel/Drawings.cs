@@ -188,6 +188,13 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
+    /// <summary>
+    /// The shapes selected, when shapes are the selection.
+    /// </summary>
+    public interface ShapeRange : IEnumerable
+    {
+    }
+
     public interface Shapes : IEnumerable
     {
         int Count { get; }

@@ -140,7 +140,7 @@ namespace ExcelHost
             ribbon.PerformLoad();
         }
 
-        private static void AddControls(ToolStripMenuItem parent, IEnumerable<RibbonControl> controls)
+        private void AddControls(ToolStripMenuItem parent, IEnumerable<RibbonControl> controls)
         {
             foreach (var control in controls)
             {
@@ -152,12 +152,12 @@ namespace ExcelHost
                 var item = new ToolStripMenuItem(control.Label) { Enabled = control.Enabled, ToolTipText = control.ScreenTip };
                 if (control is RibbonButton button)
                 {
-                    item.Click += (s, e) => button.PerformClick();
+                    item.Click += (s, e) => RunSafely(button.PerformClick);
                 }
                 if (control is RibbonSplitButton split)
                 {
                     var itself = new ToolStripMenuItem(split.Label);
-                    itself.Click += (s, e) => split.PerformClick();
+                    itself.Click += (s, e) => RunSafely(split.PerformClick);
                     item.DropDownItems.Add(itself);
                     AddControls(item, split.Items);
                 }
