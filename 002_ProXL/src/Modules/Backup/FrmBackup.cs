@@ -78,7 +78,7 @@ namespace ProXL.Modules.Backup
         /// <summary>
         /// A copy of the workbook into the folder: its name, then the date and time.
         /// </summary>
-        internal static void SaveCopy()
+        private static void SaveCopy()
         {
             string extension = Path.GetExtension(_workbook.Name);
             string name = Path.GetFileNameWithoutExtension(_workbook.Name) + " " + DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + (extension == "" ? ".xlsx" : extension);
