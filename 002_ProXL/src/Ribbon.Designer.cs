@@ -854,7 +854,7 @@ namespace ProXL
             this.btnDeclinationText.Label = "СклонениеФраз";
             this.btnDeclinationText.Name = "btnDeclinationText";
             this.btnDeclinationText.ShowImage = true;
-            this.btnDeclinationText.Tag = "СклонениеФраз";
+            this.btnDeclinationText.Tag = "DeclensionPhrase";
             this.btnDeclinationText.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RibbonButton_Click);
             // 
             // btnDeclinationFIO
@@ -863,7 +863,7 @@ namespace ProXL
             this.btnDeclinationFIO.Label = "СклонениеФИО";
             this.btnDeclinationFIO.Name = "btnDeclinationFIO";
             this.btnDeclinationFIO.ShowImage = true;
-            this.btnDeclinationFIO.Tag = "СклонениеФИО";
+            this.btnDeclinationFIO.Tag = "DeclensionFIO";
             this.btnDeclinationFIO.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RibbonButton_Click);
             // 
             // button25
@@ -910,7 +910,7 @@ namespace ProXL
             this.button26.Label = "Перевод";
             this.button26.Name = "button26";
             this.button26.ShowImage = true;
-            this.button26.Tag = "Перевод";
+            this.button26.Tag = "Translate";
             this.button26.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RibbonButton_Click);
             // 
             // button27
@@ -919,7 +919,7 @@ namespace ProXL
             this.button27.Label = "ПереводRu";
             this.button27.Name = "button27";
             this.button27.ShowImage = true;
-            this.button27.Tag = "ПереводRU";
+            this.button27.Tag = "TranslateRu";
             this.button27.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RibbonButton_Click);
             // 
             // button28
@@ -928,7 +928,7 @@ namespace ProXL
             this.button28.Label = "ПереводEn";
             this.button28.Name = "button28";
             this.button28.ShowImage = true;
-            this.button28.Tag = "ПереводEN";
+            this.button28.Tag = "TranslateEn";
             this.button28.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RibbonButton_Click);
             // 
             // separator7
