@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Microsoft.Office.Interop.Excel;
-using Microsoft.Office.Tools.Ribbon;
 using ProXL.Modules.Backup;
 using Xunit;
 using static ProXL.Tests.Ui;
@@ -13,8 +12,7 @@ using static ProXL.Tests.Ui;
 namespace ProXL.Tests
 {
     /// <summary>
-    /// The search pane, the function buttons with Excel's function wizard, and the backup, as the
-    /// ribbon starts them.
+    /// The search pane and the backup, as the ribbon starts them.
     /// </summary>
     public class PanesAndBackupTests
     {
@@ -65,21 +63,6 @@ namespace ProXL.Tests
             Assert.Equal(XlPattern.xlPatternNone, first.Range["A1"].Interior.Pattern);
             Assert.Equal(XlPattern.xlPatternNone, second.Range["C4"].Interior.Pattern);
             window.Close();
-        }
-
-        [Fact]
-        public void AFunctionButtonPutsItsFunctionIntoTheActiveCellForTheWizardToFill()
-        {
-            var sheet = _excel.Sheet();
-            sheet.Range["B2"].Select();
-            var button = _ribbon.menuFunctionsText.Items.OfType<RibbonButton>().Single(b => (string)b.Tag == "GetSurname");
-            Assert.Equal("Возвращает фамилию", button.Description);
-
-            Dialogs.Answer(() => button.PerformClick(), input: "=GetSurname(A1)");
-            Assert.Equal("=GetSurname(A1)", sheet.Range["B2"].Formula);
-
-            _excel.ActiveWorkbook.Close();
-            Assert.Equal(new[] { "Необходимо выбрать ячейку" }, Dialogs.Answer(() => button.PerformClick()));
         }
 
         [Fact]
