@@ -294,8 +294,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 path += FileFormat is XlFileFormat.xlOpenXMLWorkbookMacroEnabled ? ".xlsm" : ".xlsx";
             }
-            XL.SaveAs(path);
-            ChartObjectClass.Write(this, path);
+            SaveCopyAs(path);
             FullName = path;
             Saved = true;
         }

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Threading.Tasks;
 using System.Xml.Linq;
 using MS.Programs.Properties;
 
@@ -64,14 +63,12 @@ namespace MS.Functions
         /// </summary>
         private static XElement Get(string query)
         {
-            // Run apart from the caller's thread, whose context the wait would block.
-            var response = Task.Run(() => Http.GetAsync(Settings.Default.UrlRates + query)).Result;
-            string body = response.Content.ReadAsStringAsync().Result;
-            if (response.StatusCode == HttpStatusCode.NotFound)
+            var (status, body) = HttpFunctions.Send(() => Http.GetAsync(Settings.Default.UrlRates + query));
+            if (status == HttpStatusCode.NotFound)
             {
                 return null;
             }
-            return response.IsSuccessStatusCode ? XElement.Parse(body) : throw new HttpRequestException(body);
+            return (int)status / 100 == 2 ? XElement.Parse(body) : throw new HttpRequestException(body);
         }
     }
 }

@@ -64,7 +64,7 @@ namespace MS.Functions
         /// <summary>
         /// Runs the request apart from the caller's thread, whose context the wait would block.
         /// </summary>
-        private static (HttpStatusCode Status, string Body) Send(Func<Task<HttpResponseMessage>> request)
+        internal static (HttpStatusCode Status, string Body) Send(Func<Task<HttpResponseMessage>> request)
         {
             var response = Task.Run(request).Result;
             return (response.StatusCode, response.Content.ReadAsStringAsync().Result);

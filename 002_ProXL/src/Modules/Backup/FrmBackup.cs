@@ -17,7 +17,6 @@ namespace ProXL.Modules.Backup
         /// </summary>
         private static Timer _timer;
         private static Excel.Workbook _workbook;
-        private static string _folder;
 
         public FrmBackup()
         {
@@ -66,7 +65,6 @@ namespace ProXL.Modules.Backup
 
                 Stop(null, EventArgs.Empty);
                 _workbook = XlApp.ActiveWorkbook;
-                _folder = txtFolder.Text;
                 _timer = new Timer { Interval = Settings.Interval * 60000 };
                 _timer.Tick += (s, args) => SaveCopy();
                 _timer.Start();
@@ -84,7 +82,7 @@ namespace ProXL.Modules.Backup
             string name = Path.GetFileNameWithoutExtension(_workbook.Name) + " " + DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + (extension == "" ? ".xlsx" : extension);
             try
             {
-                _workbook.SaveCopyAs(Path.Combine(_folder, name));
+                _workbook.SaveCopyAs(Path.Combine(Settings.Folder, name));
             }
             catch (Exception ex)
             {
