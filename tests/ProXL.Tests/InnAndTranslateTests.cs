@@ -6,7 +6,6 @@ using ProXL.Modules.DaData;
 using ProXL.Modules.Translate;
 using Xunit;
 using static ProXL.Tests.Ui;
-using MsSettings = MS.Programs.Properties.Settings;
 
 namespace ProXL.Tests
 {
@@ -17,10 +16,8 @@ namespace ProXL.Tests
     {
         private readonly ApplicationClass _excel;
 
-        public InnAndTranslateTests(StandInServices services)
+        public InnAndTranslateTests()
         {
-            MsSettings.Default["UrlFlexAPI"] = services.Url + "flex/";
-            MsSettings.Default["UrlTranslate"] = services.Url + "translate";
             _excel = Host.Start();
         }
 

@@ -6,7 +6,6 @@ using ProXL.Modules.GetCurrency;
 using ProXL.Modules.MoneyInWord;
 using Xunit;
 using static ProXL.Tests.Ui;
-using MsSettings = MS.Programs.Properties.Settings;
 
 namespace ProXL.Tests
 {
@@ -18,9 +17,8 @@ namespace ProXL.Tests
     {
         private readonly ApplicationClass _excel;
 
-        public MoneyAndCurrencyTests(StandInServices services)
+        public MoneyAndCurrencyTests()
         {
-            MsSettings.Default["UrlRates"] = services.Url + "rates/";
             _excel = Host.Start();
         }
 

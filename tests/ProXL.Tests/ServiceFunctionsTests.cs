@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Microsoft.Office.Interop.Excel;
 using Xunit;
-using MsSettings = MS.Programs.Properties.Settings;
 
 namespace ProXL.Tests
 {
@@ -17,12 +16,8 @@ namespace ProXL.Tests
         private readonly ApplicationClass _excel;
         private readonly AddInUtilities _functions;
 
-        public ServiceFunctionsTests(StandInServices services)
+        public ServiceFunctionsTests()
         {
-            MsSettings.Default["UrlFlexAPI"] = services.Url + "flex/";
-            MsSettings.Default["UrlRates"] = services.Url + "rates/";
-            MsSettings.Default["UrlTranslate"] = services.Url + "translate";
-            MsSettings.Default["UrlTime"] = services.Url + "time";
             _excel = Host.Start();
             _functions = (AddInUtilities)Globals.ThisAddIn.GetAutomationObject();
         }

@@ -8,7 +8,8 @@ using System.Threading;
 namespace ProXL.Tests
 {
     /// <summary>
-    /// The stand-in servers (stubs/Services, as the solution builds them) on a free loopback port.
+    /// The stand-in servers (stubs/Services, as the solution builds them) on a free loopback port,
+    /// with MS.Programs' service addresses pointing at them.
     /// </summary>
     public sealed class StandInServices : IDisposable
     {
@@ -25,6 +26,10 @@ namespace ProXL.Tests
             _process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port}") { UseShellExecute = false, RedirectStandardOutput = true });
             // It says its address once it listens.
             _process.StandardOutput.ReadLine();
+            MS.Programs.Properties.Settings.Default["UrlFlexAPI"] = Url + "flex/";
+            MS.Programs.Properties.Settings.Default["UrlRates"] = Url + "rates/";
+            MS.Programs.Properties.Settings.Default["UrlTranslate"] = Url + "translate";
+            MS.Programs.Properties.Settings.Default["UrlTime"] = Url + "time";
         }
 
         public string Url { get; }
