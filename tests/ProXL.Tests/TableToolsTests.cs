@@ -75,6 +75,43 @@ namespace ProXL.Tests
         }
 
         [Fact]
+        public void KeysWithDotsNameTheirSheetsAndTheSourceStaysAsItWas()
+        {
+            for (int r = 2; r <= 21; r++)
+            {
+                Sheet.Range["B" + r].Value = r % 2 == 0 ? "Иванов И.И." : "Петров П.П.";
+            }
+            var form = Split(("rdbByColumnValues", true), ("numericByColumnValues", 2), ("rdbNameByCellValue", true), ("chkIsCreateNewNames", true), ("chkTypeOfOutput", true));
+            Click(form, "btnOK");
+
+            Assert.Equal(new[] { "Данные", "Иванов И.И.", "Петров П.П." }, SheetNames);
+            Assert.Equal(new object[] { "Иванов И.И.", "Петров П.П.", "Иванов И.И." }, Sheet.Values("B2:B4"));
+            Assert.Equal(new object[] { "Омск", "Иванов И.И.", 2d }, SheetNamed("Иванов И.И.").Values("A2:C2"));
+            Assert.Equal(11, SheetNamed("Петров П.П.").UsedRange.Rows.Count);
+        }
+
+        [Fact]
+        public void ASheetOfTheSameNameIsKeptUnlessReplacingIsTicked()
+        {
+            Utils.XlUtils.AddSheet("Москва").Range["A1"].Value = "старый";
+            int counter = (int)typeof(FrmSplitIntoSheets).GetField("nameCounter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Utils.XlUtils.AddSheet("Казань." + counter).Range["A1"].Value = "прошлый сеанс";
+            Sheet.Activate();
+            var form = Split(("rdbByColumnValues", true), ("numericByColumnValues", 1), ("rdbNameByCellValue", true), ("chkIsCreateNewNames", false));
+            Click(form, "btnOK");
+
+            Assert.Equal("прошлый сеанс", SheetNamed("Казань." + counter).Range["A1"].Value);
+            Assert.Equal(new object[] { "Казань", "м1", 7d }, SheetNamed("Казань." + counter + " (2)").Values("A3:C3"));
+            Assert.Equal(8, SheetNamed("Москва." + counter).UsedRange.Rows.Count);
+
+            Sheet.Activate();
+            form = Split(("rdbByColumnValues", true), ("numericByColumnValues", 1), ("rdbNameByCellValue", true), ("chkIsCreateNewNames", true));
+            Click(form, "btnOK");
+            Assert.Equal("Город", SheetNamed("Москва").Range["A1"].Value);
+            Assert.Single(SheetNames, "Москва");
+        }
+
+        [Fact]
         public void AKeyThatCannotNameASheetIsReported()
         {
             Sheet.Range["A5"].Value = "Итог: 1/2";
@@ -112,18 +149,22 @@ namespace ProXL.Tests
         }
 
         [Fact]
-        public void InPartsOfNRowsTheSheetsMadeTakeStandardNames()
+        public void InPartsOfNRowsTheSheetsMadeTakeStandardNamesAndTheLastOnlyTheTablesRows()
         {
-            var form = Split(("rdbByRowsCount", true), ("numericByRowsCount", 10), ("rdbNameByStandart", true), ("chkIsCreateNewNames", true));
+            Sheet.Range["A22"].Value = "Итого";
+            var form = Split(("rdbByRowsCount", true), ("numericByRowsCount", 8), ("rdbNameByStandart", true), ("chkIsCreateNewNames", true));
             Click(form, "btnOK");
 
-            Assert.Equal(3, SheetNames.Length);
+            Assert.Equal(4, SheetNames.Length);
             Assert.Equal("Данные", SheetNames[0]);
             Assert.All(SheetNames.Skip(1), n => Assert.StartsWith("Лист", n));
             var second = SheetNamed(SheetNames[2]);
-            Assert.Equal(new object[] { "Город", "Менеджер", "Сумма", "Москва", "м0", 12d }, second.Values("A1:C2"));
-            Assert.Equal(11, second.UsedRange.Rows.Count);
+            Assert.Equal(new object[] { "Город", "Менеджер", "Сумма", "Казань", "м0", 10d }, second.Values("A1:C2"));
+            Assert.Equal(9, second.UsedRange.Rows.Count);
             Assert.Equal(16777215d, (double)second.Range["B2"].Interior.Color);
+            var last = SheetNamed(SheetNames[3]);
+            Assert.Equal(new object[] { "Москва", "м1", 21d }, last.Values("A5:C5"));
+            Assert.Equal(5, last.UsedRange.Rows.Count);
         }
 
         [Fact]

@@ -159,20 +159,26 @@ namespace ProXL.Utils
 
         /// <summary>
         /// Adds a sheet with the name after the last sheet of the workbook, and returns it; a sheet
-        /// that has the name already is replaced.
+        /// that has the name already is replaced, or, when replace is false, kept, the new sheet
+        /// being named "name (2)", "name (3)"...
         /// </summary>
-        public static Excel.Worksheet AddSheet(Excel.Workbook workbook, string name)
+        public static Excel.Worksheet AddSheet(Excel.Workbook workbook, string name, bool replace = true)
         {
-            if (WorkbookFunctions.SheetExists(workbook, name))
+            if (replace && WorkbookFunctions.SheetExists(workbook, name))
             {
                 DoNoAlerts(() => ((Excel.Worksheet)workbook.Worksheets[name]).Delete());
             }
             var sheet = (Excel.Worksheet)workbook.Worksheets.Add(After: workbook.Worksheets[workbook.Worksheets.Count]);
-            sheet.Name = name;
+            string free = name;
+            for (int n = 2; free != sheet.Name && WorkbookFunctions.SheetExists(workbook, free); n++)
+            {
+                free = name + " (" + n + ")";
+            }
+            sheet.Name = free;
             return sheet;
         }
 
-        public static Excel.Worksheet AddSheet(string name) => AddSheet(Application.ActiveWorkbook, name);
+        public static Excel.Worksheet AddSheet(string name, bool replace = true) => AddSheet(Application.ActiveWorkbook, name, replace);
 
         /// <summary>
         /// True when Excel takes the text as a sheet's name: 1 to 31 characters, none of : \ / ? * [ ],

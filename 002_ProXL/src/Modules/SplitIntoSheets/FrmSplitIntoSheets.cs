@@ -94,13 +94,15 @@ namespace ProXL.Modules.SplitIntoSheets
             // 13–22, and so on.
             for (int k = 0; k < sourceRange.Rows.Count - rowsInHeaderCount; k += rowsInTableCount)
             {
+                // The last part ends with the table's own last row.
+                int lastRow = Math.Min(sourceRange.Row + rowsInHeaderCount + k + rowsInTableCount, sourceRange.Row + sourceRange.Rows.Count) - 1;
                 if (IsCreateNewName)
                 {
                     // The number in the sheet name is k + rowsInTableCount, the chunk's last data
                     // row counted within the table, not the worksheet row number. For example, k =
                     // 0 and 10 rows per sheet give "… 10".
                     newSheet = XlUtils.AddSheet(@"Разбиение до строки " + (k + rowsInTableCount) + " (" +
-                                                 nameCounter + ")");
+                                                 nameCounter + ")", false);
                 }
                 else
                 {
@@ -124,7 +126,7 @@ namespace ProXL.Modules.SplitIntoSheets
                         // target, so on the new sheet it starts right under the copied header.
                         sourceSheet.Range[sourceSheet.Cells[sourceRange.Row + rowsInHeaderCount + k, sourceRange.Column],
                                               sourceSheet.Cells[
-                                                  ((int) (sourceRange.Row + rowsInHeaderCount + k + numericByRowsCount.Value) - 1),
+                                                  lastRow,
                                                   (sourceRange.Column + sourceRange.Columns.Count - 1)]].Copy(
                                                                                           newSheet.Cells[
                                                                                               rowsInHeaderCount + 1,
@@ -136,7 +138,7 @@ namespace ProXL.Modules.SplitIntoSheets
                         // PasteSpecial with xlPasteValues can write only the computed values.
                         sourceSheet.Range[sourceSheet.Cells[sourceRange.Row + rowsInHeaderCount + k, sourceRange.Column],
                                               sourceSheet.Cells[
-                                                  ((int) (sourceRange.Row + rowsInHeaderCount + k + numericByRowsCount.Value) - 1),
+                                                  lastRow,
                                                   (sourceRange.Column + sourceRange.Columns.Count - 1)]].Copy();
                         (newSheet.Cells[rowsInHeaderCount + 1, 1] as Excel.Range).PasteSpecial(Excel.XlPasteType.xlPasteValues, Excel.XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, Type.Missing);
                     }
@@ -149,7 +151,7 @@ namespace ProXL.Modules.SplitIntoSheets
                     {
                         sourceSheet.Range[sourceSheet.Cells[sourceRange.Row + rowsInHeaderCount + k, sourceRange.Column],
                                               sourceSheet.Cells[
-                                                  ((int) (sourceRange.Row + rowsInHeaderCount + k + numericByRowsCount.Value) - 1),
+                                                  lastRow,
                                                   (sourceRange.Column + sourceRange.Columns.Count - 1)]].Copy(
                                                                                           newSheet.Cells[1, 1]);
                     }
@@ -157,7 +159,7 @@ namespace ProXL.Modules.SplitIntoSheets
                     {
                         sourceSheet.Range[sourceSheet.Cells[sourceRange.Row + rowsInHeaderCount + k, sourceRange.Column],
                                               sourceSheet.Cells[
-                                                  ((int) (sourceRange.Row + rowsInHeaderCount + k + numericByRowsCount.Value) - 1),
+                                                  lastRow,
                                                   (sourceRange.Column + sourceRange.Columns.Count - 1)]].Copy();
                         (newSheet.Cells[1, 1] as Excel.Range).PasteSpecial(Excel.XlPasteType.xlPasteValues, Excel.XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, Type.Missing);
                     }
@@ -194,7 +196,7 @@ namespace ProXL.Modules.SplitIntoSheets
                 i++;
             }
             if (IsCreateNewName)
-                newSheet = ProXL.Utils.XlUtils.AddSheet(" Разбиение до строки " + i.ToString() + " (" + nameCounter.ToString() + ")");
+                newSheet = ProXL.Utils.XlUtils.AddSheet(" Разбиение до строки " + i.ToString() + " (" + nameCounter.ToString() + ")", false);
 
             else
                 newSheet = ProXL.Utils.XlUtils.AddSheet("Разбиение до строки " + i.ToString());
@@ -232,7 +234,7 @@ namespace ProXL.Modules.SplitIntoSheets
                 if (sheet.Cells[k, range.Column].Value == null)
                 {
                     if (IsCreateNewName)
-                        newSheet = ProXL.Utils.XlUtils.AddSheet(" Разбиение до строки " + k.ToString() + " (" + nameCounter.ToString() + ")");
+                        newSheet = ProXL.Utils.XlUtils.AddSheet(" Разбиение до строки " + k.ToString() + " (" + nameCounter.ToString() + ")", false);
 
                     else
                         newSheet = ProXL.Utils.XlUtils.AddSheet("Разбиение до строки " + k.ToString());
@@ -290,20 +292,20 @@ namespace ProXL.Modules.SplitIntoSheets
             var refR = XlApp.Range[refRange.Text];
             //собираем уникальные цвета столбца в список List<string>
             int yHeader = (int)numericRowsInHeader.Value;
-            var arrayOfColor = new List<string>();
+            // Each colour with the sheet made for it.
+            var arrayOfColor = new Dictionary<string, Microsoft.Office.Interop.Excel.Worksheet>();
             // Two passes over the data rows: this one creates one sheet per distinct fill colour,
             // named by the colour's numeric value, and the second pass copies rows into those
             // sheets. Rows start after the yHeader header rows.
             for (int i = yHeader + 1; i <= refR.Rows.Count; i++)
             {
                 if (
-                    !arrayOfColor.Contains(
+                    !arrayOfColor.ContainsKey(
                         (worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString())
                     )
                 {
                     // Only the first row with a given colour creates a sheet, so each colour
                     // yields exactly one new sheet.
-                    arrayOfColor.Add((worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString());
                     if (IsCreateNewName)
                     {
                         sheetHasNoSameColor = true;
@@ -313,7 +315,7 @@ namespace ProXL.Modules.SplitIntoSheets
                             // gets the colour plus "." and nameCounter instead.
                             if (wsheet.Name == (worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString())
                             {
-                                newSheet = Utils.XlUtils.AddSheet(_wb, (worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString() + "." + nameCounter);
+                                newSheet = Utils.XlUtils.AddSheet(_wb, (worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString() + "." + nameCounter, false);
                                 sheetHasNoSameColor = false;
                                 break;
                             }
@@ -327,6 +329,7 @@ namespace ProXL.Modules.SplitIntoSheets
                     {
                         newSheet = Utils.XlUtils.AddSheet(_wb, (worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString());
                     }
+                    arrayOfColor.Add((worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString(), newSheet);
                     if (IsCreateHeader)
                     {
                         // The header block is yHeader rows by the full table width, pasted at A1,
@@ -335,24 +338,10 @@ namespace ProXL.Modules.SplitIntoSheets
                     }
                 }
             }
-            // The colour list is only needed for creating sheets; the second pass looks sheets up
-            // by name.
-            arrayOfColor.Clear();
-
             for (int i = yHeader + 1; i <= refR.Rows.Count; i++)
             {
                 string indexColor = (worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString();
-                if (!IsCreateNewName)
-                {
-                    newSheet = (Microsoft.Office.Interop.Excel.Worksheet)_wb.Worksheets[indexColor];
-                }
-                else
-                {
-                    // The suffixed name exists only for colours that clashed with an existing
-                    // sheet; otherwise the lookup throws and the plain colour name is used.
-                    try { newSheet = (Microsoft.Office.Interop.Excel.Worksheet)_wb.Worksheets[indexColor + "." + nameCounter.ToString()]; }
-                    catch { newSheet = (Microsoft.Office.Interop.Excel.Worksheet)_wb.Worksheets[indexColor]; }
-                }
+                newSheet = arrayOfColor[indexColor];
                 //определяем последнюю строку в листе назначения
                 int startRowNewSheet = newSheet.UsedRange.Rows.Count + 1;
                 // An empty sheet still reports one used row, so without this check the first row
@@ -394,7 +383,8 @@ namespace ProXL.Modules.SplitIntoSheets
             bool isEmpty = true;
             var selection = XlApp.Range[refRange.Text];
             int headerRows = (int)numericRowsInHeader.Value;
-            List<string> listOfNames = new List<string>();
+            // Each key with the sheet made for it.
+            var listOfNames = new Dictionary<string, Excel.Worksheet>();
 
             // Row i is 1-based within the selection, so the sheet row is selection.Row + i - 1;
             // the key column is likewise offset from selection.Column.
@@ -407,16 +397,16 @@ namespace ProXL.Modules.SplitIntoSheets
                 }
 
                 // Keys are compared as strings, so 5 and "5" share one sheet.
-                if (!listOfNames.Contains((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString())) {
-                    listOfNames.Add((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString());
+                if (!listOfNames.ContainsKey((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString())) {
                     if (IsCreateNewName)
                     {
-                        newSh = XlUtils.AddSheet((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString() + "." + nameCounter);
+                        newSh = XlUtils.AddSheet((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString() + "." + nameCounter, false);
                     }
                     else
                     {
                         newSh = XlUtils.AddSheet((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString()); //добавление нового листа с названием столбца
                     }
+                    listOfNames.Add((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString(), newSh);
 
                     if (IsCreateHeader)
                     {
@@ -426,8 +416,6 @@ namespace ProXL.Modules.SplitIntoSheets
                     }
                 }
             }
-            listOfNames.Clear();
-
             for (int i = headerRows + 1; i <= selection.Rows.Count; i++)
             {
                 if (startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1].Value == null)
@@ -436,28 +424,7 @@ namespace ProXL.Modules.SplitIntoSheets
                 }
                 string name = (startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString();
 
-                if (!IsCreateNewName)
-                {
-                    // Looks the sheet up by key in _wb, so the sheets created above must live in
-                    // that workbook.
-                    newSh = (Excel.Worksheet)_wb.Worksheets[name];
-                }
-                else
-                {
-                    try
-                    {
-                        // With a counter suffix, falls back to the unsuffixed name when the
-                        // suffixed lookup throws.
-                        newSh = (Excel.Worksheet)_wb.Worksheets[name + "." + nameCounter.ToString()];
-                    }
-                    catch
-                    {
-                        newSh = (Excel.Worksheet)_wb.Worksheets[name];
-                    }
-                }
-
-                (startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value
-                    = (startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString().Split('.')[0];
+                newSh = listOfNames[name];
 
                 // Appends below existing content; a sheet with three used rows receives the next
                 // row at row 4.
