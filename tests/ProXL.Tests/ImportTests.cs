@@ -95,6 +95,7 @@ namespace ProXL.Tests
         [InlineData("RBtn_SheetsByName", "TBox_SheetName", "ан", new[] { "Данные" })]
         [InlineData("RBtn_SheetsByNumber", "TBox_UpperBound", "2", new[] { "Январь", "Февраль", "Лист1", "Данные" })]
         [InlineData("RBtn_SheetsByValue", "TBox_CellValue", "итого", new[] { "Январь", "Март", "Лист1" })]
+        [InlineData("RBtn_SheetsByValue", "TBox_CellValue", "итоговый", new string[0])]
         public void SheetsOfTheFilesThatPassTheFilterLandAtTheEnd(string filter, string box, string value, string[] expected)
         {
             var files = Files();
@@ -133,8 +134,21 @@ namespace ProXL.Tests
             form = Import(files.Skip(1).ToArray());
             Set(form, "TBox_Pattern", "[Лист] из файла [Файл], сводные данные");
             Assert.Equal("Имя листа не удовлетворяет требованиям Excel", Assert.Single(Click(form, "btnImport")));
-            Assert.Equal(3, SheetNames.Length);
+            Assert.Equal(2, SheetNames.Length);
             Assert.Equal(new[] { book, other }, _excel.Workbooks.Cast<Workbook>());
+        }
+
+        [Fact]
+        public void SheetsWhoseNameIsTakenKeepTheNameExcelGaveTheirCopy()
+        {
+            var files = Files().Take(1).ToList();
+            files.Add(Path.Combine(Path.GetDirectoryName(files[0]), "Отчёт2.xlsx"));
+            File.Copy(files[0], files[1]);
+            var form = Import(files.ToArray());
+            Set(form, "cBoxHide", true);
+
+            Assert.Empty(Click(form, "btnImport"));
+            Assert.Equal(new[] { "Итоги", "Январь", "Февраль", "Январь (2)", "Февраль (2)" }, SheetNames);
         }
 
         [Fact]

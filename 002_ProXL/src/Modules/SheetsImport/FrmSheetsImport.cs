@@ -562,10 +562,7 @@ namespace ProXL.Modules.SheetsImport {
               if(XlUtils.IsRange(TBox_CellId.Text)) {
                 var range = sheet.Range[TBox_CellId.Text];
                 string cellValue = Convert.ToString(range.Value);
-                // Tests whether the typed text contains the cell's text, not whether the two are
-                // equal. An empty cell gives "", which every text contains, so such sheets always
-                // pass.
-                if(TBox_CellValue.Text.Contains(cellValue)) {
+                if(cellValue == TBox_CellValue.Text) {
 
                 } else {
                   continue;
@@ -625,10 +622,11 @@ namespace ProXL.Modules.SheetsImport {
               string sheetName = RenameSheet(pattern, sourceSheet, sourceFile, cellValue, num);
 
               if(!CheckName(sheetName)) {
-                // The throw leaves the copied sheet under its default name and skips the rest of
-                // that file.
+                // The copy is taken out again, and the throw skips the rest of that file.
+                XlUtils.DoNoAlerts(excelsheet.Delete);
                 throw new Exception("Имя листа не удовлетворяет требованиям Excel");
-              } else {
+              } else if(!Modules.Functions.WorkbookFunctions.SheetExists(CurrentWorkBook, sheetName)) {
+                // A name another sheet has already leaves the copy the name Excel gave it.
                 excelsheet.Name = sheetName;
               }
             }
