@@ -1,6 +1,7 @@
-// Part of the Excel stand-in (Microsoft.Office.Interop.Excel): formulas that refer to cells of other
-// workbooks ('/dir/[Book.xlsx]Sheet'!A1, or [Book.xlsx]Sheet!A1 for an open one). Each reference is
-// read from the workbook, open or on disk, and the rest of the formula is computed by ClosedXML.
+// Part of the Excel stand-in (Microsoft.Office.Interop.Excel): formulas that refer to cells or ranges
+// of other workbooks ('/dir/[Book.xlsx]Sheet'!A1, or [Book.xlsx]Sheet!A1:B2 for an open one). Each
+// reference is read from the workbook, open or on disk, and the rest of the formula is computed by
+// ClosedXML.
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
@@ -13,7 +14,7 @@ namespace Microsoft.Office.Interop.Excel
 
     internal static class ExternalLinks
     {
-        private static readonly Regex Reference = new Regex(@"(?:'(?<dir>[^'\[]*)\[(?<file>[^\]]+)\](?<sheet>[^']+)'|\[(?<file>[^\]]+)\](?<sheet>[\w.]+))!\$?(?<col>[A-Za-z]{1,3})\$?(?<row>\d+)");
+        private static readonly Regex Reference = new Regex(@"(?:'(?<dir>[^'\[]*)\[(?<file>[^\]]+)\](?<sheet>[^']+)'|\[(?<file>[^\]]+)\](?<sheet>[\w.]+))!\$?(?<col>[A-Za-z]{1,3})\$?(?<row>\d+)(?::\$?(?<col2>[A-Za-z]{1,3})\$?(?<row2>\d+))?");
 
         internal static bool IsLink(string formula) => formula.StartsWith("=") && Reference.IsMatch(formula);
 
@@ -41,10 +42,14 @@ namespace Microsoft.Office.Interop.Excel
                 {
                     string path = m.Groups["dir"].Value + m.Groups["file"].Value;
                     var book = Workbook(app, m)?.XL ?? (closed.TryGetValue(path, out var read) ? read : closed[path] = new XLWorkbook(path));
-                    var value = RangeClass.ReadCell(book.Worksheet(m.Groups["sheet"].Value).Cell(int.Parse(m.Groups["row"].Value), m.Groups["col"].Value), true);
-                    return value is string text ? "\"" + text.Replace("\"", "\"\"") + "\""
-                        : value is bool b ? (b ? "TRUE" : "FALSE")
-                        : Convert.ToString(value ?? 0, CultureInfo.InvariantCulture);
+                    var source = book.Worksheet(m.Groups["sheet"].Value);
+                    if (m.Groups["col2"].Success)
+                    {
+                        // A range is given as an array of its values: {1,2;3,4}.
+                        var range = source.Range(m.Groups["col"].Value + m.Groups["row"].Value + ":" + m.Groups["col2"].Value + m.Groups["row2"].Value);
+                        return "{" + string.Join(";", range.Rows().Select(r => string.Join(",", r.Cells().Select(c => Literal(RangeClass.ReadCell(c, true) ?? ""))))) + "}";
+                    }
+                    return Literal(RangeClass.ReadCell(source.Cell(int.Parse(m.Groups["row"].Value), m.Groups["col"].Value), true) ?? 0);
                 });
                 return sheet.Evaluate(expression);
             }
@@ -53,5 +58,10 @@ namespace Microsoft.Office.Interop.Excel
                 return XLError.CellReference;
             }
         }
+
+        private static string Literal(object value) =>
+            value is string text ? "\"" + text.Replace("\"", "\"\"") + "\""
+            : value is bool b ? (b ? "TRUE" : "FALSE")
+            : Convert.ToString(value, CultureInfo.InvariantCulture);
     }
 }

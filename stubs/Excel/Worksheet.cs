@@ -190,7 +190,8 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// Without Before or After the copy goes into a new workbook (a hidden sheet can't be copied
-        /// there, as in Excel); else it goes beside the sheet given, in its workbook, under its own
+        /// there, as in Excel), its references to the sheets left behind made links to them in this
+        /// workbook; else it goes beside the sheet given, in its workbook, under its own
         /// name where that is free, else as Excel names it: "Name (2)", "Name (3)"...; a visible
         /// copy becomes the active sheet.
         /// </summary>
@@ -203,8 +204,18 @@ namespace Microsoft.Office.Interop.Excel
                     throw XlError.Invalid();
                 }
                 var xl = new XLWorkbook();
-                XL.CopyTo(xl, Name);
-                ((WorkbooksClass)Application.Workbooks).Add(xl);
+                var sheet = XL.CopyTo(xl, Name);
+                var newBook = (WorkbookClass)((WorkbooksClass)Application.Workbooks).Add(xl);
+                string source = Workbook.Path == "" ? "" : Workbook.Path + System.IO.Path.DirectorySeparatorChar;
+                foreach (var cell in sheet.CellsUsed(c => c.HasFormula).ToList())
+                {
+                    string formula = System.Text.RegularExpressions.Regex.Replace(cell.FormulaA1, @"(?:'(?<sheet>[^']+)'|(?<sheet>[\w.]+))!",
+                        m => m.Groups["sheet"].Value == Name ? m.Value : $"'{source}[{Workbook.Name}]{m.Groups["sheet"].Value}'!");
+                    if (formula != cell.FormulaA1)
+                    {
+                        newBook.AddLink(cell, "=" + formula);
+                    }
+                }
                 return;
             }
             var book = ((WorksheetClass)(XlIndexer.IsMissing(Before) ? After : Before)).Workbook;

@@ -127,10 +127,14 @@ namespace ProXL.Tests
         public void SelectedSheetsAreSavedAsFilesInAFolderThatExists()
         {
             string folder = Path.Combine(Host.AppData, "save-" + Guid.NewGuid().ToString("N"));
-            Menu(Manager("Январь", "Скрытый"), "tsmiSheetsSave");
+            Book.SaveAs(Path.Combine(Host.AppData, "Сводка.xlsx"));
+            var totals = Utils.XlUtils.AddSheet(Book, "Итоги");
+            totals.Range["A1:A2"].Formula = new object[,] { { "=Январь!B4" }, { "=SUM(Январь!B2:B3)" } };
+            Menu(Manager("Январь", "Скрытый", "Итоги"), "tsmiSheetsSave");
             var form = Opened<Modules.SheetsSave.FrmSheetsSave>();
             Set(form, "chboxExcel", true);
             Set(form, "chboxPDF", true);
+            Set(form, "chboxBreakLinks", true);
             Click(form, "btnSelectFolder", input: folder);
             Assert.Equal(folder, form.Controls.Find("txtSaveFolder", true)[0].Text);
             Assert.Single(Click(form, "btnOk"));
@@ -148,6 +152,10 @@ namespace ProXL.Tests
                 Assert.Contains("Сумма", pdf.GetPage(1).Text);
             }
             Assert.True(File.Exists(Path.Combine(folder, "Скрытый.xlsx")));
+            using (var saved = new XLWorkbook(Path.Combine(folder, "Итоги.xlsx")))
+            {
+                Assert.Equal(new[] { 3d, 3d }, saved.Worksheet("Итоги").Cells("A1:A2").Select(c => c.Value.GetNumber()));
+            }
             Assert.Equal(XlSheetVisibility.xlSheetHidden, Sheet("Скрытый").Visible);
             Assert.Single(_excel.Workbooks);
         }

@@ -106,13 +106,23 @@ namespace ProXL.Modules.SheetsSave
 
                         var xl = Globals.ThisAddIn.Application;
                         var workbook = xl.ActiveWorkbook;
+
+                        // Очищаем связи с другими документами
+                        if (chboxBreakLinks.Checked)
+                        {
+                            // Links are broken before both saves, so the files written hold the
+                            // values.
+                            dynamic wb_links = workbook.LinkSources();
+
+                            if (wb_links != null)
+                                foreach (dynamic i in wb_links)
+                                    workbook.BreakLink(i, Microsoft.Office.Interop.Excel.XlLinkType.xlLinkTypeExcelLinks);
+                        }
+
                         if (chboxExcel.Checked)
                         {
                             var fileWorkbook = new FileInfo(Workbook.FullName);
-                            // FileNameToSave is extended here, so when PDF is also checked the PDF
-                            // name has two extensions, for example "Sheet1.xlsx.pdf".
-                            FileNameToSave += fileWorkbook.Extension;
-                            workbook.SaveAs(Filename: FileNameToSave,
+                            workbook.SaveAs(Filename: FileNameToSave + fileWorkbook.Extension,
                                 FileFormat: Workbook.FileFormat,
                                 AccessMode: Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange
                             );
@@ -123,18 +133,6 @@ namespace ProXL.Modules.SheetsSave
                             workbook.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF,
                                 FileNameToSave + ".pdf",
                                 Microsoft.Office.Interop.Excel.XlFixedFormatQuality.xlQualityStandard);
-                        }
-
-                        // Очищаем связи с другими документами
-                        if (chboxBreakLinks.Checked)
-                        {
-                            // Links are broken only after both saves, so the files already written
-                            // still contain their links; only the open copy is changed.
-                            dynamic wb_links = workbook.LinkSources();
-
-                            if (wb_links != null)
-                                foreach (dynamic i in wb_links)
-                                    workbook.BreakLink(i, Microsoft.Office.Interop.Excel.XlLinkType.xlLinkTypeExcelLinks);
                         }
 
                         // Closing the temporary workbook after the links are broken may show a
