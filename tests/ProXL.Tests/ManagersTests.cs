@@ -114,6 +114,13 @@ namespace ProXL.Tests
             Assert.Equal("Да", grid.Rows[1].Cells["ColSaved"].Value);
             Assert.Equal("изменение", new ClosedXML.Excel.XLWorkbook(Path.Combine(folder, "Вторая.xlsx")).Worksheet(1).Cell("A1").GetString());
 
+            // «Отмена» on the first book's question leaves it and the books after it open.
+            ((Worksheet)_excel.Workbooks[1].Worksheets[1]).Range["A1"].Value = "правка";
+            Select(grid, "Первая.xlsx", "Вторая.xlsx");
+            Assert.Single(Menu(form, "btnClose", DialogResult.Cancel));
+            Assert.Equal(2, _excel.Workbooks.Count);
+            _excel.Workbooks[1].Saved = true;
+
             ((Worksheet)second.Worksheets[1]).Range["A2"].Value = "ещё";
             Select(grid, "Вторая.xlsx");
             Assert.Single(Menu(form, "btnClose", DialogResult.No));

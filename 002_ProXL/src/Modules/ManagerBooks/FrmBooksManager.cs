@@ -81,7 +81,8 @@ namespace ProXL.Modules.ManagerBooks
         }
 
         /// <summary>
-        /// A workbook with changes not saved is closed after the user says whether to save them.
+        /// A workbook with changes not saved is closed after the user says whether to save them;
+        /// «Отмена» stops the closing there.
         /// </summary>
         private void BtnClose_Click(object sender, EventArgs e)
         {
@@ -91,10 +92,11 @@ namespace ProXL.Modules.ManagerBooks
                 {
                     var answer = workbook.Saved ? DialogResult.No
                         : MessageBox.Show($"Сохранить изменения в книге «{workbook.Name}»?", "Закрытие книги", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-                    if (answer != DialogResult.Cancel)
+                    if (answer == DialogResult.Cancel)
                     {
-                        workbook.Close(answer == DialogResult.Yes);
+                        break;
                     }
+                    workbook.Close(answer == DialogResult.Yes);
                 }
                 GetBookList();
             });
