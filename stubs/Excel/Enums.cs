@@ -138,6 +138,11 @@ namespace Microsoft.Office.Interop.Excel
         xlNo = 2,
     }
 
+    public enum XlColorIndex
+    {
+        xlColorIndexAutomatic = -4105,
+    }
+
     public enum XlPattern
     {
         xlPatternNone = -4142,

@@ -109,6 +109,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic Underline { get; }
         dynamic Name { get; }
         dynamic Color { get; set; }
+        dynamic ColorIndex { get; set; }
         dynamic Size { get; set; }
     }
 
@@ -142,6 +143,26 @@ namespace Microsoft.Office.Interop.Excel
         {
             get => XlColor.To(First.FontColor, 0);
             set => Set(f => f.FontColor = XlColor.From(value));
+        }
+
+        /// <summary>
+        /// xlColorIndexAutomatic while the font has the workbook's own colour, else the nearest of
+        /// Excel's 56 palette colours (ClosedXML's indexed colours 8 to 63); automatic gives the
+        /// workbook's colour back.
+        /// </summary>
+        public dynamic ColorIndex
+        {
+            get
+            {
+                var color = First.FontColor;
+                if (color.Equals(_range.Sheet.Workbook.XL.Style.Font.FontColor) || color.ColorType != XLColorType.Color)
+                {
+                    return (int)XlColorIndex.xlColorIndexAutomatic;
+                }
+                var c = color.Color;
+                return Enumerable.Range(1, 56).OrderBy(i => Math.Abs(XLColor.FromIndex(i + 7).Color.R - c.R) + Math.Abs(XLColor.FromIndex(i + 7).Color.G - c.G) + Math.Abs(XLColor.FromIndex(i + 7).Color.B - c.B)).First();
+            }
+            set => Set(f => f.FontColor = (int)value == (int)XlColorIndex.xlColorIndexAutomatic ? _range.Sheet.Workbook.XL.Style.Font.FontColor : XLColor.FromIndex((int)value + 7));
         }
 
         public dynamic Size

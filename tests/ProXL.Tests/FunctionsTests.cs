@@ -79,6 +79,8 @@ namespace ProXL.Tests
                 new[] { _functions.GetComment(R("C2")), _functions.ConcatenateRange(R("C2:E2"), ", "), _functions.UniqCount(R("C2:E3")), _functions.HasFormula(R("A1")), _functions.GetFormula(R("A1")), _functions.GetFormula(R("A1"), true), _functions.RegexToCell(R("D2"), "[a-z]") });
             Assert.Contains(((Range)_functions.GetRandomCell(R("C2:E2"))).Column, new[] { 3, 4, 5 });
             Assert.IsType<ErrorWrapper>(_functions.GetComment(R("D2")));
+            R("F9").Value = 12.5;
+            Assert.Equal("Число", _functions.TypeCell(R("F9")));
         }
 
         [Fact]

@@ -26,14 +26,14 @@ namespace ProXL.Tests
         private static double Ole(int argb) => ColorTranslator.ToOle(Color.FromArgb(argb));
 
         /// <summary>
-        /// A1:B5: text, a number, a date, a time, a formula, a logical value, an error, an empty cell,
+        /// A1:B5: text, a number with a decimal part, a date, a time, a formula, a logical value, an error, an empty cell,
         /// a number; A1 filled red with a blue font.
         /// </summary>
         private void Table()
         {
             _sheet.Range["A1:B5"].Value = new object[,]
             {
-                { "текст", 42 }, { new DateTime(2024, 1, 15), new DateTime(1899, 12, 30, 12, 30, 0) }, { "=1+1", true }, { "=1/0", null }, { 7, "x" },
+                { "текст", 12.5 }, { new DateTime(2024, 1, 15), new DateTime(1899, 12, 30, 12, 30, 0) }, { "=1+1", true }, { "=1/0", null }, { 7, "x" },
             };
             _sheet.Range["A1"].Interior.Color = 255;
             _sheet.Range["A1"].Font.Color = 16711680;
@@ -54,9 +54,15 @@ namespace ProXL.Tests
             Assert.Equal(16777215d, Fill("A5"));
             Assert.Equal(Ole(p.ColorTextFont), Font("A1"));
 
+            // Off gives the mapped sheet its look back, whichever sheet is active.
+            var other = (Worksheet)_sheet.Application.ActiveWorkbook.Worksheets.Add();
+            other.Range["A1"].Value = "другой";
             map.Off();
             Assert.Equal(new[] { 255d, 16777215d, 16777215d }, new[] { "A1", "B1", "A4" }.Select(Fill));
             Assert.Equal(new[] { 16711680d, 0d }, new[] { "A1", "B1" }.Select(Font));
+            Assert.Equal(new object[] { XlPattern.xlPatternSolid, XlPattern.xlPatternNone }, new[] { "A1", "B1" }.Select(a => (object)_sheet.Range[a].Interior.Pattern));
+            Assert.Equal(new object[] { 5, (int)XlColorIndex.xlColorIndexAutomatic }, new[] { "A1", "B1" }.Select(a => (object)_sheet.Range[a].Font.ColorIndex));
+            Assert.Equal(XlPattern.xlPatternNone, other.Range["A1"].Interior.Pattern);
         }
 
         [Fact]

@@ -26,6 +26,7 @@ namespace ProXL.Tests
         {
             var first = _excel.Sheet();
             first.Range["A1:B3"].Value = new object[,] { { "apple", "pear" }, { "Apple pie", null }, { "APPLE", "яблоко" } };
+            first.Range["A1"].Interior.Color = 16777164;
             var second = (Worksheet)_excel.ActiveWorkbook.Worksheets.Add(After: first);
             second.Name = "Склад";
             second.Range["C4"].Value = "apple";
@@ -60,7 +61,7 @@ namespace ProXL.Tests
             Press("btnHighlight");
             Assert.Equal(new[] { 65535d, 65535d, 16777215d }, new[] { Fill(first, "A1"), Fill(second, "C4"), Fill(first, "A3") });
             Press("btnClear");
-            Assert.Equal(XlPattern.xlPatternNone, first.Range["A1"].Interior.Pattern);
+            Assert.Equal(16777164d, Fill(first, "A1"));
             Assert.Equal(XlPattern.xlPatternNone, second.Range["C4"].Interior.Pattern);
             window.Close();
         }

@@ -47,12 +47,13 @@ namespace ProXL.Modules.ColorMap
                 var c = cell as Excel.Range;
 
                 SaveCellColorMap scm;
-                // The A1 address carries no sheet name, so Off resolves it against whatever sheet
-                // is active at that time.
-                scm.Address = c.Address[Missing.Value, Missing.Value, Excel.XlReferenceStyle.xlA1];
+                // The cell itself, so Off finds it whichever sheet is active then.
+                scm.Cell = c;
                 // Excel's colours are OLE (BGR) numbers.
                 scm.ColorInt = ColorTranslator.FromOle((int)c.Interior.Color);
+                scm.Pattern = c.Interior.Pattern;
                 scm.ColorFont = ColorTranslator.FromOle((int)c.Font.Color);
+                scm.FontColorIndex = c.Font.ColorIndex;
                 _saveCellColorMaps.Add(scm);
 
                 // The branches are ordered: a cell gets at most one category, and the first
@@ -90,12 +91,12 @@ namespace ProXL.Modules.ColorMap
                 else
                                     if (app.WorksheetFunction.IsNumber(c))
                 {
-                    // Value is read as a DateTime for date-formatted cells, so its string parses
-                    // back; a plain number like 42 usually fails to parse and falls through.
+                    // Value is a DateTime for date-formatted cells, so its string parses back; a
+                    // plain number such as 42 or 12,5 falls through.
                     var s = c.Value.ToString();
                     System.DateTime dt;
 
-                    if (System.DateTime.TryParse(s, out dt))
+                    if (System.DateTime.TryParse(s, out dt) && c.Value is System.DateTime)
                     {
                         // Midnight means a pure date; any time part, such as 12:30 on a date,
                         // counts as a time.
@@ -137,13 +138,16 @@ namespace ProXL.Modules.ColorMap
         /// </summary>
         public void Off()
         {
-            var app = Globals.ThisAddIn.Application;
-
             foreach (var scm in _saveCellColorMaps)
             {
-                var c = app.Range[scm.Address];
+                var c = scm.Cell;
                 c.Interior.Color = scm.ColorInt;
+                c.Interior.Pattern = scm.Pattern;
                 c.Font.Color = scm.ColorFont;
+                if (scm.FontColorIndex == (int)Excel.XlColorIndex.xlColorIndexAutomatic)
+                {
+                    c.Font.ColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
+                }
             }
         }
 
@@ -180,9 +184,11 @@ namespace ProXL.Modules.ColorMap
         /// </summary>
         private struct SaveCellColorMap
         {
-            public string Address;
+            public Excel.Range Cell;
             public Color ColorInt;
+            public dynamic Pattern;
             public Color ColorFont;
+            public dynamic FontColorIndex;
         }
 
         #endregion

@@ -311,14 +311,15 @@ namespace ProXL.Modules.Functions
                 return "Пусто";
             }
 
-            if (DateTime.TryParse(testCell, out dt))
-            {
-                return "Дата время";
-            }
-
+            // A number first: 12,5 parses as a date too.
             if (double.TryParse(testCell, out d))
             {
                 return "Число";
+            }
+
+            if (DateTime.TryParse(testCell, out dt))
+            {
+                return "Дата время";
             }
 
             if (bool.TryParse(testCell, out bl))

@@ -8,11 +8,16 @@ namespace ProXL.Modules.SearchPanel
 {
     /// <summary>
     /// The search pane: the cells of the active workbook that hold a text, listed; a click goes to
-    /// one; they can be filled with a colour and the fill taken off again.
+    /// one; they can be filled with a colour and given their fill back again.
     /// </summary>
     public partial class SearchPanelControl : UserControl
     {
         private readonly List<Excel.Range> _found = new List<Excel.Range>();
+
+        /// <summary>
+        /// The fills the highlighted cells had before, which «Снять» gives back.
+        /// </summary>
+        private readonly List<(Excel.Range Cell, dynamic Pattern, dynamic Color)> _fills = new List<(Excel.Range, dynamic, dynamic)>();
 
         public SearchPanelControl()
         {
@@ -77,16 +82,20 @@ namespace ProXL.Modules.SearchPanel
         {
             foreach (Excel.Range cell in _found)
             {
+                _fills.Add((cell, cell.Interior.Pattern, cell.Interior.Color));
                 cell.Interior.Color = ColorTranslator.ToOle(Color.Yellow);
             }
         }
 
         private void Clear(object sender, EventArgs e)
         {
-            foreach (Excel.Range cell in _found)
+            // Backwards, so a cell highlighted twice gets its first fill.
+            for (int i = _fills.Count - 1; i >= 0; i--)
             {
-                cell.Interior.Pattern = Excel.XlPattern.xlPatternNone;
+                _fills[i].Cell.Interior.Color = _fills[i].Color;
+                _fills[i].Cell.Interior.Pattern = _fills[i].Pattern;
             }
+            _fills.Clear();
         }
     }
 }
