@@ -31,8 +31,12 @@ namespace ProXL.Tests
             var source = Sheet;
             source.Range["A1:A5"].Value = new object[,] { { 7736123452d }, { "7736123453" }, { null }, { "771234567859" }, { "5401987658" } };
             var form = Show(new FrmOrganizationByINN(Settings.FormINN));
-            Set(form, "refINN", "A1:A5");
+            Assert.True(((CheckBox)form.Controls.Find("chkPost", true)[0]).Checked);
+            Set(form, "chkPost", false);
             Set(form, "chkFioSurname", true);
+            Assert.Single(Dialogs.Answer(() => ((Button)form.Controls.Find("btn_Ok", true)[0]).PerformClick()));
+            Assert.Single(_excel.ActiveWorkbook.Worksheets);
+            Set(form, "refINN", "A1:A5");
 
             var messages = Dialogs.Answer(() => ((Button)form.Controls.Find("btn_Ok", true)[0]).PerformClick(), until: m => form.IsDisposed);
 
@@ -46,6 +50,15 @@ namespace ProXL.Tests
             Assert.Equal(new[] { 16777215d, 255d, 255d, 16777215d }, new[] { "A1", "A2", "A3", "A4" }.Select(a => (double)source.Range[a].Interior.Color));
             Assert.Equal("Организации", Assert.Single(((WorksheetClass)table).XL.Tables).Name);
             Assert.True(Settings.FormINN.FioSurname);
+
+            // Run again on the same workbook: it ends as the first run did.
+            source.Activate();
+            form = Show(new FrmOrganizationByINN(Settings.FormINN));
+            Set(form, "refINN", "A1:A5");
+            messages = Dialogs.Answer(() => ((Button)form.Controls.Find("btn_Ok", true)[0]).PerformClick(), until: m => form.IsDisposed);
+            Assert.Equal("Были замечены ячейки с неверными ИНН, они были закрашены в красный", Assert.Single(messages));
+            Assert.Single(((WorksheetClass)Sheet).XL.Tables);
+            Assert.Equal(3, _excel.ActiveWorkbook.Worksheets.Count);
         }
 
         [Theory]
@@ -65,7 +78,7 @@ namespace ProXL.Tests
         public void TheApiKeyIsSavedAndItsPageOpened()
         {
             var form = Show(new FrmGetTranslateApiKey());
-            Set(form, "txtApiKey", "demo-key");
+            Set(form, "txtApiKey", " demo-key\r\n");
             using (var opener = new FakeOpener())
             {
                 Click(form, "btnGetApiKey");

@@ -119,9 +119,6 @@ namespace ProXL.Modules.DaData
             RunCommandAsync(async () =>
             {
                 Excel.Worksheet activeWorksheet = Globals.ThisAddIn.Application.ActiveSheet as Excel.Worksheet;
-                // The output sheet is added before the range is checked. Adding a sheet also makes
-                // it active, so the source sheet is captured first.
-                Excel.Worksheet newWorksheet = Globals.ThisAddIn.Application.Sheets.Add() as Excel.Worksheet;
 
                 Excel.Range oRange;
                 try
@@ -135,6 +132,9 @@ namespace ProXL.Modules.DaData
                     MessageBox.Show("Выберете диапозон исходных данных", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
+                // The output sheet is added once the range is read. Adding a sheet also makes it
+                // active, so the source sheet is captured first.
+                Excel.Worksheet newWorksheet = Globals.ThisAddIn.Application.Sheets.Add() as Excel.Worksheet;
                 int columnIndex = 1;
                 // The source range is read from activeWorksheet by coordinates, so it is expected
                 // to sit on that sheet.
@@ -707,9 +707,15 @@ namespace ProXL.Modules.DaData
                 // xlGuess lets Excel decide whether row 1 is a header. Row 1 holds the field
                 // labels here.
                 Excel.ListObject listObject = newWorksheet.ListObjects.AddEx(Microsoft.Office.Interop.Excel.XlListObjectSourceType.xlSrcRange, tableRange, Type.Missing, Excel.XlYesNoGuess.xlGuess);
-                // Table names must be unique in the workbook. Running this again on another new
-                // sheet can collide with an existing table of this name.
-                listObject.Name = "Организации";
+                // Table names must be unique in the workbook: a table of this name from an
+                // earlier run leaves this one the name Excel gave it.
+                try
+                {
+                    listObject.Name = "Организации";
+                }
+                catch (System.Runtime.InteropServices.COMException)
+                {
+                }
                 listObject.TableStyle = "TableStyleLight9";
 
                 // Field choices are stored only after a full run. Cancelling or leaving early

@@ -31,7 +31,7 @@ namespace ProXL.Modules.DaData
 
         public bool ManagerFIO { get; set; } = true;
 
-        public bool Post { get; set; }
+        public bool Post { get; set; } = true;
 
         public bool FioSurname { get; set; }
 

@@ -38,9 +38,9 @@ namespace ProXL.Modules.Translate
         {
             RunCommand(() =>
             {
-                // The text is stored as typed, empty or not. The box is multiline, so line breaks
-                // are kept.
-                _settings.Data.TranslateApiKey = txtApiKey.Text;
+                // The text is stored without the spaces and line breaks pasted around it, empty
+                // or not.
+                _settings.Data.TranslateApiKey = txtApiKey.Text.Trim();
                 Close();
             });
         }
