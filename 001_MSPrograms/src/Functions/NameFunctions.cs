@@ -92,7 +92,7 @@ namespace MS.Functions
             else if (consonant && Regex.IsMatch(lower, "[бвгджзклмнпрстфхцчшщ]$"))
             {
                 string ending = new[] { "а", "у", animate ? "а" : "", "жшчщц".IndexOf(lower.Last()) >= 0 ? "ем" : "ом", "е" }[c - 1];
-                result = lower + ending;
+                result = (ending == "" || !Stems.TryGetValue(lower, out string stem) ? lower : stem) + ending;
             }
             else
             {
@@ -100,6 +100,11 @@ namespace MS.Functions
             }
             return Case(word, result);
         }
+
+        /// <summary>
+        /// Words whose vowel drops or whose ё changes before an ending: Павел, Павла.
+        /// </summary>
+        private static readonly Dictionary<string, string> Stems = new Dictionary<string, string> { { "павел", "павл" }, { "лев", "льв" }, { "пётр", "петр" } };
 
         /// <summary>
         /// The new form written as the word was: in capitals, or with a capital first letter.
@@ -180,7 +185,16 @@ namespace MS.Functions
         public static string DeclensionPhrase(string words, int caseNumber)
         {
             int c = CaseIndex(caseNumber);
-            return Regex.Replace(words ?? "", @"[\p{IsCyrillic}-]{3,}", m => Particles.Contains(m.Value.ToLowerInvariant()) ? m.Value : Decline(m.Value, c, Words, true, false));
+            string previous = "";
+            return Regex.Replace(words ?? "", @"[\p{IsCyrillic}-]{3,}", m =>
+            {
+                // A noun in -ь after an adjective in -ая or -яя is feminine: it takes a woman's
+                // name's endings (область, области, областью).
+                string lower = m.Value.ToLowerInvariant();
+                var rules = Regex.IsMatch(previous, "(ая|яя)$") && lower.EndsWith("ь") ? FemaleNames : Words;
+                previous = lower;
+                return Particles.Contains(lower) ? m.Value : Decline(m.Value, c, rules, true, false);
+            });
         }
 
         /// <summary>
