@@ -66,16 +66,18 @@ namespace MS.Functions
         /// <summary>
         /// Russian letters in Latin ones, as in Russian passports (ICAO 9303): ж zh, х kh, ц ts,
         /// ч ch, ш sh, щ shch, ъ ie, ю iu, я ia, й i, ё e, ь left out; a capital letter's Latin begins
-        /// with a capital.
+        /// with a capital, and is all in capitals beside another capital (a word in capitals).
         /// </summary>
         public static string Translit(string text)
         {
             const string letters = "абвгдеёжзийклмнопрстуфхцчшщъыьэюя";
             string[] latin = { "a", "b", "v", "g", "d", "e", "e", "zh", "z", "i", "i", "k", "l", "m", "n", "o", "p", "r", "s", "t", "u", "f", "kh", "ts", "ch", "sh", "shch", "ie", "y", "", "e", "iu", "ia" };
-            return string.Concat((text ?? "").Select(c =>
+            text = text ?? "";
+            return string.Concat(text.Select((c, k) =>
             {
                 int i = letters.IndexOf(char.ToLowerInvariant(c));
-                return i < 0 ? c.ToString() : char.IsUpper(c) && latin[i] != "" ? char.ToUpperInvariant(latin[i][0]) + latin[i].Substring(1) : latin[i];
+                bool capitals = char.IsUpper(c) && (k > 0 && char.IsUpper(text[k - 1]) || k + 1 < text.Length && char.IsUpper(text[k + 1]));
+                return i < 0 ? c.ToString() : capitals ? latin[i].ToUpperInvariant() : char.IsUpper(c) && latin[i] != "" ? char.ToUpperInvariant(latin[i][0]) + latin[i].Substring(1) : latin[i];
             }));
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -57,13 +58,14 @@ namespace ProXL.Modules.Functions
                 range = range.SpecialCells(XlCellType.xlCellTypeVisible);
             }
 
-            // Value returns a 1-based two-dimensional array, hence the ranges start at 1.
-            object[,] rng = (object[,]) range.Value;
+            // Cell by cell: the Value of a range of several areas is only its first area's.
+            var values = new List<object>();
+            foreach (Range cell in range.Cells)
+            {
+                values.Add(cell.Value);
+            }
 
-            return
-                (from x in Enumerable.Range(1, rng.GetLength(0)) from y in Enumerable.Range(1, rng.GetLength(1)) select rng[x, y])
-                    .Distinct()
-                    .Count();
+            return values.Distinct().Count();
         }
 
         public static int InteriorColorCount(Range range, Range cellTarget)
