@@ -347,6 +347,8 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// ClosedXML writes back the charts it read: those deleted since are taken out of the file.
+        /// A picture read from the file and deleted loses its image but, when another picture is
+        /// added, keeps its anchor in ClosedXML's file: such anchors are taken out too.
         /// </summary>
         internal static void Write(WorkbookClass workbook, string path)
         {
@@ -358,6 +360,11 @@ namespace Microsoft.Office.Interop.Excel
                     foreach (var anchor in anchors.Where(a => kept == null || !kept.Contains(NameOf(a))))
                     {
                         anchor.Remove();
+                    }
+                    var images = drawing.DrawingsPart.Parts.Select(p => p.RelationshipId).ToList();
+                    foreach (var blip in drawing.Descendants<DocumentFormat.OpenXml.Drawing.Blip>().Where(b => b.Embed != null && !images.Contains(b.Embed.Value)).ToList())
+                    {
+                        blip.Ancestors().First(a => a.Parent is Xdr.WorksheetDrawing).Remove();
                     }
                     drawing.Save();
                 }

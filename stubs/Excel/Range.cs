@@ -528,9 +528,10 @@ namespace Microsoft.Office.Interop.Excel
         internal bool IsColumn;
 
         /// <summary>
-        /// The outline level of the first row, or of the first column for a column.
+        /// The outline level of the first row, or of the first column for a column, on Excel's scale:
+        /// 1 in no group, ClosedXML's level plus one.
         /// </summary>
-        public dynamic OutlineLevel => IsColumn || Blocks[0].WholeColumns ? Sheet.XL.Column(Column).OutlineLevel : Sheet.XL.Row(Row).OutlineLevel;
+        public dynamic OutlineLevel => 1 + (IsColumn || Blocks[0].WholeColumns ? Sheet.XL.Column(Column).OutlineLevel : Sheet.XL.Row(Row).OutlineLevel);
 
         /// <summary>
         /// True when every cell holds a formula, false when none does, else null, as in Excel.

@@ -285,7 +285,8 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// A name without an extension takes the format's, as in Excel.
+        /// A name without an extension takes the format's, as in Excel; the save's time is the
+        /// workbook's «Last save time».
         /// </summary>
         public void SaveAs(object Filename, object FileFormat = null, XlSaveAsAccessMode AccessMode = XlSaveAsAccessMode.xlNoChange)
         {
@@ -294,6 +295,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 path += FileFormat is XlFileFormat.xlOpenXMLWorkbookMacroEnabled ? ".xlsm" : ".xlsx";
             }
+            XL.Properties.Modified = DateTime.Now;
             SaveCopyAs(path);
             FullName = path;
             Saved = true;

@@ -42,6 +42,8 @@ namespace ProXL.Tests
         {
             Sheet.Workbook.XL.Properties.Modified = new DateTime(2024, 3, 1, 10, 20, 30);
             Assert.Equal("2024-03-01 10-20-30", _functions.SaveDate());
+            Sheet.Workbook.SaveAs(Path.Combine(Host.AppData, "save-date-" + Guid.NewGuid().ToString("N") + ".xlsx"));
+            Assert.InRange(DateTime.ParseExact((string)_functions.SaveDate(), "yyyy-MM-dd HH-mm-ss", null), DateTime.Now.AddMinutes(-1), DateTime.Now);
             Assert.Equal(Environment.UserName, ((string)_functions.UserName()).Split('\\').Last());
             Assert.Equal(new DateTime(2024, 1, 15, 12, 0, 0), _functions.ExctractDate("45306,5"));
             Assert.Equal("тсет", _functions.InversionText("тест"));
@@ -72,7 +74,7 @@ namespace ProXL.Tests
             Sheet.XL.Column(4).OutlineLevel = 1;
 
             Assert.Equal(new object[] { "x", true, "x", 5d }, new[] { _functions.FirstInColumn(R("B9")), _functions.LastInColumn(R("B1")), _functions.FirstInRow(R("E2")), _functions.LastInRow(R("A2")) }.Select(r => (object)((Range)r).Value));
-            Assert.Equal(new object[] { 2, 1 }, new[] { _functions.RowOutlineLevel(R("A3")), _functions.ColoumnOutlineLevel(R("D1:D4")) });
+            Assert.Equal(new object[] { 3, 2, 1 }, new[] { _functions.RowOutlineLevel(R("A3")), _functions.ColoumnOutlineLevel(R("D1:D4")), _functions.RowOutlineLevel(R("A2")) });
             Assert.Equal(new object[] { "Текст", "Ошибка", "Дата время", "Логика", "Число", "Пусто" }, new[] { "B2", "B3", "B4", "B5", "C2", "F9" }.Select(a => _functions.TypeCell(R(a))));
             Assert.Equal(new object[] { 5, 5 }, new[] { _functions.ColumnsCount(), _functions.RowsCount() });
             Assert.Equal(new object[] { "заметка", "5, y, 5", 3, true, "=SUM(C2:E2)", "=SUM(R[1]C[2]:R[1]C[4])", "y" },
@@ -81,6 +83,9 @@ namespace ProXL.Tests
             Assert.IsType<ErrorWrapper>(_functions.GetComment(R("D2")));
             R("F9").Value = 12.5;
             Assert.Equal("Число", _functions.TypeCell(R("F9")));
+            R("G2:G7").Value = new object[,] { { "а" }, { "б" }, { "а" }, { "в" }, { "г" }, { "а" } };
+            Sheet.XL.Row(5).Hide();
+            Assert.Equal(3, _functions.UniqCount(R("G2:G7"), true));
         }
 
         [Fact]
@@ -143,6 +148,7 @@ namespace ProXL.Tests
         public void RussianIsWrittenInLatinAsInPassports()
         {
             Assert.Equal("Shchukin Ezh Iuliia Khrushchev Podieezd Maiia", _functions.Translit("Щукин Ёж Юлия Хрущёв Подъезд Майя"));
+            Assert.Equal("SHCHERBAKOV ZHORZH", _functions.Translit("ЩЕРБАКОВ ЖОРЖ"));
         }
 
         [Theory]

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using ClosedXML.Excel;
 using Microsoft.Office.Interop.Excel;
 using Xunit;
 
@@ -87,6 +88,16 @@ namespace ProXL.Tests
             Assert.Equal(file, pictures[0].Source);
             Assert.StartsWith("https://barcode.tec-it.com/barcode.ashx?data=9785000000000&code=ISBN13", pictures[1].Source);
             Assert.True(pictures[0].Width <= (double)sheet.Range["B2"].Width);
+
+            // Put again after a save, as an edit works it out again: the file saved then opens.
+            string saved = Path.Combine(Path.GetTempPath(), "proxl-pictures-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            _excel.ActiveWorkbook.SaveAs(saved);
+            _functions.Image(sheet.Range["B2"], file);
+            _excel.ActiveWorkbook.Save();
+            using (var book = new XLWorkbook(saved))
+            {
+                Assert.Contains(book.Worksheet(1).Pictures, p => p.TopLeftCell.Address.ToString() == "B2");
+            }
         }
     }
 }
