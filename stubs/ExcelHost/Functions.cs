@@ -2,8 +2,8 @@
 // add-in's functions): a formula =Name(arg;arg...) whose Name is a method of the add-in's automation
 // object is worked out by calling the method, its arguments being numbers, "texts", TRUE/FALSE
 // (ИСТИНА/ЛОЖЬ) and cell or range references. The cell shows the result and keeps the formula,
-// which is worked out again after every edit; a saved file holds the result. Nothing more of
-// Excel's formula language.
+// which is worked out when typed and, as Excel recalculates it, again after every edit when it
+// refers to cells; a saved file holds the result. Nothing more of Excel's formula language.
 namespace ExcelHost
 {
     using System;
@@ -51,6 +51,7 @@ namespace ExcelHost
                 return false;
             }
             _cells.Add((cell.Sheet, cell.Sheet.XL.Range(cell.Row, cell.Column, cell.Row, cell.Column), text));
+            cell.Sheet.XL.Cell(cell.Row, cell.Column).Value = Value(Evaluate(cell.Sheet, text));
             return true;
         }
 
@@ -62,16 +63,30 @@ namespace ExcelHost
                 f.Cell.RangeAddress.FirstAddress.RowNumber, f.Cell.RangeAddress.FirstAddress.ColumnNumber)).HasValue));
 
         /// <summary>
-        /// Every function cell worked out again, in the order they were typed.
+        /// Every function cell that refers to cells worked out again, in the order they were typed;
+        /// the others keep the value they were given when typed.
         /// </summary>
         internal void Recalculate()
         {
             _cells.RemoveAll(f => !f.Cell.RangeAddress.IsValid || !f.Sheet.Workbook.XL.Worksheets.Contains(f.Sheet.XL));
-            foreach (var (sheet, cell, formula) in _cells.ToList())
+            foreach (var (sheet, cell, formula) in _cells.Where(f => RefersToCells(f.Sheet, f.Formula)).ToList())
             {
                 cell.FirstCell().Value = Value(Evaluate(sheet, formula));
             }
         }
+
+        private static bool RefersToCells(WorksheetClass sheet, string formula) =>
+            Split(Call.Match(formula).Groups[2].Value).Any(text =>
+            {
+                try
+                {
+                    return Argument(sheet, text.Trim()) is Range;
+                }
+                catch (COMException)
+                {
+                    return false;
+                }
+            });
 
         private MethodInfo Method(string name) =>
             _automation?.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase) && m.DeclaringType != typeof(object));
