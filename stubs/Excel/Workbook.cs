@@ -303,11 +303,15 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// The workbook written to another file; it stays as it was (name, path, saved or not).
+        /// ClosedXML reads a save's unchanged parts from the file or stream it last saved to: it
+        /// saves to a stream kept open, so no file, moved or deleted since, is read again.
         /// </summary>
         public void SaveCopyAs(object Filename = null)
         {
             string path = System.IO.Path.GetFullPath((string)Filename);
-            XL.SaveAs(path);
+            var stream = new MemoryStream();
+            XL.SaveAs(stream);
+            File.WriteAllBytes(path, stream.ToArray());
             ChartObjectClass.Write(this, path);
         }
 

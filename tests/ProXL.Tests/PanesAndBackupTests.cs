@@ -78,17 +78,29 @@ namespace ProXL.Tests
             Set(form, "numInterval", 0);
             Assert.Equal(new[] { "Интервал должен быть не меньше 1 минуты" }, Click(form, "btnOk"));
             Set(form, "numInterval", 1);
+            string own = Path.Combine(folder + "-own", "Касса.xlsx");
+            Directory.CreateDirectory(folder + "-own");
+            _excel.ActiveWorkbook.SaveAs(own);
             _excel.Sheet().Range["A1"].Value = "копия";
             Click(form, "btnOk");
 
             var timer = (Timer)typeof(FrmBackup).GetField("_timer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Assert.True(timer.Enabled);
             Assert.Equal(60000, timer.Interval);
-            typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
+            void Tick() => typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
+            Tick();
             string copy = Directory.GetFiles(folder).Single();
-            Assert.Matches(@"Книга\d+ \d{4}-\d\d-\d\d \d\d-\d\d-\d\d\.xlsx$", copy);
+            Assert.Matches(@"Касса \d{4}-\d\d-\d\d \d\d-\d\d-\d\d\.xlsx$", copy);
             Assert.Equal("копия", new XLWorkbook(copy).Worksheet(1).Cell("A1").GetString());
             Assert.Equal(folder, Globals.ThisAddIn.Settings.Data.Backup.Folder);
+
+            // The copy deleted, Save still writes the workbook's own file, and the next tick a copy.
+            File.Delete(copy);
+            _excel.Sheet().Range["A1"].Value = "своя";
+            _excel.ActiveWorkbook.Save();
+            Assert.Equal("своя", new XLWorkbook(own).Worksheet(1).Cell("A1").GetString());
+            Tick();
+            Assert.Single(Directory.GetFiles(folder));
 
             _ribbon.btnBackupCancel.PerformClick();
             Assert.False(timer.Enabled);
