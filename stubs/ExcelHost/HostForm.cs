@@ -378,13 +378,19 @@ namespace ExcelHost
         }
 
         /// <summary>
-        /// Excel's Selection shown in the grid, as far as the grid reaches.
+        /// Excel's Selection shown in the grid, as far as the grid reaches, its active cell the
+        /// grid's current cell (where typing goes).
         /// </summary>
         private void ShowSelection(RangeClass selection)
         {
             _selection = selection.get_Address(false, false);
             _nameBox.Text = _selection;
             _syncing = true;
+            var active = _shown.ActiveCell;
+            if (active.Row <= _grid.RowCount && active.Column <= _grid.ColumnCount && _grid.Rows[active.Row - 1].Visible && _grid.Columns[active.Column - 1].Visible)
+            {
+                _grid.CurrentCell = _grid[active.Column - 1, active.Row - 1];
+            }
             _grid.ClearSelection();
             foreach (RangeClass cell in selection.Blocks.Select(a => (RangeClass)_shown.get_Range(
                 _shown.Cells[a.R1, a.C1], _shown.Cells[Math.Min(a.R2, _grid.RowCount), Math.Min(a.C2, _grid.ColumnCount)])).SelectMany(r => r.Cast<RangeClass>()))

@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using ExcelHost;
 using Microsoft.Office.Interop.Excel;
 using Xunit;
@@ -30,6 +33,26 @@ namespace ProXL.Tests
             totals.Activate();
             _excel.Enter((RangeClass)totals.Range["A1"], "итог");
             Assert.Equal("Сотрудники", staff.Range["A1"].Value);
+            host.Close();
+        }
+
+        [Fact]
+        public void ACellTheAddInSelectsIsWhereTypingGoes()
+        {
+            var host = Show(new HostForm(_excel));
+            void Refresh() => typeof(HostForm).GetMethod("RefreshView", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host, null);
+            var first = (Worksheet)_excel.ActiveSheet;
+            var second = (Worksheet)_excel.ActiveWorkbook.Worksheets.Add(After: first);
+            first.Activate();
+            Refresh();
+
+            // As the search pane goes to a cell found on another sheet.
+            second.Activate();
+            second.Range["C4"].Select();
+            Refresh();
+            var grid = host.Controls.OfType<DataGridView>().Single();
+            grid.CurrentCell.Value = "здесь";
+            Assert.Equal("здесь", second.Range["C4"].Value);
             host.Close();
         }
     }
