@@ -42,6 +42,7 @@ namespace ProXL.Tests
         {
             Sheet.Workbook.XL.Properties.Modified = new DateTime(2024, 3, 1, 10, 20, 30);
             Assert.Equal("2024-03-01 10-20-30", _functions.SaveDate());
+            Directory.CreateDirectory(Host.AppData);
             Sheet.Workbook.SaveAs(Path.Combine(Host.AppData, "save-date-" + Guid.NewGuid().ToString("N") + ".xlsx"));
             Assert.InRange(DateTime.ParseExact((string)_functions.SaveDate(), "yyyy-MM-dd HH-mm-ss", null), DateTime.Now.AddMinutes(-1), DateTime.Now);
             Assert.Equal(Environment.UserName, ((string)_functions.UserName()).Split('\\').Last());

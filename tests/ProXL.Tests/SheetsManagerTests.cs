@@ -127,6 +127,7 @@ namespace ProXL.Tests
         public void SelectedSheetsAreSavedAsFilesInAFolderThatExists()
         {
             string folder = Path.Combine(Host.AppData, "save-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Host.AppData);
             Book.SaveAs(Path.Combine(Host.AppData, "Сводка.xlsx"));
             var totals = Utils.XlUtils.AddSheet(Book, "Итоги");
             totals.Range["A1:A2"].Formula = new object[,] { { "=Январь!B4" }, { "=SUM(Январь!B2:B3)" } };
