@@ -158,6 +158,20 @@ namespace ProXL.Utils
         }
 
         /// <summary>
+        /// Gives the cells the fills kept for them, backwards, so a cell kept twice gets the fill
+        /// kept first; the list is emptied.
+        /// </summary>
+        public static void RestoreFills(System.Collections.Generic.List<(Excel.Range Cell, dynamic Pattern, dynamic Color)> fills)
+        {
+            for (int i = fills.Count - 1; i >= 0; i--)
+            {
+                fills[i].Cell.Interior.Color = fills[i].Color;
+                fills[i].Cell.Interior.Pattern = fills[i].Pattern;
+            }
+            fills.Clear();
+        }
+
+        /// <summary>
         /// Adds a sheet with the name after the last sheet of the workbook, and returns it; a sheet
         /// that has the name already is replaced, or, when replace is false, kept, the new sheet
         /// being named "name (2)", "name (3)"...

@@ -56,16 +56,7 @@ namespace ProXL.Modules.CrossSelection
             }
         }
 
-        private void Restore()
-        {
-            // Backwards, so the cell where the row and the column cross gets its first colour.
-            for (int i = _saved.Count - 1; i >= 0; i--)
-            {
-                var (cell, pattern, color) = _saved[i];
-                cell.Interior.Color = color;
-                cell.Interior.Pattern = pattern;
-            }
-            _saved.Clear();
-        }
+        // The cell where the row and the column cross is kept twice: it gets its first colour.
+        private void Restore() => Utils.XlUtils.RestoreFills(_saved);
     }
 }

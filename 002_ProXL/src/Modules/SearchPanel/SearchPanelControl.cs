@@ -89,13 +89,8 @@ namespace ProXL.Modules.SearchPanel
 
         private void Clear(object sender, EventArgs e)
         {
-            // Backwards, so a cell highlighted twice gets its first fill.
-            for (int i = _fills.Count - 1; i >= 0; i--)
-            {
-                _fills[i].Cell.Interior.Color = _fills[i].Color;
-                _fills[i].Cell.Interior.Pattern = _fills[i].Pattern;
-            }
-            _fills.Clear();
+            // A cell highlighted twice gets its first fill.
+            Utils.XlUtils.RestoreFills(_fills);
         }
     }
 }
