@@ -160,7 +160,8 @@ namespace Microsoft.Office.Interop.Excel
                     return (int)XlColorIndex.xlColorIndexAutomatic;
                 }
                 var c = color.Color;
-                return Enumerable.Range(1, 56).OrderBy(i => Math.Abs(XLColor.FromIndex(i + 7).Color.R - c.R) + Math.Abs(XLColor.FromIndex(i + 7).Color.G - c.G) + Math.Abs(XLColor.FromIndex(i + 7).Color.B - c.B)).First();
+                return Enumerable.Range(1, 56).Select(i => (Index: i, Color: XLColor.FromIndex(i + 7).Color))
+                    .OrderBy(p => Math.Abs(p.Color.R - c.R) + Math.Abs(p.Color.G - c.G) + Math.Abs(p.Color.B - c.B)).First().Index;
             }
             set => Set(f => f.FontColor = (int)value == (int)XlColorIndex.xlColorIndexAutomatic ? _range.Sheet.Workbook.XL.Style.Font.FontColor : XLColor.FromIndex((int)value + 7));
         }

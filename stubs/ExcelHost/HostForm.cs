@@ -386,16 +386,16 @@ namespace ExcelHost
             _selection = selection.get_Address(false, false);
             _nameBox.Text = _selection;
             _syncing = true;
-            var active = _shown.ActiveCell;
-            if (active.Row <= _grid.RowCount && active.Column <= _grid.ColumnCount && _grid.Rows[active.Row - 1].Visible && _grid.Columns[active.Column - 1].Visible)
+            bool Shown(RangeClass cell) => cell.Row <= _grid.RowCount && cell.Column <= _grid.ColumnCount && _grid.Rows[cell.Row - 1].Visible && _grid.Columns[cell.Column - 1].Visible;
+            if (Shown(_shown.ActiveCell))
             {
-                _grid.CurrentCell = _grid[active.Column - 1, active.Row - 1];
+                _grid.CurrentCell = _grid[_shown.ActiveCell.Column - 1, _shown.ActiveCell.Row - 1];
             }
             _grid.ClearSelection();
             foreach (RangeClass cell in selection.Blocks.Select(a => (RangeClass)_shown.get_Range(
                 _shown.Cells[a.R1, a.C1], _shown.Cells[Math.Min(a.R2, _grid.RowCount), Math.Min(a.C2, _grid.ColumnCount)])).SelectMany(r => r.Cast<RangeClass>()))
             {
-                if (cell.Row <= _grid.RowCount && cell.Column <= _grid.ColumnCount && _grid.Rows[cell.Row - 1].Visible && _grid.Columns[cell.Column - 1].Visible)
+                if (Shown(cell))
                 {
                     _grid[cell.Column - 1, cell.Row - 1].Selected = true;
                 }
