@@ -82,6 +82,9 @@ namespace ProXL.Tests
                 new[] { _functions.GetComment(R("C2")), _functions.ConcatenateRange(R("C2:E2"), ", "), _functions.UniqCount(R("C2:E3")), _functions.HasFormula(R("A1")), _functions.GetFormula(R("A1")), _functions.GetFormula(R("A1"), true), _functions.RegexToCell(R("D2"), "[a-z]") });
             Assert.Contains(((Range)_functions.GetRandomCell(R("C2:E2"))).Column, new[] { 3, 4, 5 });
             Assert.IsType<ErrorWrapper>(_functions.GetComment(R("D2")));
+            Assert.Equal("", _functions.RegexToCell(R("F9"), @"\d"));
+            R("H2:I4").Value = new object[,] { { 1, "один" }, { 2, "два" }, { 1, "ещё один" } };
+            Assert.Equal(new[] { "ещё один", "" }, new[] { Modules.Functions.RangeFunctions.VLOOKUP2(R("H2:I4"), 1, "1", 2, 2), Modules.Functions.RangeFunctions.VLOOKUP2(R("H2:I4"), 1, "2", 2, 2) });
             R("F9").Value = 12.5;
             Assert.Equal("Число", _functions.TypeCell(R("F9")));
             R("G2:G7").Value = new object[,] { { "а" }, { "б" }, { "а" }, { "в" }, { "г" }, { "а" } };

@@ -80,7 +80,8 @@ namespace ProXL.Tests
             using (var bitmap = new Bitmap(40, 20)) bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
 
             Assert.Equal("", _functions.Image(sheet.Range["B2"], file));
-            Assert.Equal("", _functions.QR(sheet.Range["D4"], "ProXL", 200));
+            Assert.Equal("", _functions.QR(sheet.Range["D4"], "ProXL & co #1", 200));
+            Assert.EndsWith("&chl=ProXL%20%26%20co%20%231", sheet.Shapes.Cast<PictureShape>().Last().Source);
             Assert.Equal("", _functions.ISBN13(sheet.Range["D4"], "9785000000000"));
 
             var pictures = sheet.Shapes.Cast<PictureShape>().ToList();

@@ -361,9 +361,9 @@ namespace ProXL.Modules.Functions
 
         public static string QR(Range range, string text, long size = 300)
         {
-            // size sets both sides of the square QR image in pixels; text is appended to the query
-            // without encoding.
-            string uri = @"https://chart.googleapis.com/chart?chs=" + size + "x" + size + "&cht=qr&chl=" + text;
+            // size sets both sides of the square QR image in pixels; text is encoded for the query,
+            // so & and # stay part of it.
+            string uri = @"https://chart.googleapis.com/chart?chs=" + size + "x" + size + "&cht=qr&chl=" + Uri.EscapeDataString(text);
             return InsertImage(uri, range);
         }
 
@@ -447,7 +447,7 @@ namespace ProXL.Modules.Functions
             // The argument text is the pattern; it is then reused to hold the cell's value, and
             // only the first match is returned, empty if none.
             Regex rx = new Regex(text);
-            text = cell.Value.ToString();
+            text = Convert.ToString((object)cell.Value);
 
             return rx.Match(text).ToString();
         }
@@ -459,11 +459,11 @@ namespace ProXL.Modules.Functions
         public static string VLOOKUP2(Range table, int searchColumnNum, string searchValue, int entryCount, int resultColumnNum)
         {
             int curCount = 1;
-            int curRow = 1;
+            int curRow = 0;
 
             for (int i = 1; i <= table.Rows.Count; i++)
             {
-                if ((table.Cells[i, searchColumnNum] as Range).Value == searchValue)
+                if (Convert.ToString((object)(table.Cells[i, searchColumnNum] as Range).Value) == searchValue)
                 {
                     if (curCount == entryCount)
                     {
@@ -474,7 +474,8 @@ namespace ProXL.Modules.Functions
                 }
             }
 
-            return ((table.Cells[curRow, resultColumnNum] as Range).Value).ToString();
+            // Fewer than entryCount matches give an empty result.
+            return curRow == 0 ? "" : Convert.ToString((object)(table.Cells[curRow, resultColumnNum] as Range).Value);
         }
     }
 }
