@@ -269,7 +269,16 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count => _sheet.Charts.Count;
 
-        public IEnumerator GetEnumerator() => _sheet.Charts.ToList().GetEnumerator();
+        /// <summary>
+        /// Live, by position, as Excel's: a chart deleted on the way moves the next one into its place.
+        /// </summary>
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < _sheet.Charts.Count; i++)
+            {
+                yield return _sheet.Charts[i];
+            }
+        }
     }
 
     public interface ChartObject

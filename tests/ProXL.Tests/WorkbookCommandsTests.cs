@@ -49,6 +49,15 @@ namespace ProXL.Tests
             Assert.Equal(14d, (object)Sheet(1).Range["A1"].Value);
             Assert.Single(_excel.Workbooks);
 
+            // A source open with edits stays open with them.
+            var book = Book;
+            var source = _excel.Workbooks.Open(path);
+            ((Worksheet)source.Worksheets[1]).Range["B2"].Value = 9;
+            WorkbookCommands.UpdateLinks(book);
+            Assert.Contains(source, _excel.Workbooks.Cast<Workbook>());
+            Assert.Equal(9d, (object)((Worksheet)source.Worksheets[1]).Range["B2"].Value);
+            source.Close(false);
+
             RangeCommands.UnlinkRange(Sheet(1).Range["C5"]);
             RangeCommands.UnlinkRange(Sheet(1).Range["A2"]);
             Assert.Equal("14", (string)Sheet(1).Range["A2"].Formula);
@@ -79,12 +88,13 @@ namespace ProXL.Tests
         {
             _excel.Workbooks.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "chart.xlsx"));
             var sheet = Sheet(1);
+            ((WorksheetClass)sheet).Charts.Add(new ChartObjectClass((WorksheetClass)sheet, "Итоги", 20, 2, 100, 80));
 
             Dialogs.Answer(() => WorkbookCommands.ChartToImg(Book), until: _ => sheet.ChartObjects().Count == 0);
 
-            var picture = sheet.Shapes.Cast<Shape>().Single();
-            Assert.IsType<PictureShape>(picture);
-            Assert.Equal("$D$2", picture.TopLeftCell.get_Address());
+            var pictures = sheet.Shapes.Cast<Shape>().ToList();
+            Assert.All(pictures, p => Assert.IsType<PictureShape>(p));
+            Assert.Equal(new[] { "$D$2", "$B$20" }, pictures.Select(p => p.TopLeftCell.get_Address()));
             Assert.True(_excel.ScreenUpdating);
         }
 
@@ -116,6 +126,12 @@ namespace ProXL.Tests
 
             Assert.Equal(new[] { "Лист1" }, SheetNames);
             Assert.Equal(0, Sheet(1).Shapes.Count);
+
+            // Every sheet empty: the first stays.
+            Sheet(1).Range["A1"].Value = null;
+            XlUtilsAddSheet("Пустой");
+            WorkbookCommands.SheetsEmptyDelete(Book);
+            Assert.Equal(new[] { "Лист1" }, SheetNames);
         }
 
         [Fact]

@@ -55,6 +55,9 @@ namespace ProXL.Modules.Commands
             // Update each link
             foreach (object link in externalLinks)
             {
+                // A source the user has open already gives its values as they are, and is left open
+                // with its edits.
+                if (app.Workbooks.Cast<Excel.Workbook>().Any(w => w.FullName == link.ToString())) continue;
                 app.Workbooks.Open(link.ToString(), false, false);
                 // The just-opened workbook is looked up by file name because the Workbooks
                 // collection is keyed by name, not by full path.
@@ -70,7 +73,7 @@ namespace ProXL.Modules.Commands
         {
             XlUtils.DoFast(() =>
             {
-                Excel.Worksheet existingSheet = workbook.Worksheets[workbook.Sheets.Count] as Excel.Worksheet;
+                Excel.Worksheet existingSheet = workbook.Worksheets[workbook.Worksheets.Count] as Excel.Worksheet;
 
                 Excel.Worksheet newSheet = workbook.Worksheets.Add(After: existingSheet) as Excel.Worksheet;
 
@@ -188,6 +191,9 @@ namespace ProXL.Modules.Commands
                 }
             }
 
+            // A workbook keeps at least one sheet: when every sheet is empty, the first stays.
+            if (sheetsToDel.Count == workbook.Sheets.Count) sheetsToDel.RemoveAt(0);
+
             SheetsDelete(sheetsToDel);
         }
 
@@ -296,7 +302,9 @@ namespace ProXL.Modules.Commands
                 {
                     var chartObjects = sheet.ChartObjects(Type.Missing) as Excel.ChartObjects;
 
-                    foreach(Excel.ChartObject chartObj in chartObjects)
+                    // The charts are listed first: deleting from the live collection while it is
+                    // walked would skip the chart after each one deleted.
+                    foreach(Excel.ChartObject chartObj in chartObjects.Cast<Excel.ChartObject>().ToList())
                     {
                         chartObj.CopyPicture(Excel.XlPictureAppearance.xlPrinter, Excel.XlCopyPictureFormat.xlPicture);
                         var cell = sheet.Range[chartObj.TopLeftCell.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1, Type.Missing, Type.Missing]];
