@@ -55,6 +55,7 @@ namespace Microsoft.Office.Interop.Excel
         dynamic IndentLevel { get; }
         dynamic OutlineLevel { get; }
         Comment AddComment(object Text = null);
+        dynamic ClearComments();
         dynamic Delete(object Shift = null);
         dynamic Insert(object Shift = null, object CopyOrigin = null);
         dynamic Cut(object Destination = null);
@@ -558,6 +559,15 @@ namespace Microsoft.Office.Interop.Excel
             comment.Author = Environment.UserName;
             comment.AddText(Convert.ToString(Text));
             return new CommentClass(Cell(Row, Column));
+        }
+
+        public dynamic ClearComments()
+        {
+            foreach (var range in XLRanges)
+            {
+                range.Clear(XLClearOptions.Comments);
+            }
+            return true;
         }
 
         /// <summary>

@@ -62,6 +62,7 @@ namespace ProXL.Tests
         public void FormulaToCommentNotesTheFormula()
         {
             var range = Fill("A1:B1", new object[,] { { 2, "=A1*3" } });
+            _sheet.Range["B1"].AddComment("старая заметка");
 
             RangeCommands.FormulaToComment(range);
 

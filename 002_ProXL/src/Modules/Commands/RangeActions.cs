@@ -115,7 +115,8 @@ namespace ProXL.Modules.Commands
         public static void FormulaToComment(Range cell)
         {
             // Uses FormulaLocal so the note shows the formula in the user's own language and list
-            // separators.
+            // separators. A note the cell has already is replaced.
+            cell.ClearComments();
             cell.AddComment(cell.FormulaLocal);
         }
         public static void DeleteDoubleSpace(Range cell)
