@@ -59,9 +59,12 @@ namespace ProXL.Tests
             Assert.Equal(new object[] { "Скрытое", "Данные" }, Column(grid, "ColName"));
             Menu(form, "btnDeleteHidden");
             Assert.Equal("Данные", Assert.Single(Book.Names.Cast<Name>()).Name);
+            Book.Names.Add("Итого", "=Лист1!$B$4");
+            form = Show(new FrmNamesManager());
+            Set(form, "tbSearchString", "ан");
             Menu(form, "btnDeleteAll");
             Assert.Equal(0, Book.Names.Count);
-            Assert.Equal(0, grid.Rows.Count);
+            Assert.Equal(0, Grid(form, "gridNames").Rows.Count);
         }
 
         [Fact]
@@ -85,7 +88,9 @@ namespace ProXL.Tests
             Assert.Equal(builtIn, grid.Rows.Count);
 
             Book.Styles.Add("Ещё");
+            Book.Styles.Add("Другой");
             form = Show(new FrmStylesManager());
+            Set(form, "tbSearchString", "Ещё");
             Assert.Single(Menu(form, "btnDeleteAll"));
             Assert.Equal(builtIn, Book.Styles.Count);
             Assert.True(Book.Styles.Cast<Style>().All(s => s.BuiltIn));

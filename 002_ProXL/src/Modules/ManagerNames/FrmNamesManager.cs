@@ -100,7 +100,7 @@ namespace ProXL.Modules.ManagerNames
 				{
 					try
 					{
-						Names[(int)gridNames.Rows[i].Cells["ColNumber"].Value - 1].Delete();
+						Names[i].Delete();
 					}
 					catch (Exception)
 					{

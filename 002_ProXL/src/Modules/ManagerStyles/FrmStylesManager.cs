@@ -98,13 +98,11 @@ namespace ProXL.Modules.ManagerStyles
         {
             RunCommand(() =>
                 {
-                    // This loops over Styles.Count but reads grid rows by position, so it assumes
-                    // the grid is not filtered at that moment.
+                    // Every style of the workbook, the rows a search hides too.
                     for (var i = 0; i < Styles.Count; i++)
                         try
                         {
-                            int num = (int) gridStyles.Rows[i].Cells["ColNumber"].Value - 1;//Учитываем смещение
-                            Styles[num].Delete();
+                            Styles[i].Delete();
                         }
                         catch (Exception)
                         {
