@@ -149,6 +149,34 @@ namespace ProXL.Tests
         }
 
         [Fact]
+        public void AtBlankRowsATableBelowRowOneIsSplitAsValuesAndTwoBlankRowsMakeNoEmptySheet()
+        {
+            Sheet.Range["1:2"].Insert();
+            Sheet.Range["A10:C11"].Value = "";
+            var form = Split(("refRange", "A3:C23"), ("rdbByTableBreaks", true), ("rdbNameByCellValue", true), ("chkIsCreateNewNames", true), ("chkCopyHeader", false), ("chkTypeOfOutput", false));
+            Assert.Empty(Click(form, "btnOK"));
+
+            Assert.Equal(new[] { "Данные", "Разбиение до строки 10", "Разбиение до строки 24" }, SheetNames);
+            var first = SheetNamed("Разбиение до строки 10");
+            Assert.Equal(new object[] { "Омск", "м0", 2d }, first.Values("A1:C1"));
+            Assert.Equal(6, first.UsedRange.Rows.Count);
+            Assert.Equal(new object[] { "Казань", "м0", 10d }, SheetNamed("Разбиение до строки 24").Values("A1:C1"));
+        }
+
+        [Fact]
+        public void OneColumnIsSplitByItsValuesOrColoursAsValues()
+        {
+            var form = Split(("refRange", "A1:A21"), ("rdbByColumnValues", true), ("numericByColumnValues", 1), ("rdbNameByCellValue", true), ("chkIsCreateNewNames", true), ("chkTypeOfOutput", false));
+            Assert.Empty(Click(form, "btnOK"));
+            Assert.Equal(new object[] { "Город", "Москва", "Москва" }, SheetNamed("Москва").Values("A1:A3"));
+
+            Sheet.Activate();
+            form = Split(("refRange", "B1:B21"), ("rdbByColumnColor", true), ("numericByColumnColor", 1), ("rdbNameByCellValue", true), ("chkIsCreateNewNames", true), ("chkTypeOfOutput", false));
+            Assert.Empty(Click(form, "btnOK"));
+            Assert.Equal(new object[] { "Менеджер", "м0", "м0" }, SheetNamed("65535").Values("A1:A3"));
+        }
+
+        [Fact]
         public void InPartsOfNRowsTheSheetsMadeTakeStandardNamesAndTheLastOnlyTheTablesRows()
         {
             Sheet.Range["A22"].Value = "Итого";

@@ -186,9 +186,8 @@ namespace ProXL.Modules.SplitIntoSheets
             int j = (int)numericRowsInHeader.Value;
             int i = range.Row;
             int c = range.Columns.Count;
-            // The scan starts at sheet row j + 1, not at range.Row + j, so this first cut matches
-            // the header only when the table begins on row 1.
-            i = j + 1;
+            // The scan starts at the first row below the j header rows of the table.
+            i = range.Row + j;
             // Stops at the first empty cell in the table's first column; i is that blank row, so
             // the first block ends at i - 1.
             while (sheet.Cells[i, range.Column].Value != null)
@@ -211,7 +210,7 @@ namespace ProXL.Modules.SplitIntoSheets
                 {
                     // Size is rows range.Row..i-1, e.g. range.Row 1, i 6 gives 5 rows; the array
                     // is replaced by the Value read below.
-                    object[,] valueArr = new object[i - range.Row, range.Columns.Count];
+                    object valueArr = new object[i - range.Row, range.Columns.Count];
                     valueArr = sheet.Range[sheet.Cells[range.Row, range.Column], sheet.Cells[i - 1, range.Column + range.Columns.Count - 1]].Value;
                     newSheet.Range[newSheet.Cells[1, 1], newSheet.Cells[i - range.Row, range.Columns.Count]].Value = valueArr;
                 }
@@ -223,7 +222,7 @@ namespace ProXL.Modules.SplitIntoSheets
             else
             {
                 // Header rows are skipped here, so with range.Row 1, j 2, i 6 the block is 3 rows.
-                object[,] valueArr = new object[i - range.Row - j, range.Columns.Count];
+                object valueArr = new object[i - range.Row - j, range.Columns.Count];
                 valueArr = sheet.Range[sheet.Cells[range.Row + j, range.Column], sheet.Cells[i - 1, range.Column + range.Columns.Count - 1]].Value;
                 newSheet.Range[newSheet.Cells[1, 1], newSheet.Cells[i - range.Row - j, range.Columns.Count]].Value = valueArr;
             }
@@ -233,6 +232,12 @@ namespace ProXL.Modules.SplitIntoSheets
             {
                 if (sheet.Cells[k, range.Column].Value == null)
                 {
+                    // A blank row right below another ends no block: the next starts below both.
+                    if (k == i + 1)
+                    {
+                        i = k;
+                        continue;
+                    }
                     if (IsCreateNewName)
                         newSheet = ProXL.Utils.XlUtils.AddSheet(" Разбиение до строки " + k.ToString() + " (" + nameCounter.ToString() + ")", false);
 
@@ -251,7 +256,7 @@ namespace ProXL.Modules.SplitIntoSheets
                         }
                         else
                         {
-                            object[,] valueArr = new object[k - i - 1, range.Columns.Count];
+                            object valueArr = new object[k - i - 1, range.Columns.Count];
                             valueArr = sheet.Range[sheet.Cells[i + 1, range.Column], sheet.Cells[k - 1, range.Column + range.Columns.Count - 1]].Value;
                             newSheet.Range[newSheet.Cells[j + 1, 1], newSheet.Cells[j + k - i - 1, range.Columns.Count]].Value = valueArr;
                         }
@@ -263,7 +268,7 @@ namespace ProXL.Modules.SplitIntoSheets
                     }
                     else
                     {
-                        object[,] valueArr = new object[k - i - 1, range.Columns.Count];
+                        object valueArr = new object[k - i - 1, range.Columns.Count];
                         valueArr = sheet.Range[sheet.Cells[i + 1, range.Column], sheet.Cells[k - 1, range.Column + range.Columns.Count - 1]].Value;
                         newSheet.Range[newSheet.Cells[1, 1], newSheet.Cells[k - i - 1, range.Columns.Count]].Value = valueArr;
                     }
@@ -357,10 +362,10 @@ namespace ProXL.Modules.SplitIntoSheets
                 }
                 else
                 {
-                    object[,] dataHeader = new object[1, refR.Columns.Count];
-                    // Value-only output: the row is read as a 1×N array and written in one call,
-                    // dropping formatting.
-                    dataHeader = (object[,])worksheet.Range[worksheet.Cells[refR.Row + i - 1, refR.Column], worksheet.Cells[refR.Row + i - 1, refR.Column + refR.Columns.Count - 1]].Value;
+                    object dataHeader = new object[1, refR.Columns.Count];
+                    // Value-only output: the row is read as a 1×N array (one value when the table
+                    // is one column wide) and written in one call, dropping formatting.
+                    dataHeader = worksheet.Range[worksheet.Cells[refR.Row + i - 1, refR.Column], worksheet.Cells[refR.Row + i - 1, refR.Column + refR.Columns.Count - 1]].Value;
                     newSheet.Range[newSheet.Cells[startRowNewSheet, 1], newSheet.Cells[startRowNewSheet, refR.Columns.Count]].Value = dataHeader;
                 }
             }
@@ -445,9 +450,10 @@ namespace ProXL.Modules.SplitIntoSheets
                 }
                 else
                 {
-                    // Values-only path copies the row as a 1 x width array, dropping formatting.
-                    var array = new object[1, selection.Columns.Count];
-                    array = (object[,])startSheet.Range[startSheet.Cells[selection.Row + i - 1, selection.Column], startSheet.Cells[selection.Row + i - 1, selection.Column + selection.Columns.Count - 1]].Value;
+                    // Values-only path copies the row as a 1 x width array (one value when the
+                    // selection is one column wide), dropping formatting.
+                    object array = new object[1, selection.Columns.Count];
+                    array = startSheet.Range[startSheet.Cells[selection.Row + i - 1, selection.Column], startSheet.Cells[selection.Row + i - 1, selection.Column + selection.Columns.Count - 1]].Value;
                     newSh.Range[newSh.Cells[start, 1], newSh.Cells[start, selection.Columns.Count]].Value = array;
                 }
             }
