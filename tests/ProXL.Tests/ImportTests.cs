@@ -126,10 +126,11 @@ namespace ProXL.Tests
             var book = _excel.ActiveWorkbook;
             var other = _excel.Workbooks.Add();
             book.Activate();
-            var form = Import(files.Take(1).ToArray());
+            // A file that can't be opened, listed first, is reported and the next is imported.
+            var form = Import(new[] { files[0] + ".нет" }.Concat(files.Take(1)).ToArray());
             Set(form, "TBox_Pattern", "[Номер]. [Лист] [Файл] [B2]");
-            Click(form, "btnImport");
-            Assert.Equal(new[] { "Итоги", "1. Январь Отчёт1 7" }, SheetNames);
+            Assert.Single(Click(form, "btnImport"));
+            Assert.Equal(new[] { "Итоги", "1. Январь Отчёт.xlsx 7" }, SheetNames);
 
             form = Import(files.Skip(1).ToArray());
             Set(form, "TBox_Pattern", "[Лист] из файла [Файл], сводные данные");

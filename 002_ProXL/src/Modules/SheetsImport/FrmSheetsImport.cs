@@ -176,7 +176,7 @@ namespace ProXL.Modules.SheetsImport {
       }
 
       if(Regex.IsMatch(pattern, cellPattern)) {
-        pattern = Regex.Replace(pattern, cellPattern, cellValue);
+        pattern = Regex.Replace(pattern, cellPattern, m => cellValue);
       }
 
       pattern = pattern.Trim();
@@ -543,10 +543,13 @@ namespace ProXL.Modules.SheetsImport {
 
       foreach(string item in listBoxFiles.Items) {
         try {
-          // The workbook variable keeps the previous file's workbook if this call throws. The
-          // catch then closes that workbook again, and it is null on the first file.
+          // Null until this file's workbook is made, so when this call throws the catch closes no
+          // workbook, not the previous file's again.
+          workbook = null;
           workbook = app.Workbooks.Add(item);
-          string sourceFile = workbook.Name;
+          // The workbook made from the file is named after it with a number; [Файл] is the
+          // file's own name.
+          string sourceFile = Path.GetFileName(item);
 
           for(int i = 1; i<=workbook.Worksheets.Count; i++) {
             Excel.Worksheet sheet = (Excel.Worksheet)workbook.Worksheets[i];
@@ -634,7 +637,7 @@ namespace ProXL.Modules.SheetsImport {
 
           workbook.Close(false, System.Type.Missing, System.Type.Missing);
         } catch(Exception exx) {
-          workbook.Close(false, System.Type.Missing, System.Type.Missing);
+          workbook?.Close(false, System.Type.Missing, System.Type.Missing);
           MessageBox.Show(exx.Message);
         }
       };
