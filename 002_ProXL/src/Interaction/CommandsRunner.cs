@@ -292,9 +292,21 @@ namespace ProXL.Interaction
         /// <summary>
         /// Works on the sheet's UsedRange, not the selection, so no range check is needed.
         /// </summary>
-        public void DeleteEmptyRows() => RunCommand(() => RangeCommands.DeleteEmptyRows((Globals.ThisAddIn.Application.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet).UsedRange));
+        public void DeleteEmptyRows() => RunCommand(() =>
+        {
+            if (Globals.ThisAddIn.Application.ActiveSheet is Microsoft.Office.Interop.Excel.Worksheet sheet)
+            {
+                RangeCommands.DeleteEmptyRows(sheet.UsedRange);
+            }
+        });
 
-        public void DeleteEmptyColumns() => RunCommand(() => RangeCommands.DeleteEmptyColumns((Globals.ThisAddIn.Application.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet).UsedRange));
+        public void DeleteEmptyColumns() => RunCommand(() =>
+        {
+            if (Globals.ThisAddIn.Application.ActiveSheet is Microsoft.Office.Interop.Excel.Worksheet sheet)
+            {
+                RangeCommands.DeleteEmptyColumns(sheet.UsedRange);
+            }
+        });
 
         public void InterchangeColumns() => RunCommand(() =>
         {
@@ -414,9 +426,15 @@ namespace ProXL.Interaction
         public void ChartToImg() => RunCommand(() => WorkbookCommands.ChartToImg(Globals.ThisAddIn.Application.ActiveWorkbook));
 
         /// <summary>
-        /// Reads ActiveSheet through ActiveWorkbook. A chart sheet gives null here as well.
+        /// Reads ActiveSheet through ActiveWorkbook. On a chart sheet the click does nothing.
         /// </summary>
-        public void DeleteFilteredRows() => RunCommand(() => RangeCommands.DeleteFilteredRows((Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet as Microsoft.Office.Interop.Excel.Worksheet).UsedRange));
+        public void DeleteFilteredRows() => RunCommand(() =>
+        {
+            if (Globals.ThisAddIn.Application.ActiveWorkbook.ActiveSheet is Microsoft.Office.Interop.Excel.Worksheet sheet)
+            {
+                RangeCommands.DeleteFilteredRows(sheet.UsedRange);
+            }
+        });
 
         public void ImageToCell() => RunCommand(() =>
         {

@@ -264,7 +264,10 @@ namespace ProXL.Modules.Commands
       {
         range.Offset[0, range.Columns.Count].PasteSpecial(XlPasteType.xlPasteAll, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
       }
-      catch { }
+      catch (Exception ex)
+      {
+        System.Windows.Forms.MessageBox.Show(ex.Message, "Скриншот");
+      }
     }
 
     public static void DeleteFilteredRows(Range range)

@@ -187,6 +187,7 @@ namespace ProXL.Modules.DaData
                     }
                     catch
                     {
+                        isInvalidInn = true;
                         ((Excel.Range)activeWorksheet.Cells[startRow, startColumn]).Interior.Color = ColorTranslator.ToOle(Color.Red);
                         startColumn++;
 
@@ -704,9 +705,8 @@ namespace ProXL.Modules.DaData
                 // that becomes the table source.
                 newWorksheet.UsedRange.Columns.AutoFit();
                 Excel.Range tableRange = newWorksheet.UsedRange;
-                // xlGuess lets Excel decide whether row 1 is a header. Row 1 holds the field
-                // labels here.
-                Excel.ListObject listObject = newWorksheet.ListObjects.AddEx(Microsoft.Office.Interop.Excel.XlListObjectSourceType.xlSrcRange, tableRange, Type.Missing, Excel.XlYesNoGuess.xlGuess);
+                // Row 1 holds the field labels, so it is the table's header.
+                Excel.ListObject listObject = newWorksheet.ListObjects.AddEx(Microsoft.Office.Interop.Excel.XlListObjectSourceType.xlSrcRange, tableRange, Type.Missing, Excel.XlYesNoGuess.xlYes);
                 // Table names must be unique in the workbook: a table of this name from an
                 // earlier run leaves this one the name Excel gave it.
                 try

@@ -163,7 +163,7 @@ namespace ProXL.Modules.ManagerSheets
                        MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (r != DialogResult.Yes)
                     return;
-                WorkbookCommands.SheetsEmptyDelete(Globals.ThisAddIn.Application.ActiveWorkbook);
+                WorkbookCommands.SheetsEmptyDelete(_workbook);
                 // Handlers that stay open reload the list after changing sheets; handlers that
                 // close the window skip this.
                 LoadSheets();
@@ -235,7 +235,7 @@ namespace ProXL.Modules.ManagerSheets
         {
             RunCommand(() =>
             {
-                WorkbookCommands.SortWorksheetsAsc(Globals.ThisAddIn.Application.ActiveWorkbook);
+                WorkbookCommands.SortWorksheetsAsc(_workbook);
                 LoadSheets();
             });
         }
@@ -244,7 +244,7 @@ namespace ProXL.Modules.ManagerSheets
         {
             RunCommand(() =>
             {
-                WorkbookCommands.SortWorksheetsDesc(Globals.ThisAddIn.Application.ActiveWorkbook);
+                WorkbookCommands.SortWorksheetsDesc(_workbook);
                 LoadSheets();
             });
         }
@@ -252,7 +252,7 @@ namespace ProXL.Modules.ManagerSheets
         {
             RunCommand(() =>
             {
-                WorkbookCommands.SortWorksheetsByColor(Globals.ThisAddIn.Application.ActiveWorkbook);
+                WorkbookCommands.SortWorksheetsByColor(_workbook);
                 LoadSheets();
             });
         }

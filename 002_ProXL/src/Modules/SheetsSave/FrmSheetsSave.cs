@@ -75,6 +75,7 @@ namespace ProXL.Modules.SheetsSave
                         NewSheetName = NewSheetName.Replace(@"]", "");
                         NewSheetName = NewSheetName.Replace(@";", "");
                         NewSheetName = NewSheetName.Replace(@":", "");
+                        NewSheetName = NewSheetName.Replace("\"", "");
 
                         var FileNameToSave = Path.Combine(SaveFolder, NewSheetName);
 
@@ -90,6 +91,7 @@ namespace ProXL.Modules.SheetsSave
                         }
                         catch (Exception ex)
                         {
+                            item.Visible = visible;
                             // This COM error is reported without rethrowing, and the remaining
                             // sheets are not processed.
                             if (ex.HResult == Convert.ToInt32("0x800A03EC", 16))
@@ -135,9 +137,8 @@ namespace ProXL.Modules.SheetsSave
                                 Microsoft.Office.Interop.Excel.XlFixedFormatQuality.xlQualityStandard);
                         }
 
-                        // Closing the temporary workbook after the links are broken may show a
-                        // save prompt in Excel.
-                        workbook.Close();
+                        // The temporary workbook is closed without saving it again or asking.
+                        workbook.Close(false);
                     }
                 }
             );
