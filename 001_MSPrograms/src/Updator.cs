@@ -10,15 +10,15 @@ namespace MS.Programs
     internal class Updator
     {
         private readonly string _urlUpdate;
-        private readonly Version _actVersion;
+        private readonly Version _currentVersion;
         private static readonly HttpClient _httpClient = new HttpClient();
 
-        public List<Version> NewVersions => Versions.Where(i => i.Major > _actVersion.Major || (i.Major == _actVersion.Major && i.Minor > _actVersion.Minor) || (i.Major == _actVersion.Major && i.Minor == _actVersion.Minor && i.Build > _actVersion.Build) || (i.Major == _actVersion.Major && i.Minor == _actVersion.Minor && i.Build == _actVersion.Build && i.Revision > _actVersion.Revision)).OrderByDescending(i => i.Major).ThenByDescending(i => i.Minor).ThenByDescending(i => i.Build).ThenByDescending(i => i.Revision).ToList();
+        public List<Version> NewVersions => Versions.Where(i => i.Major > _currentVersion.Major || (i.Major == _currentVersion.Major && i.Minor > _currentVersion.Minor) || (i.Major == _currentVersion.Major && i.Minor == _currentVersion.Minor && i.Build > _currentVersion.Build) || (i.Major == _currentVersion.Major && i.Minor == _currentVersion.Minor && i.Build == _currentVersion.Build && i.Revision > _currentVersion.Revision)).OrderByDescending(i => i.Major).ThenByDescending(i => i.Minor).ThenByDescending(i => i.Build).ThenByDescending(i => i.Revision).ToList();
         public List<Version> Versions { get; private set; } = new List<Version>();
 
         public Updator(Version version, string urlUpdate)
         {
-            _actVersion = version;
+            _currentVersion = version;
             _urlUpdate = urlUpdate;
         }
 
@@ -61,7 +61,7 @@ namespace MS.Programs
             foreach (XmlNode item in updateXml.DocumentElement.SelectNodes("Version"))
             {
                 // A missing name attribute or child element throws here and ends the whole load.
-                var actVersion = new Version
+                var version = new Version
                 {
                     Name = item.Attributes["name"].Value,
                     Description = item.SelectSingleNode("Description").InnerText,
@@ -70,17 +70,17 @@ namespace MS.Programs
                 // Needs at least three dot-separated parts; a fourth is optional and Revision
                 // stays 0 without it.
                 var numbers = item.SelectSingleNode("Number").InnerText.Split('.');
-                actVersion.Major = int.Parse(numbers[0]);
-                actVersion.Minor = int.Parse(numbers[1]);
-                actVersion.Build = int.Parse(numbers[2]);
+                version.Major = int.Parse(numbers[0]);
+                version.Minor = int.Parse(numbers[1]);
+                version.Build = int.Parse(numbers[2]);
                 if (numbers.Length > 3)
-                    actVersion.Revision = int.Parse(numbers[3]);
+                    version.Revision = int.Parse(numbers[3]);
 
                 // An unparseable date leaves Date at DateTime.MinValue; parsing follows the
                 // current culture.
-                DateTime.TryParse(item.SelectSingleNode("Date").InnerText, out actVersion.Date);
+                DateTime.TryParse(item.SelectSingleNode("Date").InnerText, out version.Date);
 
-                Versions.Add(actVersion);
+                Versions.Add(version);
             }
 
         }
