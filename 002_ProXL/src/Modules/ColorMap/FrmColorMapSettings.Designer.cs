@@ -19,7 +19,7 @@ namespace ProXL.Modules.ColorMap
         private System.Windows.Forms.Label lblFormulaInt;
         private System.Windows.Forms.Label lblTextInt;
         private System.Windows.Forms.Label lblNumberInt;
-        private System.Windows.Forms.Label lblDataInt;
+        private System.Windows.Forms.Label lblDateInt;
         private System.Windows.Forms.Label lblErrorInt;
         private System.Windows.Forms.Label lblLogicInt;
         private System.Windows.Forms.Label lblEmptyInt;
@@ -63,7 +63,7 @@ namespace ProXL.Modules.ColorMap
             lblFormulaInt = new System.Windows.Forms.Label();
             lblTextInt = new System.Windows.Forms.Label();
             lblNumberInt = new System.Windows.Forms.Label();
-            lblDataInt = new System.Windows.Forms.Label();
+            lblDateInt = new System.Windows.Forms.Label();
             lblErrorInt = new System.Windows.Forms.Label();
             lblLogicInt = new System.Windows.Forms.Label();
             lblEmptyInt = new System.Windows.Forms.Label();
@@ -221,15 +221,15 @@ namespace ProXL.Modules.ColorMap
             lblNumberInt.TabIndex = 13;
             lblNumberInt.Click += SetColor;
             // 
-            // lblDataInt
+            // lblDateInt
             // 
-            lblDataInt.BackColor = System.Drawing.Color.PaleGoldenrod;
-            lblDataInt.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            lblDataInt.Location = new System.Drawing.Point(189, 121);
-            lblDataInt.Name = "lblDataInt";
-            lblDataInt.Size = new System.Drawing.Size(25, 25);
-            lblDataInt.TabIndex = 14;
-            lblDataInt.Click += SetColor;
+            lblDateInt.BackColor = System.Drawing.Color.PaleGoldenrod;
+            lblDateInt.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            lblDateInt.Location = new System.Drawing.Point(189, 121);
+            lblDateInt.Name = "lblDateInt";
+            lblDateInt.Size = new System.Drawing.Size(25, 25);
+            lblDateInt.TabIndex = 14;
+            lblDateInt.Click += SetColor;
             // 
             // lblErrorInt
             // 
@@ -393,7 +393,7 @@ namespace ProXL.Modules.ColorMap
             Controls.Add(lblLogicInt);
             Controls.Add(lblEmptyInt);
             Controls.Add(lblTimeInt);
-            Controls.Add(lblDataInt);
+            Controls.Add(lblDateInt);
             Controls.Add(lblNumberInt);
             Controls.Add(lblTextInt);
             Controls.Add(lblFormulaInt);

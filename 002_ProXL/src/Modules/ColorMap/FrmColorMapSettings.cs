@@ -60,7 +60,7 @@ namespace ProXL.Modules.ColorMap
             lblFormulaInt.BackColor = Color.FromArgb(settings.ColorFormulasInt);
             lblNumberInt.BackColor = Color.FromArgb(settings.ColorNumbersInt);
             lblTextInt.BackColor = Color.FromArgb(settings.ColorTextInt);
-            lblDataInt.BackColor = Color.FromArgb(settings.ColorDatesInt);
+            lblDateInt.BackColor = Color.FromArgb(settings.ColorDatesInt);
             lblTimeInt.BackColor = Color.FromArgb(settings.ColorTimesInt);
             lblEmptyInt.BackColor = Color.FromArgb(settings.ColorEmptyInt);
             lblLogicInt.BackColor = Color.FromArgb(settings.ColorLogicInt);
@@ -102,9 +102,7 @@ namespace ProXL.Modules.ColorMap
                 settings.ColorLogicFont = lblLogicFont.BackColor.ToArgb();
                 settings.ColorErrorsFont = lblErrorFont.BackColor.ToArgb();
 
-                // The date fill colour comes from lblDataInt; the date font colour comes from
-                // lblDateFont.
-                settings.ColorDatesInt = lblDataInt.BackColor.ToArgb();
+                settings.ColorDatesInt = lblDateInt.BackColor.ToArgb();
                 settings.ColorFormulasInt = lblFormulaInt.BackColor.ToArgb();
                 settings.ColorTextInt = lblTextInt.BackColor.ToArgb();
                 settings.ColorNumbersInt = lblNumberInt.BackColor.ToArgb();
