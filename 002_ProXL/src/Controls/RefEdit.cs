@@ -21,8 +21,3 @@ namespace ProXL.Controls
         }
     }
 }
-
-// FrmOrganizationByINN imports this namespace and uses nothing of it.
-namespace ProXL.Controls.Threads
-{
-}

@@ -4,10 +4,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
-using ProXL.Controls.Threads;
 
 using ProXL.Properties;
-using ProXL.Business.Settings;
 using ProXL.Base;
 
 namespace ProXL.Modules.DaData

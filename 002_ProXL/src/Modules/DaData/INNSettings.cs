@@ -74,9 +74,3 @@ namespace ProXL.Modules.DaData
         public bool OKFS { get; set; }
     }
 }
-
-// FrmOrganizationByINN imports this namespace; its settings are INNSettings above, so it holds
-// nothing.
-namespace ProXL.Business.Settings
-{
-}

@@ -13,7 +13,6 @@ namespace ProXL.Modules.ManagerSheets
     using ProXL.Modules.SheetsProtection;
     using ProXL.Modules.SheetsRename;
     using ProXL.Modules.SheetsSave;
-    using ProXL.Modules.SheetsSort;
 
     public partial class FrmSheetsManager : FrmBase
     {
