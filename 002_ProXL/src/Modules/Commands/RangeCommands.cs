@@ -108,7 +108,6 @@ namespace ProXL.Modules.Commands
         Range area1 = range.Areas[1];
         Range area2 = range.Areas[2];
         int width = area1.Columns.Count;
-        int widthRight = area2.Columns.Count;
         int left = area1.Column;
         int right = area2.Column;
         // Columns between the two areas. Example: area1 starts at 2 and is 2 wide, area2 starts at
@@ -149,7 +148,6 @@ namespace ProXL.Modules.Commands
         Range area1 = range.Areas[1];
         Range area2 = range.Areas[2];
         int height = area1.Rows.Count;
-        int heightDown = area2.Rows.Count;
         int top = area1.Row;
         int down = area2.Row;
         // Rows between the two areas. Example: area1 at row 3 with 1 row and area2 at row 10 give
@@ -226,7 +224,7 @@ namespace ProXL.Modules.Commands
 
       try
       {
-        range = (Range)range.SpecialCells(XlCellType.xlCellTypeFormulas);
+        range = range.SpecialCells(XlCellType.xlCellTypeFormulas);
       }
       catch (System.Runtime.InteropServices.COMException)
       {

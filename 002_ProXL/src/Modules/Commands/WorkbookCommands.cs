@@ -140,7 +140,7 @@ namespace ProXL.Modules.Commands
 
                 // The contents sheet must be first, because the row and number below are derived
                 // from each sheet's index.
-                Excel.Worksheet newSheet = workbook.Sheets.Add(Before: workbook.Sheets[(object)1]) as Excel.Worksheet;
+                Excel.Worksheet newSheet = workbook.Sheets.Add(Before: workbook.Sheets[1]) as Excel.Worksheet;
                 newSheet.Name = "Оглавление";
 
                 newSheet.Cells[1, 1] = "Оглавление";

@@ -756,8 +756,7 @@ namespace ProXL.Modules.DaData
                 }
                 // The form is closed through Invoke because the code after await may not run on
                 // the UI thread.
-                CloseForm closeForm = new CloseForm(CallClose);
-                Invoke(closeForm);
+                Invoke(new CloseForm(CallClose));
             });
         }
 

@@ -78,7 +78,7 @@ namespace ProXL.Modules.Functions
                 {
                     // Name comparison is ordinal and case-sensitive, and any failure while reading
                     // a sheet reports false.
-                    if (((Excel.Worksheet)(dynamic)workbook.Worksheets[indexWS]).Name == name)
+                    if (((Excel.Worksheet)workbook.Worksheets[indexWS]).Name == name)
                     {
                         return true;
                     }

@@ -184,10 +184,8 @@ namespace ProXL.Modules.SplitIntoSheets
             Microsoft.Office.Interop.Excel.Worksheet newSheet = null;
             Microsoft.Office.Interop.Excel.Range range = XlApp.Range[refRange.Text];
             int j = (int)numericRowsInHeader.Value;
-            int i = range.Row;
-            int c = range.Columns.Count;
             // The scan starts at the first row below the j header rows of the table.
-            i = range.Row + j;
+            int i = range.Row + j;
             // Stops at the first empty cell in the table's first column; i is that blank row, so
             // the first block ends at i - 1.
             while (sheet.Cells[i, range.Column].Value != null)
@@ -208,10 +206,7 @@ namespace ProXL.Modules.SplitIntoSheets
                 }
                 else
                 {
-                    // Size is rows range.Row..i-1, e.g. range.Row 1, i 6 gives 5 rows; the array
-                    // is replaced by the Value read below.
-                    object valueArr = new object[i - range.Row, range.Columns.Count];
-                    valueArr = sheet.Range[sheet.Cells[range.Row, range.Column], sheet.Cells[i - 1, range.Column + range.Columns.Count - 1]].Value;
+                    object valueArr = sheet.Range[sheet.Cells[range.Row, range.Column], sheet.Cells[i - 1, range.Column + range.Columns.Count - 1]].Value;
                     newSheet.Range[newSheet.Cells[1, 1], newSheet.Cells[i - range.Row, range.Columns.Count]].Value = valueArr;
                 }
             }
@@ -222,8 +217,7 @@ namespace ProXL.Modules.SplitIntoSheets
             else
             {
                 // Header rows are skipped here, so with range.Row 1, j 2, i 6 the block is 3 rows.
-                object valueArr = new object[i - range.Row - j, range.Columns.Count];
-                valueArr = sheet.Range[sheet.Cells[range.Row + j, range.Column], sheet.Cells[i - 1, range.Column + range.Columns.Count - 1]].Value;
+                object valueArr = sheet.Range[sheet.Cells[range.Row + j, range.Column], sheet.Cells[i - 1, range.Column + range.Columns.Count - 1]].Value;
                 newSheet.Range[newSheet.Cells[1, 1], newSheet.Cells[i - range.Row - j, range.Columns.Count]].Value = valueArr;
             }
             // k runs one row past the selection's end, so a block ending at the selection's last
@@ -256,8 +250,7 @@ namespace ProXL.Modules.SplitIntoSheets
                         }
                         else
                         {
-                            object valueArr = new object[k - i - 1, range.Columns.Count];
-                            valueArr = sheet.Range[sheet.Cells[i + 1, range.Column], sheet.Cells[k - 1, range.Column + range.Columns.Count - 1]].Value;
+                            object valueArr = sheet.Range[sheet.Cells[i + 1, range.Column], sheet.Cells[k - 1, range.Column + range.Columns.Count - 1]].Value;
                             newSheet.Range[newSheet.Cells[j + 1, 1], newSheet.Cells[j + k - i - 1, range.Columns.Count]].Value = valueArr;
                         }
 
@@ -268,8 +261,7 @@ namespace ProXL.Modules.SplitIntoSheets
                     }
                     else
                     {
-                        object valueArr = new object[k - i - 1, range.Columns.Count];
-                        valueArr = sheet.Range[sheet.Cells[i + 1, range.Column], sheet.Cells[k - 1, range.Column + range.Columns.Count - 1]].Value;
+                        object valueArr = sheet.Range[sheet.Cells[i + 1, range.Column], sheet.Cells[k - 1, range.Column + range.Columns.Count - 1]].Value;
                         newSheet.Range[newSheet.Cells[1, 1], newSheet.Cells[k - i - 1, range.Columns.Count]].Value = valueArr;
                     }
                     // The current blank row becomes the lower edge of the next block.
@@ -295,17 +287,17 @@ namespace ProXL.Modules.SplitIntoSheets
             Microsoft.Office.Interop.Excel.Worksheet newSheet = null;
             bool sheetHasNoSameColor = true;
             var refR = XlApp.Range[refRange.Text];
-            //собираем уникальные цвета столбца в список List<string>
+            //собираем уникальные цвета столбца
             int yHeader = (int)numericRowsInHeader.Value;
             // Each colour with the sheet made for it.
-            var arrayOfColor = new Dictionary<string, Microsoft.Office.Interop.Excel.Worksheet>();
+            var sheetsByColor = new Dictionary<string, Microsoft.Office.Interop.Excel.Worksheet>();
             // Two passes over the data rows: this one creates one sheet per distinct fill colour,
             // named by the colour's numeric value, and the second pass copies rows into those
             // sheets. Rows start after the yHeader header rows.
             for (int i = yHeader + 1; i <= refR.Rows.Count; i++)
             {
                 if (
-                    !arrayOfColor.ContainsKey(
+                    !sheetsByColor.ContainsKey(
                         (worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString())
                     )
                 {
@@ -334,7 +326,7 @@ namespace ProXL.Modules.SplitIntoSheets
                     {
                         newSheet = Utils.XlUtils.AddSheet(_wb, (worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString());
                     }
-                    arrayOfColor.Add((worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString(), newSheet);
+                    sheetsByColor.Add((worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString(), newSheet);
                     if (IsCreateHeader)
                     {
                         // The header block is yHeader rows by the full table width, pasted at A1,
@@ -346,7 +338,7 @@ namespace ProXL.Modules.SplitIntoSheets
             for (int i = yHeader + 1; i <= refR.Rows.Count; i++)
             {
                 string indexColor = (worksheet.Cells[refR.Row + i - 1, numericByColumnColor.Value + refR.Column - 1] as Microsoft.Office.Interop.Excel.Range).Interior.Color.ToString();
-                newSheet = arrayOfColor[indexColor];
+                newSheet = sheetsByColor[indexColor];
                 //определяем последнюю строку в листе назначения
                 int startRowNewSheet = newSheet.UsedRange.Rows.Count + 1;
                 // An empty sheet still reports one used row, so without this check the first row
@@ -362,11 +354,10 @@ namespace ProXL.Modules.SplitIntoSheets
                 }
                 else
                 {
-                    object dataHeader = new object[1, refR.Columns.Count];
                     // Value-only output: the row is read as a 1×N array (one value when the table
                     // is one column wide) and written in one call, dropping formatting.
-                    dataHeader = worksheet.Range[worksheet.Cells[refR.Row + i - 1, refR.Column], worksheet.Cells[refR.Row + i - 1, refR.Column + refR.Columns.Count - 1]].Value;
-                    newSheet.Range[newSheet.Cells[startRowNewSheet, 1], newSheet.Cells[startRowNewSheet, refR.Columns.Count]].Value = dataHeader;
+                    object rowValues = worksheet.Range[worksheet.Cells[refR.Row + i - 1, refR.Column], worksheet.Cells[refR.Row + i - 1, refR.Column + refR.Columns.Count - 1]].Value;
+                    newSheet.Range[newSheet.Cells[startRowNewSheet, 1], newSheet.Cells[startRowNewSheet, refR.Columns.Count]].Value = rowValues;
                 }
             }
             // Final naming receives only the last sheet written in the loop.
@@ -385,11 +376,11 @@ namespace ProXL.Modules.SplitIntoSheets
             Excel.Worksheet newSh = null;
             // Set to false as soon as a data row has an empty key cell; drives the closing
             // warning.
-            bool isEmpty = true;
+            bool allKeysFilled = true;
             var selection = XlApp.Range[refRange.Text];
             int headerRows = (int)numericRowsInHeader.Value;
             // Each key with the sheet made for it.
-            var listOfNames = new Dictionary<string, Excel.Worksheet>();
+            var sheetsByKey = new Dictionary<string, Excel.Worksheet>();
 
             // Row i is 1-based within the selection, so the sheet row is selection.Row + i - 1;
             // the key column is likewise offset from selection.Column.
@@ -397,12 +388,12 @@ namespace ProXL.Modules.SplitIntoSheets
             {
                 if (startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1].Value == null)
                 {
-                    isEmpty = false;
+                    allKeysFilled = false;
                     continue;
                 }
 
                 // Keys are compared as strings, so 5 and "5" share one sheet.
-                if (!listOfNames.ContainsKey((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString())) {
+                if (!sheetsByKey.ContainsKey((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString())) {
                     if (IsCreateNewName)
                     {
                         newSh = XlUtils.AddSheet((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString() + "." + nameCounter, false);
@@ -411,7 +402,7 @@ namespace ProXL.Modules.SplitIntoSheets
                     {
                         newSh = XlUtils.AddSheet((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString()); //добавление нового листа с названием столбца
                     }
-                    listOfNames.Add((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString(), newSh);
+                    sheetsByKey.Add((startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString(), newSh);
 
                     if (IsCreateHeader)
                     {
@@ -429,7 +420,7 @@ namespace ProXL.Modules.SplitIntoSheets
                 }
                 string name = (startSheet.Cells[selection.Row + i - 1, numericByColumnValues.Value + selection.Column - 1] as Excel.Range).Value.ToString();
 
-                newSh = listOfNames[name];
+                newSh = sheetsByKey[name];
 
                 // Appends below existing content; a sheet with three used rows receives the next
                 // row at row 4.
@@ -452,15 +443,14 @@ namespace ProXL.Modules.SplitIntoSheets
                 {
                     // Values-only path copies the row as a 1 x width array (one value when the
                     // selection is one column wide), dropping formatting.
-                    object array = new object[1, selection.Columns.Count];
-                    array = startSheet.Range[startSheet.Cells[selection.Row + i - 1, selection.Column], startSheet.Cells[selection.Row + i - 1, selection.Column + selection.Columns.Count - 1]].Value;
-                    newSh.Range[newSh.Cells[start, 1], newSh.Cells[start, selection.Columns.Count]].Value = array;
+                    object rowValues = startSheet.Range[startSheet.Cells[selection.Row + i - 1, selection.Column], startSheet.Cells[selection.Row + i - 1, selection.Column + selection.Columns.Count - 1]].Value;
+                    newSh.Range[newSh.Cells[start, 1], newSh.Cells[start, selection.Columns.Count]].Value = rowValues;
                 }
             }
 
             NameSheets(NameByStandart, startSheet, newSh, IsCreateNewName, NameByNumbers);
 
-            if (!isEmpty)
+            if (!allKeysFilled)
             {
                 MsForms.MessageBox.Show("Были встречены пустые ячейки, не все строки распределены", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
