@@ -93,7 +93,7 @@ namespace ProXL.Tests
             Set(columns, "txtValue", "0");
             Assert.Equal("Укажите корректное значение столбцов, после которых вставлять пустые столбцы", Assert.Single(Click(columns, "btnOk")));
             Set(columns, "txtValue", "1");
-            Set(columns, "txtRowStart", "B");
+            Set(columns, "txtColumnStart", "B");
             Assert.Equal("Укажите начальный столбец для вставки", Assert.Single(Click(columns, "btnOk")));
 
             Assert.False(rows.IsDisposed || columns.IsDisposed);
@@ -104,12 +104,12 @@ namespace ProXL.Tests
         {
             Sheet.Range["C1:H1"].Value = new object[,] { { 1, 2, 3, 4, 5, 6 } };
             var form = Show(new FrmInsertEmptyColumns());
-            Click(form, "btnSelectRowStart", input: "C5");
+            Click(form, "btnSelectColumnStart", input: "C5");
             Set(form, "txtValue", "2");
 
             Click(form, "btnOk");
 
-            Assert.Equal("3", form.Controls.Find("txtRowStart", true)[0].Text);
+            Assert.Equal("3", form.Controls.Find("txtColumnStart", true)[0].Text);
             Assert.Equal(new object[] { 1d, 2d, null, 3d, 4d, null, 5d, 6d }, Sheet.Values("C1:J1"));
         }
 
@@ -119,11 +119,11 @@ namespace ProXL.Tests
             Sheet.Range["A2:D2"].Value = new object[,] { { "x", "x", "y", "y" } };
             var form = Show(new FrmInsertEmptyColumns());
             Set(form, "cboCondition", 2);
-            Click(form, "btnSelectColumn", input: "D2");
+            Click(form, "btnSelectRow", input: "D2");
 
             Click(form, "btnOk");
 
-            Assert.Equal("2", form.Controls.Find("txtColumn", true)[0].Text);
+            Assert.Equal("2", form.Controls.Find("txtRow", true)[0].Text);
             Assert.Equal(new object[] { "x", "x", null, "y", "y" }, Sheet.Values("A2:E2"));
         }
 

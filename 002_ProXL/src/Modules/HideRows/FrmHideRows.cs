@@ -118,13 +118,13 @@ namespace ProXL.Modules.HideRows
                         return;
                     }
                 }
-                int rm;
+                int lastRow;
                 try
                 {
                     // Searching "*" backwards by rows gives the last row holding anything, so rows
                     // below it are never scanned. On a sheet with no content Find returns null,
                     // reading .Row throws, and the message is shown without hiding anything.
-                    rm = Sheet.Cells.Find("*", Missing.Value, Missing.Value, Missing.Value, XlSearchOrder.xlByRows, XlSearchDirection.xlPrevious, false, Missing.Value, Missing.Value).Row;
+                    lastRow = Sheet.Cells.Find("*", Missing.Value, Missing.Value, Missing.Value, XlSearchOrder.xlByRows, XlSearchDirection.xlPrevious, false, Missing.Value, Missing.Value).Row;
                 }
                 catch (NullReferenceException e)
                 {
@@ -133,7 +133,7 @@ namespace ProXL.Modules.HideRows
                 }
                 if (range == null)
                 {
-                    for (int i = rm; i > 0; i--)
+                    for (int i = lastRow; i > 0; i--)
                     {
                         if (XlApp.WorksheetFunction.CountA(Sheet.Rows[i]) == 0)
                         {
@@ -143,7 +143,7 @@ namespace ProXL.Modules.HideRows
                 }
                 else
                 {
-                    for (int i = rm; i > 0; i--)
+                    for (int i = lastRow; i > 0; i--)
                     {
                         // A row counts as empty when every filled cell in it lies inside the
                         // ignored columns, since range.Rows[i] is the part of row i within that
@@ -200,12 +200,12 @@ namespace ProXL.Modules.HideRows
                         return;
                     }
                 }
-                int cm;
+                int lastColumn;
                 try
                 {
                     // The same search by columns gives the last used column; an empty sheet ends
                     // here the same way.
-                    cm = Sheet.Cells.Find("*", Missing.Value, Missing.Value, Missing.Value, XlSearchOrder.xlByColumns, XlSearchDirection.xlPrevious, false, Missing.Value, Missing.Value).Column;
+                    lastColumn = Sheet.Cells.Find("*", Missing.Value, Missing.Value, Missing.Value, XlSearchOrder.xlByColumns, XlSearchDirection.xlPrevious, false, Missing.Value, Missing.Value).Column;
                 }
                 catch (NullReferenceException e)
                 {
@@ -214,7 +214,7 @@ namespace ProXL.Modules.HideRows
                 }
                 if (range == null)
                 {
-                    for (int i = cm; i > 0; i--)
+                    for (int i = lastColumn; i > 0; i--)
                     {
                         if (XlApp.WorksheetFunction.CountA(Sheet.Columns[i]) == 0)
                         {
@@ -224,7 +224,7 @@ namespace ProXL.Modules.HideRows
                 }
                 else
                 {
-                    for (int i = cm; i > 0; i--)
+                    for (int i = lastColumn; i > 0; i--)
                     {
                         // Mirror of the row test: range.Columns[i] is the part of column i within
                         // the ignored rows, so the column is hidden only when all its filled cells

@@ -26,14 +26,14 @@ namespace ProXL.Modules.InsertEmpty
         private RadioButton rbtnActiveSheet;
         private RadioButton rbtnSelectedRange;
         private Label label1;
-        private TextBox txtRowStart;
-        private Button btnSelectRowStart;
+        private TextBox txtColumnStart;
+        private Button btnSelectColumnStart;
         private Label label2;
         private ComboBox cboCondition;
         private Panel panelTop;
-        private Panel panelColumn;
-        private TextBox txtColumn;
-        private Button btnSelectColumn;
+        private Panel panelRow;
+        private TextBox txtRow;
+        private Button btnSelectRow;
         private Label label3;
         private Panel panelValue;
         private TextBox txtValue;
@@ -91,24 +91,24 @@ namespace ProXL.Modules.InsertEmpty
                 switch (_type)
                 {
                     case TypesInsert.NColumns:
-                        panelColumn.Visible = false;
+                        panelRow.Visible = false;
                         panelValue.Visible = false;
                         break;
                     
                     case TypesInsert.AfterN:
-                        panelColumn.Visible = false;
+                        panelRow.Visible = false;
                         panelValue.Visible = true;
                         lblValueFildName.Text = "Вставлять через:";
 
                         break;
                     
                     case TypesInsert.ByRowChanged:
-                        panelColumn.Visible = true;
+                        panelRow.Visible = true;
                         panelValue.Visible = false;
                         break;
                     
                     case TypesInsert.ByValueInRow:
-                        panelColumn.Visible = true;
+                        panelRow.Visible = true;
                         panelValue.Visible = true;
                         lblValueFildName.Text = "Значение:";
                         break;
@@ -119,7 +119,7 @@ namespace ProXL.Modules.InsertEmpty
                 this.Height = panelBottom.Top + panelBottom.Height + 40;
             });
 
-        private void SelectRowStart(object sender, EventArgs e) => 
+        private void SelectColumnStart(object sender, EventArgs e) => 
             RunCommand(() =>
             {
                 // Type 8 makes InputBox return a Range. Cancelling returns a non-Range, so the
@@ -128,17 +128,17 @@ namespace ProXL.Modules.InsertEmpty
                     @"Укажите ячейку или диапазон, в котором первой будет желаемый столбец",
                     "Выбор столбца",
                     Type: 8) is Excel.Range range)
-                    txtRowStart.Text = range.Column.ToString();
+                    txtColumnStart.Text = range.Column.ToString();
             });
 
-        private void SelectColumn(object sender, EventArgs e) => 
+        private void SelectRow(object sender, EventArgs e) => 
             RunCommand(() =>
             {
                 if (_application.InputBox(
                     @"Выберите любую ячейку строки",
                     "Выбор строки",
                     Type: 8) is Excel.Range range)
-                    this.txtColumn.Text = range.Row.ToString();
+                    this.txtRow.Text = range.Row.ToString();
             });
 
         private void OK(object sender, EventArgs e) =>
@@ -183,11 +183,11 @@ namespace ProXL.Modules.InsertEmpty
                         break;
                     
                     case TypesInsert.ByRowChanged:
-                        XlUtils.DoFast(InsertByColumnChanged);
+                        XlUtils.DoFast(InsertByRowChanged);
                         break;
                     
                     case TypesInsert.ByValueInRow:
-                        XlUtils.DoFast(InsertByColumnValue);
+                        XlUtils.DoFast(InsertByRowValue);
                         break;
                 }
             });
@@ -197,7 +197,7 @@ namespace ProXL.Modules.InsertEmpty
             
             // _columnStart is needed by every mode, so it is checked before the mode-specific
             // fields.
-            if (!int.TryParse(this.txtRowStart.Text, out _columnStart))
+            if (!int.TryParse(this.txtColumnStart.Text, out _columnStart))
             {
                 this.MessageFormFillError("Укажите начальный столбец для вставки");
                 return false;
@@ -228,7 +228,7 @@ namespace ProXL.Modules.InsertEmpty
                     break;
                 
                 case TypesInsert.ByRowChanged:
-                    if (!int.TryParse(txtColumn.Text, out _rowIndex))
+                    if (!int.TryParse(txtRow.Text, out _rowIndex))
                     {
                         MessageFormFillError("Укажите корректную строку, по которой отслеживать изменения");
                         return false;
@@ -236,7 +236,7 @@ namespace ProXL.Modules.InsertEmpty
 
                     break;
                 case TypesInsert.ByValueInRow:
-                    if (!int.TryParse(txtColumn.Text, out _rowIndex))
+                    if (!int.TryParse(txtRow.Text, out _rowIndex))
                     {
                         MessageFormFillError("Укажите корректную строку, в которой искать значение");
                         return false;
@@ -267,11 +267,11 @@ namespace ProXL.Modules.InsertEmpty
             // txtValue was already checked with TryParse in CheckAndMessageError, so Parse here
             // relies on that check.
             int moduleN = int.Parse(txtValue.Text);
-            int countInRange = _range.Column + _range.Columns.Count - 1;
+            int lastColumn = _range.Column + _range.Columns.Count - 1;
             int nextColumn = _columnStart + moduleN;
             try
             {
-                while (nextColumn <= countInRange)
+                while (nextColumn <= lastColumn)
                 {
                     InsertColumns(nextColumn);
                     // Inserting at nextColumn pushes the data that was there right by
@@ -281,7 +281,7 @@ namespace ProXL.Modules.InsertEmpty
                     nextColumn += moduleN + _countColumn;
                     // The inserted columns stretch the block being walked, so the loop bound grows
                     // by the same amount and the far columns are still reached.
-                    countInRange += _countColumn;
+                    lastColumn += _countColumn;
                 }
             }
             catch (Exception e)
@@ -290,10 +290,10 @@ namespace ProXL.Modules.InsertEmpty
             }
         }
 
-        private void InsertByColumnChanged()
+        private void InsertByRowChanged()
         {
             
-            int countInRange = _range.Column + _range.Columns.Count - 1;
+            int lastColumn = _range.Column + _range.Columns.Count - 1;
             int nextColumn = _columnStart+1;
             // The start column's cell in the chosen row is the first baseline. Columns after it
             // are compared against the last non-empty value seen.
@@ -301,7 +301,7 @@ namespace ProXL.Modules.InsertEmpty
             
             try
             {
-                while (nextColumn <= countInRange)
+                while (nextColumn <= lastColumn)
                 {
                     var newValue = ((Excel.Range) _worksheet.Cells[_rowIndex, nextColumn]).Value;
                     // Empty cells (null Value) never count as a change and do not reset the
@@ -314,7 +314,7 @@ namespace ProXL.Modules.InsertEmpty
                         // now sits _countColumn places to the right. The next comparison then
                         // starts at the column after it.
                         nextColumn += _countColumn + 1;
-                        countInRange += _countColumn;
+                        lastColumn += _countColumn;
                     }
                     else
                        nextColumn++;
@@ -326,14 +326,14 @@ namespace ProXL.Modules.InsertEmpty
             }
         }
 
-        private void InsertByColumnValue()
+        private void InsertByRowValue()
         {
 
-            int countInRange = _range.Column + _range.Columns.Count - 1;
+            int lastColumn = _range.Column + _range.Columns.Count - 1;
             int nextColumn = _columnStart + 1;
             var value = txtValue.Text;
             
-            while (nextColumn <= countInRange)
+            while (nextColumn <= lastColumn)
             {
                 var cell = _worksheet.Cells[_rowIndex, nextColumn] as Excel.Range;
                 // Compares the displayed text, not the stored value, so number formatting and
@@ -345,7 +345,7 @@ namespace ProXL.Modules.InsertEmpty
                     // Skips the inserted empty columns and the matched column so the same cell is
                     // not matched again.
                     nextColumn += _countColumn + 1;
-                    countInRange += _countColumn;
+                    lastColumn += _countColumn;
                 }
                 else
                     nextColumn++;
@@ -353,13 +353,13 @@ namespace ProXL.Modules.InsertEmpty
         }
 
         /// <summary>
-        /// Inserts _countColumn whole columns so that the first new one lands at sheet column inx,
-        /// shifting everything from inx onward to the right.
+        /// Inserts _countColumn whole columns so that the first new one lands at the sheet column
+        /// given, shifting everything from that column onward to the right.
         /// </summary>
-        private void InsertColumns(int inx)
+        private void InsertColumns(int column)
         {
-            (_worksheet.Range[_worksheet.Cells[1, inx],
-                _worksheet.Cells[1, inx + _countColumn - 1]] as Excel.Range).EntireColumn.Insert(
+            (_worksheet.Range[_worksheet.Cells[1, column],
+                _worksheet.Cells[1, column + _countColumn - 1]] as Excel.Range).EntireColumn.Insert(
                 Excel.XlInsertShiftDirection.xlShiftToRight);
         }
         #endregion
@@ -378,14 +378,14 @@ namespace ProXL.Modules.InsertEmpty
             this.rbtnActiveSheet = new RadioButton();
             this.rbtnSelectedRange = new RadioButton();
             this.label1 = new Label();
-            this.txtRowStart = new TextBox();
-            this.btnSelectRowStart = new Button();
+            this.txtColumnStart = new TextBox();
+            this.btnSelectColumnStart = new Button();
             this.label2 = new Label();
             this.cboCondition = new ComboBox();
             this.panelTop = new Panel();
-            this.panelColumn = new Panel();
-            this.txtColumn = new TextBox();
-            this.btnSelectColumn = new Button();
+            this.panelRow = new Panel();
+            this.txtRow = new TextBox();
+            this.btnSelectRow = new Button();
             this.label3 = new Label();
             this.panelValue = new Panel();
             this.txtValue = new TextBox();
@@ -397,7 +397,7 @@ namespace ProXL.Modules.InsertEmpty
             this.btnOk = new Button();
             this.panelBottom = new Panel();
             this.panelTop.SuspendLayout();
-            this.panelColumn.SuspendLayout();
+            this.panelRow.SuspendLayout();
             this.panelValue.SuspendLayout();
             this.panelCount.SuspendLayout();
             this.panelBottom.SuspendLayout();
@@ -434,23 +434,23 @@ namespace ProXL.Modules.InsertEmpty
             this.label1.TabIndex = 2;
             this.label1.Text = "Начать со столбца:";
             // 
-            // txtRowStart
+            // txtColumnStart
             // 
-            this.txtRowStart.Location = new Point(212, 31);
-            this.txtRowStart.Name = "txtRowStart";
-            this.txtRowStart.Size = new Size(77, 20);
-            this.txtRowStart.TabIndex = 3;
-            this.txtRowStart.Text = "1";
+            this.txtColumnStart.Location = new Point(212, 31);
+            this.txtColumnStart.Name = "txtColumnStart";
+            this.txtColumnStart.Size = new Size(77, 20);
+            this.txtColumnStart.TabIndex = 3;
+            this.txtColumnStart.Text = "1";
             // 
-            // btnSelectRowStart
+            // btnSelectColumnStart
             // 
-            this.btnSelectRowStart.Image = ProXL.Properties.Resources.up_14;
-            this.btnSelectRowStart.Location = new Point(295, 29);
-            this.btnSelectRowStart.Name = "btnSelectRowStart";
-            this.btnSelectRowStart.Size = new Size(33, 23);
-            this.btnSelectRowStart.TabIndex = 4;
-            this.btnSelectRowStart.UseVisualStyleBackColor = true;
-            this.btnSelectRowStart.Click += new EventHandler(this.SelectRowStart);
+            this.btnSelectColumnStart.Image = ProXL.Properties.Resources.up_14;
+            this.btnSelectColumnStart.Location = new Point(295, 29);
+            this.btnSelectColumnStart.Name = "btnSelectColumnStart";
+            this.btnSelectColumnStart.Size = new Size(33, 23);
+            this.btnSelectColumnStart.TabIndex = 4;
+            this.btnSelectColumnStart.UseVisualStyleBackColor = true;
+            this.btnSelectColumnStart.Click += new EventHandler(this.SelectColumnStart);
             // 
             // label2
             // 
@@ -481,42 +481,42 @@ namespace ProXL.Modules.InsertEmpty
             this.panelTop.Controls.Add(this.rbtnSelectedRange);
             this.panelTop.Controls.Add(this.label1);
             this.panelTop.Controls.Add(this.cboCondition);
-            this.panelTop.Controls.Add(this.txtRowStart);
+            this.panelTop.Controls.Add(this.txtColumnStart);
             this.panelTop.Controls.Add(this.label2);
-            this.panelTop.Controls.Add(this.btnSelectRowStart);
+            this.panelTop.Controls.Add(this.btnSelectColumnStart);
             this.panelTop.Dock = DockStyle.Top;
             this.panelTop.Location = new Point(0, 0);
             this.panelTop.Name = "panelTop";
             this.panelTop.Size = new Size(340, 100);
             this.panelTop.TabIndex = 9;
             // 
-            // panelColumn
+            // panelRow
             // 
-            this.panelColumn.Controls.Add(this.txtColumn);
-            this.panelColumn.Controls.Add(this.btnSelectColumn);
-            this.panelColumn.Controls.Add(this.label3);
-            this.panelColumn.Dock = DockStyle.Top;
-            this.panelColumn.Location = new Point(0, 100);
-            this.panelColumn.Name = "panelColumn";
-            this.panelColumn.Size = new Size(340, 28);
-            this.panelColumn.TabIndex = 10;
+            this.panelRow.Controls.Add(this.txtRow);
+            this.panelRow.Controls.Add(this.btnSelectRow);
+            this.panelRow.Controls.Add(this.label3);
+            this.panelRow.Dock = DockStyle.Top;
+            this.panelRow.Location = new Point(0, 100);
+            this.panelRow.Name = "panelRow";
+            this.panelRow.Size = new Size(340, 28);
+            this.panelRow.TabIndex = 10;
             // 
-            // txtColumn
+            // txtRow
             // 
-            this.txtColumn.Location = new Point(212, 3);
-            this.txtColumn.Name = "txtColumn";
-            this.txtColumn.Size = new Size(77, 20);
-            this.txtColumn.TabIndex = 10;
+            this.txtRow.Location = new Point(212, 3);
+            this.txtRow.Name = "txtRow";
+            this.txtRow.Size = new Size(77, 20);
+            this.txtRow.TabIndex = 10;
             // 
-            // btnSelectColumn
+            // btnSelectRow
             // 
-            this.btnSelectColumn.Image = ProXL.Properties.Resources.up_14;
-            this.btnSelectColumn.Location = new Point(295, 2);
-            this.btnSelectColumn.Name = "btnSelectColumn";
-            this.btnSelectColumn.Size = new Size(33, 23);
-            this.btnSelectColumn.TabIndex = 9;
-            this.btnSelectColumn.UseVisualStyleBackColor = true;
-            this.btnSelectColumn.Click += new EventHandler(this.SelectColumn);
+            this.btnSelectRow.Image = ProXL.Properties.Resources.up_14;
+            this.btnSelectRow.Location = new Point(295, 2);
+            this.btnSelectRow.Name = "btnSelectRow";
+            this.btnSelectRow.Size = new Size(33, 23);
+            this.btnSelectRow.TabIndex = 9;
+            this.btnSelectRow.UseVisualStyleBackColor = true;
+            this.btnSelectRow.Click += new EventHandler(this.SelectRow);
             // 
             // label3
             // 
@@ -622,15 +622,15 @@ namespace ProXL.Modules.InsertEmpty
             this.Controls.Add(this.panelBottom);
             this.Controls.Add(this.panelCount);
             this.Controls.Add(this.panelValue);
-            this.Controls.Add(this.panelColumn);
+            this.Controls.Add(this.panelRow);
             this.Controls.Add(this.panelTop);
             this.DoubleBuffered = true;
             this.Name = "FrmInsertEmptyColumns";
             this.Text = "Вставка пустых столбцов";
             this.panelTop.ResumeLayout(false);
             this.panelTop.PerformLayout();
-            this.panelColumn.ResumeLayout(false);
-            this.panelColumn.PerformLayout();
+            this.panelRow.ResumeLayout(false);
+            this.panelRow.PerformLayout();
             this.panelValue.ResumeLayout(false);
             this.panelValue.PerformLayout();
             this.panelCount.ResumeLayout(false);

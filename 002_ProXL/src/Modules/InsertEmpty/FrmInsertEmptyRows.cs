@@ -274,13 +274,13 @@ namespace ProXL.Modules.InsertEmpty
             {
                 while (start <= lastRow)
                 {
-                    var val = (Range)_worksheet.Cells[start, _columnIndex];
+                    var cell = (Range)_worksheet.Cells[start, _columnIndex];
 
                     // Empty cells never count as a change, so blank gaps inside a group do not
                     // split it.
-                    if (val.Value != null && !val.Value.Equals(value))
+                    if (cell.Value != null && !cell.Value.Equals(value))
                     {
-                        value = val.Value;
+                        value = cell.Value;
 
                         InsertRows(start);
 
@@ -325,14 +325,14 @@ namespace ProXL.Modules.InsertEmpty
         }
 
         /// <summary>
-        /// Inserts _countRow whole rows starting at sheet row inx, so row inx and everything below
-        /// it move down by _countRow; for inx = 5 and _countRow = 2, rows 5 and 6 become empty and
+        /// Inserts _countRow whole rows starting at the sheet row given, so that row and everything
+        /// below it move down by _countRow; for row = 5 and _countRow = 2, rows 5 and 6 become empty and
         /// the old row 5 becomes row 7.
         /// </summary>
-        private void InsertRows(int inx)
+        private void InsertRows(int row)
         {
             ((Range)_worksheet
-                .Range[_worksheet.Cells[inx, 1], _worksheet.Cells[inx + _countRow - 1, 1]]
+                .Range[_worksheet.Cells[row, 1], _worksheet.Cells[row + _countRow - 1, 1]]
                 .EntireRow)
                 .Insert(XlInsertShiftDirection.xlShiftDown);
         }
