@@ -155,8 +155,3 @@ namespace Microsoft.Office.Tools.Excel
         public RibbonFactory GetRibbonFactory() => _ribbonFactory;
     }
 }
-
-// The VSTO runtime's namespace: FrmSheetsImport imports it and uses nothing of it.
-namespace Microsoft.VisualStudio.Tools.Applications.Runtime
-{
-}

@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using ProXL.Base;
 using Excel = Microsoft.Office.Interop.Excel;
 using ProXL.Utils;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 
 namespace ProXL.Modules.SheetsImport {
   public class FrmSheetsImport : FrmBase {
@@ -92,8 +91,7 @@ namespace ProXL.Modules.SheetsImport {
     private void BtnDeleteFiles_Click(object sender, EventArgs e) {
       RunCommand(() => {
 
-        var selected = new ListBox.SelectedObjectCollection(listBoxFiles);
-        selected = this.listBoxFiles.SelectedItems;
+        var selected = this.listBoxFiles.SelectedItems;
 
         // SelectedIndex is -1 only when nothing is selected. Removal runs from the last selected
         // item back to the first, because removing an item shrinks the live SelectedItems
@@ -601,12 +599,11 @@ namespace ProXL.Modules.SheetsImport {
             }
 
             // This relies on the copy just placed after the last sheet being the new last sheet.
-            Excel.Worksheet excelsheet = CurrentWorkBook.Worksheets[CurrentWorkBook.Worksheets.Count];
+            Excel.Worksheet copiedSheet = CurrentWorkBook.Worksheets[CurrentWorkBook.Worksheets.Count];
             string pattern = TBox_Pattern.Text;
 
             if(!string.IsNullOrEmpty(pattern)) {
               const string cellPattern = @"(\[\w{1,3}\d{1,10}\])";
-              var num = i;
               string cellValue = "";
 
               // Only the first cell reference in the template is read, from the source sheet, not
@@ -622,23 +619,23 @@ namespace ProXL.Modules.SheetsImport {
               }
 
 
-              string sheetName = RenameSheet(pattern, sourceSheet, sourceFile, cellValue, num);
+              string sheetName = RenameSheet(pattern, sourceSheet, sourceFile, cellValue, i);
 
               if(!CheckName(sheetName)) {
                 // The copy is taken out again, and the throw skips the rest of that file.
-                XlUtils.DoNoAlerts(excelsheet.Delete);
+                XlUtils.DoNoAlerts(copiedSheet.Delete);
                 throw new Exception("Имя листа не удовлетворяет требованиям Excel");
               } else if(!Modules.Functions.WorkbookFunctions.SheetExists(CurrentWorkBook, sheetName)) {
                 // A name another sheet has already leaves the copy the name Excel gave it.
-                excelsheet.Name = sheetName;
+                copiedSheet.Name = sheetName;
               }
             }
           }
 
           workbook.Close(false, System.Type.Missing, System.Type.Missing);
-        } catch(Exception exx) {
+        } catch(Exception ex) {
           workbook?.Close(false, System.Type.Missing, System.Type.Missing);
-          MessageBox.Show(exx.Message);
+          MessageBox.Show(ex.Message);
         }
       };
       blank.Close(System.Type.Missing, System.Type.Missing, System.Type.Missing);
