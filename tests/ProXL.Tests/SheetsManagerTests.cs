@@ -201,8 +201,8 @@ namespace ProXL.Tests
             Menu(Manager("Январь", "Февраль"), "tsmiSheetsProtection");
             var form = Opened<Modules.SheetsProtection.FrmSheetsProtection>();
             Set(form, "txtPassword", "пароль");
-            Set(form, "chbox2", true);
-            Set(form, "chbox14", true);
+            Set(form, "chboxSelectUnlocked", true);
+            Set(form, "chboxEditScenarios", true);
             Click(form, "btnProtect");
 
             var january = (WorksheetClass)Sheet("Январь");
@@ -215,7 +215,7 @@ namespace ProXL.Tests
             Set(form, "txtPassword", "другой");
             Assert.Single(Click(form, "btnUnprotect"));
             Set(form, "txtPassword", "пароль");
-            Set(form, "chbox1", true);
+            Set(form, "chboxSelectLocked", true);
             Click(form, "btnProtect");
             Assert.Equal(XlEnableSelection.xlNoRestrictions, january.EnableSelection);
             Assert.False(january.XL.Protection.AllowedElements.HasFlag(XLSheetProtectionElements.EditScenarios));

@@ -38,33 +38,33 @@ namespace ProXL.Modules.SheetsProtection
                         // AllowInsertingHyperlinks are always true, whatever the boxes say.
                         sh.Protect(
                         Password: txtPassword.Text,
-                        DrawingObjects: !chbox13.Checked,
+                        DrawingObjects: !chboxEditObjects.Checked,
                         Contents: true,
-                        Scenarios: !chbox14.Checked,
-                        AllowFormattingCells: chbox3.Checked,
-                        AllowFormattingColumns: chbox4.Checked,
-                        AllowFormattingRows: chbox5.Checked,
-                        AllowInsertingColumns: chbox6.Checked,
-                        AllowInsertingRows: chbox7.Checked,
+                        Scenarios: !chboxEditScenarios.Checked,
+                        AllowFormattingCells: chboxFormatCells.Checked,
+                        AllowFormattingColumns: chboxFormatColumns.Checked,
+                        AllowFormattingRows: chboxFormatRows.Checked,
+                        AllowInsertingColumns: chboxInsertColumns.Checked,
+                        AllowInsertingRows: chboxInsertRows.Checked,
                         AllowInsertingHyperlinks: true,
-                        AllowDeletingColumns: chbox8.Checked,
-                        AllowDeletingRows: chbox9.Checked,
-                        AllowSorting: chbox10.Checked,
-                        AllowFiltering: chbox11.Checked,
-                        AllowUsingPivotTables: chbox12.Checked);
+                        AllowDeletingColumns: chboxDeleteColumns.Checked,
+                        AllowDeletingRows: chboxDeleteRows.Checked,
+                        AllowSorting: chboxSort.Checked,
+                        AllowFiltering: chboxFilter.Checked,
+                        AllowUsingPivotTables: chboxPivotTables.Checked);
 
                         // Selecting locked cells takes unlocked ones with it, as in Excel's dialog.
-                        if (chbox1.Checked)
+                        if (chboxSelectLocked.Checked)
                         {
                             sh.EnableSelection = XlEnableSelection.xlNoRestrictions;
                         }
 
-                        if (!chbox1.Checked && !chbox2.Checked)
+                        if (!chboxSelectLocked.Checked && !chboxSelectUnlocked.Checked)
                         {
                             sh.EnableSelection = XlEnableSelection.xlNoSelection;
                         }
 
-                        if (!chbox1.Checked && chbox2.Checked)
+                        if (!chboxSelectLocked.Checked && chboxSelectUnlocked.Checked)
                         {
                             sh.EnableSelection = XlEnableSelection.xlUnlockedCells;
                         }
@@ -124,20 +124,20 @@ namespace ProXL.Modules.SheetsProtection
             this.label1 = new System.Windows.Forms.Label();
             this.txtPassword = new System.Windows.Forms.TextBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.chbox14 = new System.Windows.Forms.CheckBox();
-            this.chbox13 = new System.Windows.Forms.CheckBox();
-            this.chbox12 = new System.Windows.Forms.CheckBox();
-            this.chbox11 = new System.Windows.Forms.CheckBox();
-            this.chbox10 = new System.Windows.Forms.CheckBox();
-            this.chbox9 = new System.Windows.Forms.CheckBox();
-            this.chbox8 = new System.Windows.Forms.CheckBox();
-            this.chbox7 = new System.Windows.Forms.CheckBox();
-            this.chbox6 = new System.Windows.Forms.CheckBox();
-            this.chbox5 = new System.Windows.Forms.CheckBox();
-            this.chbox4 = new System.Windows.Forms.CheckBox();
-            this.chbox3 = new System.Windows.Forms.CheckBox();
-            this.chbox2 = new System.Windows.Forms.CheckBox();
-            this.chbox1 = new System.Windows.Forms.CheckBox();
+            this.chboxEditScenarios = new System.Windows.Forms.CheckBox();
+            this.chboxEditObjects = new System.Windows.Forms.CheckBox();
+            this.chboxPivotTables = new System.Windows.Forms.CheckBox();
+            this.chboxFilter = new System.Windows.Forms.CheckBox();
+            this.chboxSort = new System.Windows.Forms.CheckBox();
+            this.chboxDeleteRows = new System.Windows.Forms.CheckBox();
+            this.chboxDeleteColumns = new System.Windows.Forms.CheckBox();
+            this.chboxInsertRows = new System.Windows.Forms.CheckBox();
+            this.chboxInsertColumns = new System.Windows.Forms.CheckBox();
+            this.chboxFormatRows = new System.Windows.Forms.CheckBox();
+            this.chboxFormatColumns = new System.Windows.Forms.CheckBox();
+            this.chboxFormatCells = new System.Windows.Forms.CheckBox();
+            this.chboxSelectUnlocked = new System.Windows.Forms.CheckBox();
+            this.chboxSelectLocked = new System.Windows.Forms.CheckBox();
             this.btnProtect = new System.Windows.Forms.Button();
             this.btnUnprotect = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
@@ -162,20 +162,20 @@ namespace ProXL.Modules.SheetsProtection
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.chbox14);
-            this.groupBox1.Controls.Add(this.chbox13);
-            this.groupBox1.Controls.Add(this.chbox12);
-            this.groupBox1.Controls.Add(this.chbox11);
-            this.groupBox1.Controls.Add(this.chbox10);
-            this.groupBox1.Controls.Add(this.chbox9);
-            this.groupBox1.Controls.Add(this.chbox8);
-            this.groupBox1.Controls.Add(this.chbox7);
-            this.groupBox1.Controls.Add(this.chbox6);
-            this.groupBox1.Controls.Add(this.chbox5);
-            this.groupBox1.Controls.Add(this.chbox4);
-            this.groupBox1.Controls.Add(this.chbox3);
-            this.groupBox1.Controls.Add(this.chbox2);
-            this.groupBox1.Controls.Add(this.chbox1);
+            this.groupBox1.Controls.Add(this.chboxEditScenarios);
+            this.groupBox1.Controls.Add(this.chboxEditObjects);
+            this.groupBox1.Controls.Add(this.chboxPivotTables);
+            this.groupBox1.Controls.Add(this.chboxFilter);
+            this.groupBox1.Controls.Add(this.chboxSort);
+            this.groupBox1.Controls.Add(this.chboxDeleteRows);
+            this.groupBox1.Controls.Add(this.chboxDeleteColumns);
+            this.groupBox1.Controls.Add(this.chboxInsertRows);
+            this.groupBox1.Controls.Add(this.chboxInsertColumns);
+            this.groupBox1.Controls.Add(this.chboxFormatRows);
+            this.groupBox1.Controls.Add(this.chboxFormatColumns);
+            this.groupBox1.Controls.Add(this.chboxFormatCells);
+            this.groupBox1.Controls.Add(this.chboxSelectUnlocked);
+            this.groupBox1.Controls.Add(this.chboxSelectLocked);
             this.groupBox1.Location = new System.Drawing.Point(12, 46);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(340, 361);
@@ -183,145 +183,145 @@ namespace ProXL.Modules.SheetsProtection
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Разрешить всем пользователям этих листов:";
             // 
-            // chbox14
+            // chboxEditScenarios
             // 
-            this.chbox14.AutoSize = true;
-            this.chbox14.Location = new System.Drawing.Point(6, 327);
-            this.chbox14.Name = "chbox14";
-            this.chbox14.Size = new System.Drawing.Size(139, 17);
-            this.chbox14.TabIndex = 13;
-            this.chbox14.Text = "изменение сценариев";
-            this.chbox14.UseVisualStyleBackColor = true;
+            this.chboxEditScenarios.AutoSize = true;
+            this.chboxEditScenarios.Location = new System.Drawing.Point(6, 327);
+            this.chboxEditScenarios.Name = "chboxEditScenarios";
+            this.chboxEditScenarios.Size = new System.Drawing.Size(139, 17);
+            this.chboxEditScenarios.TabIndex = 13;
+            this.chboxEditScenarios.Text = "изменение сценариев";
+            this.chboxEditScenarios.UseVisualStyleBackColor = true;
             // 
-            // chbox13
+            // chboxEditObjects
             // 
-            this.chbox13.AutoSize = true;
-            this.chbox13.Location = new System.Drawing.Point(6, 304);
-            this.chbox13.Name = "chbox13";
-            this.chbox13.Size = new System.Drawing.Size(201, 17);
-            this.chbox13.TabIndex = 12;
-            this.chbox13.Text = "изменение графических объектов";
-            this.chbox13.UseVisualStyleBackColor = true;
+            this.chboxEditObjects.AutoSize = true;
+            this.chboxEditObjects.Location = new System.Drawing.Point(6, 304);
+            this.chboxEditObjects.Name = "chboxEditObjects";
+            this.chboxEditObjects.Size = new System.Drawing.Size(201, 17);
+            this.chboxEditObjects.TabIndex = 12;
+            this.chboxEditObjects.Text = "изменение графических объектов";
+            this.chboxEditObjects.UseVisualStyleBackColor = true;
             // 
-            // chbox12
+            // chboxPivotTables
             // 
-            this.chbox12.AutoSize = true;
-            this.chbox12.Location = new System.Drawing.Point(6, 281);
-            this.chbox12.Name = "chbox12";
-            this.chbox12.Size = new System.Drawing.Size(158, 17);
-            this.chbox12.TabIndex = 11;
-            this.chbox12.Text = "создание сводных таблиц";
-            this.chbox12.UseVisualStyleBackColor = true;
+            this.chboxPivotTables.AutoSize = true;
+            this.chboxPivotTables.Location = new System.Drawing.Point(6, 281);
+            this.chboxPivotTables.Name = "chboxPivotTables";
+            this.chboxPivotTables.Size = new System.Drawing.Size(158, 17);
+            this.chboxPivotTables.TabIndex = 11;
+            this.chboxPivotTables.Text = "создание сводных таблиц";
+            this.chboxPivotTables.UseVisualStyleBackColor = true;
             // 
-            // chbox11
+            // chboxFilter
             // 
-            this.chbox11.AutoSize = true;
-            this.chbox11.Location = new System.Drawing.Point(6, 258);
-            this.chbox11.Name = "chbox11";
-            this.chbox11.Size = new System.Drawing.Size(173, 17);
-            this.chbox11.TabIndex = 10;
-            this.chbox11.Text = "использование автофильтра";
-            this.chbox11.UseVisualStyleBackColor = true;
+            this.chboxFilter.AutoSize = true;
+            this.chboxFilter.Location = new System.Drawing.Point(6, 258);
+            this.chboxFilter.Name = "chboxFilter";
+            this.chboxFilter.Size = new System.Drawing.Size(173, 17);
+            this.chboxFilter.TabIndex = 10;
+            this.chboxFilter.Text = "использование автофильтра";
+            this.chboxFilter.UseVisualStyleBackColor = true;
             // 
-            // chbox10
+            // chboxSort
             // 
-            this.chbox10.AutoSize = true;
-            this.chbox10.Location = new System.Drawing.Point(6, 235);
-            this.chbox10.Name = "chbox10";
-            this.chbox10.Size = new System.Drawing.Size(84, 17);
-            this.chbox10.TabIndex = 9;
-            this.chbox10.Text = "сортировку";
-            this.chbox10.UseVisualStyleBackColor = true;
+            this.chboxSort.AutoSize = true;
+            this.chboxSort.Location = new System.Drawing.Point(6, 235);
+            this.chboxSort.Name = "chboxSort";
+            this.chboxSort.Size = new System.Drawing.Size(84, 17);
+            this.chboxSort.TabIndex = 9;
+            this.chboxSort.Text = "сортировку";
+            this.chboxSort.UseVisualStyleBackColor = true;
             // 
-            // chbox9
+            // chboxDeleteRows
             // 
-            this.chbox9.AutoSize = true;
-            this.chbox9.Location = new System.Drawing.Point(6, 212);
-            this.chbox9.Name = "chbox9";
-            this.chbox9.Size = new System.Drawing.Size(105, 17);
-            this.chbox9.TabIndex = 8;
-            this.chbox9.Text = "удаление строк";
-            this.chbox9.UseVisualStyleBackColor = true;
+            this.chboxDeleteRows.AutoSize = true;
+            this.chboxDeleteRows.Location = new System.Drawing.Point(6, 212);
+            this.chboxDeleteRows.Name = "chboxDeleteRows";
+            this.chboxDeleteRows.Size = new System.Drawing.Size(105, 17);
+            this.chboxDeleteRows.TabIndex = 8;
+            this.chboxDeleteRows.Text = "удаление строк";
+            this.chboxDeleteRows.UseVisualStyleBackColor = true;
             // 
-            // chbox8
+            // chboxDeleteColumns
             // 
-            this.chbox8.AutoSize = true;
-            this.chbox8.Location = new System.Drawing.Point(6, 189);
-            this.chbox8.Name = "chbox8";
-            this.chbox8.Size = new System.Drawing.Size(123, 17);
-            this.chbox8.TabIndex = 7;
-            this.chbox8.Text = "удаление столбцов";
-            this.chbox8.UseVisualStyleBackColor = true;
+            this.chboxDeleteColumns.AutoSize = true;
+            this.chboxDeleteColumns.Location = new System.Drawing.Point(6, 189);
+            this.chboxDeleteColumns.Name = "chboxDeleteColumns";
+            this.chboxDeleteColumns.Size = new System.Drawing.Size(123, 17);
+            this.chboxDeleteColumns.TabIndex = 7;
+            this.chboxDeleteColumns.Text = "удаление столбцов";
+            this.chboxDeleteColumns.UseVisualStyleBackColor = true;
             // 
-            // chbox7
+            // chboxInsertRows
             // 
-            this.chbox7.AutoSize = true;
-            this.chbox7.Location = new System.Drawing.Point(6, 166);
-            this.chbox7.Name = "chbox7";
-            this.chbox7.Size = new System.Drawing.Size(98, 17);
-            this.chbox7.TabIndex = 6;
-            this.chbox7.Text = "вставку строк";
-            this.chbox7.UseVisualStyleBackColor = true;
+            this.chboxInsertRows.AutoSize = true;
+            this.chboxInsertRows.Location = new System.Drawing.Point(6, 166);
+            this.chboxInsertRows.Name = "chboxInsertRows";
+            this.chboxInsertRows.Size = new System.Drawing.Size(98, 17);
+            this.chboxInsertRows.TabIndex = 6;
+            this.chboxInsertRows.Text = "вставку строк";
+            this.chboxInsertRows.UseVisualStyleBackColor = true;
             // 
-            // chbox6
+            // chboxInsertColumns
             // 
-            this.chbox6.AutoSize = true;
-            this.chbox6.Location = new System.Drawing.Point(6, 143);
-            this.chbox6.Name = "chbox6";
-            this.chbox6.Size = new System.Drawing.Size(116, 17);
-            this.chbox6.TabIndex = 5;
-            this.chbox6.Text = "вставку столбцов";
-            this.chbox6.UseVisualStyleBackColor = true;
+            this.chboxInsertColumns.AutoSize = true;
+            this.chboxInsertColumns.Location = new System.Drawing.Point(6, 143);
+            this.chboxInsertColumns.Name = "chboxInsertColumns";
+            this.chboxInsertColumns.Size = new System.Drawing.Size(116, 17);
+            this.chboxInsertColumns.TabIndex = 5;
+            this.chboxInsertColumns.Text = "вставку столбцов";
+            this.chboxInsertColumns.UseVisualStyleBackColor = true;
             // 
-            // chbox5
+            // chboxFormatRows
             // 
-            this.chbox5.AutoSize = true;
-            this.chbox5.Location = new System.Drawing.Point(6, 120);
-            this.chbox5.Name = "chbox5";
-            this.chbox5.Size = new System.Drawing.Size(145, 17);
-            this.chbox5.TabIndex = 4;
-            this.chbox5.Text = "форматирование строк";
-            this.chbox5.UseVisualStyleBackColor = true;
+            this.chboxFormatRows.AutoSize = true;
+            this.chboxFormatRows.Location = new System.Drawing.Point(6, 120);
+            this.chboxFormatRows.Name = "chboxFormatRows";
+            this.chboxFormatRows.Size = new System.Drawing.Size(145, 17);
+            this.chboxFormatRows.TabIndex = 4;
+            this.chboxFormatRows.Text = "форматирование строк";
+            this.chboxFormatRows.UseVisualStyleBackColor = true;
             // 
-            // chbox4
+            // chboxFormatColumns
             // 
-            this.chbox4.AutoSize = true;
-            this.chbox4.Location = new System.Drawing.Point(6, 97);
-            this.chbox4.Name = "chbox4";
-            this.chbox4.Size = new System.Drawing.Size(163, 17);
-            this.chbox4.TabIndex = 3;
-            this.chbox4.Text = "форматирование столбцов";
-            this.chbox4.UseVisualStyleBackColor = true;
+            this.chboxFormatColumns.AutoSize = true;
+            this.chboxFormatColumns.Location = new System.Drawing.Point(6, 97);
+            this.chboxFormatColumns.Name = "chboxFormatColumns";
+            this.chboxFormatColumns.Size = new System.Drawing.Size(163, 17);
+            this.chboxFormatColumns.TabIndex = 3;
+            this.chboxFormatColumns.Text = "форматирование столбцов";
+            this.chboxFormatColumns.UseVisualStyleBackColor = true;
             // 
-            // chbox3
+            // chboxFormatCells
             // 
-            this.chbox3.AutoSize = true;
-            this.chbox3.Location = new System.Drawing.Point(6, 74);
-            this.chbox3.Name = "chbox3";
-            this.chbox3.Size = new System.Drawing.Size(145, 17);
-            this.chbox3.TabIndex = 2;
-            this.chbox3.Text = "форматирование ячеек";
-            this.chbox3.UseVisualStyleBackColor = true;
+            this.chboxFormatCells.AutoSize = true;
+            this.chboxFormatCells.Location = new System.Drawing.Point(6, 74);
+            this.chboxFormatCells.Name = "chboxFormatCells";
+            this.chboxFormatCells.Size = new System.Drawing.Size(145, 17);
+            this.chboxFormatCells.TabIndex = 2;
+            this.chboxFormatCells.Text = "форматирование ячеек";
+            this.chboxFormatCells.UseVisualStyleBackColor = true;
             // 
-            // chbox2
+            // chboxSelectUnlocked
             // 
-            this.chbox2.AutoSize = true;
-            this.chbox2.Location = new System.Drawing.Point(6, 51);
-            this.chbox2.Name = "chbox2";
-            this.chbox2.Size = new System.Drawing.Size(220, 17);
-            this.chbox2.TabIndex = 1;
-            this.chbox2.Text = "выделение незаблокированных ячеек";
-            this.chbox2.UseVisualStyleBackColor = true;
+            this.chboxSelectUnlocked.AutoSize = true;
+            this.chboxSelectUnlocked.Location = new System.Drawing.Point(6, 51);
+            this.chboxSelectUnlocked.Name = "chboxSelectUnlocked";
+            this.chboxSelectUnlocked.Size = new System.Drawing.Size(220, 17);
+            this.chboxSelectUnlocked.TabIndex = 1;
+            this.chboxSelectUnlocked.Text = "выделение незаблокированных ячеек";
+            this.chboxSelectUnlocked.UseVisualStyleBackColor = true;
             // 
-            // chbox1
+            // chboxSelectLocked
             // 
-            this.chbox1.AutoSize = true;
-            this.chbox1.Location = new System.Drawing.Point(6, 28);
-            this.chbox1.Name = "chbox1";
-            this.chbox1.Size = new System.Drawing.Size(208, 17);
-            this.chbox1.TabIndex = 0;
-            this.chbox1.Text = "выделение заблокированных ячеек";
-            this.chbox1.UseVisualStyleBackColor = true;
+            this.chboxSelectLocked.AutoSize = true;
+            this.chboxSelectLocked.Location = new System.Drawing.Point(6, 28);
+            this.chboxSelectLocked.Name = "chboxSelectLocked";
+            this.chboxSelectLocked.Size = new System.Drawing.Size(208, 17);
+            this.chboxSelectLocked.TabIndex = 0;
+            this.chboxSelectLocked.Text = "выделение заблокированных ячеек";
+            this.chboxSelectLocked.UseVisualStyleBackColor = true;
             // 
             // btnProtect
             // 
@@ -380,20 +380,20 @@ namespace ProXL.Modules.SheetsProtection
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox txtPassword;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.CheckBox chbox14;
-        private System.Windows.Forms.CheckBox chbox13;
-        private System.Windows.Forms.CheckBox chbox12;
-        private System.Windows.Forms.CheckBox chbox11;
-        private System.Windows.Forms.CheckBox chbox10;
-        private System.Windows.Forms.CheckBox chbox9;
-        private System.Windows.Forms.CheckBox chbox8;
-        private System.Windows.Forms.CheckBox chbox7;
-        private System.Windows.Forms.CheckBox chbox6;
-        private System.Windows.Forms.CheckBox chbox5;
-        private System.Windows.Forms.CheckBox chbox4;
-        private System.Windows.Forms.CheckBox chbox3;
-        private System.Windows.Forms.CheckBox chbox2;
-        private System.Windows.Forms.CheckBox chbox1;
+        private System.Windows.Forms.CheckBox chboxEditScenarios;
+        private System.Windows.Forms.CheckBox chboxEditObjects;
+        private System.Windows.Forms.CheckBox chboxPivotTables;
+        private System.Windows.Forms.CheckBox chboxFilter;
+        private System.Windows.Forms.CheckBox chboxSort;
+        private System.Windows.Forms.CheckBox chboxDeleteRows;
+        private System.Windows.Forms.CheckBox chboxDeleteColumns;
+        private System.Windows.Forms.CheckBox chboxInsertRows;
+        private System.Windows.Forms.CheckBox chboxInsertColumns;
+        private System.Windows.Forms.CheckBox chboxFormatRows;
+        private System.Windows.Forms.CheckBox chboxFormatColumns;
+        private System.Windows.Forms.CheckBox chboxFormatCells;
+        private System.Windows.Forms.CheckBox chboxSelectUnlocked;
+        private System.Windows.Forms.CheckBox chboxSelectLocked;
         private System.Windows.Forms.Button btnProtect;
         private System.Windows.Forms.Button btnUnprotect;
         private System.Windows.Forms.Button btnCancel;
