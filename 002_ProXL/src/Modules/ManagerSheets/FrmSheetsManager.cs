@@ -119,13 +119,13 @@ namespace ProXL.Modules.ManagerSheets
             {
                 // The names are read before Close so that Worksheets is still filled when the
                 // array is built.
-                var arrayObj = new object[Worksheets.Count];
-                for (var i = 0; i < arrayObj.Length; i++)
+                var names = new object[Worksheets.Count];
+                for (var i = 0; i < names.Length; i++)
                 {
-                    arrayObj[i] = Worksheets[i].Name;
+                    names[i] = Worksheets[i].Name;
                 }
                 Close();
-                InsertList(arrayObj);
+                InsertList(names);
             });
         }
 
@@ -139,13 +139,13 @@ namespace ProXL.Modules.ManagerSheets
                     return;
 
                 // Names come in the order of SelectedRows, which is not always the grid order.
-                var arrayObj = new object[gridSheets.SelectedRows.Count];
-                for (var i = 0; i < arrayObj.Length; i++)
+                var names = new object[gridSheets.SelectedRows.Count];
+                for (var i = 0; i < names.Length; i++)
                 {
-                    arrayObj[i] = gridSheets.SelectedRows[i].Cells["ColName"].Value;
+                    names[i] = gridSheets.SelectedRows[i].Cells["ColName"].Value;
                 }
                 Close();
-                InsertList(arrayObj);
+                InsertList(names);
             });
         }
 
@@ -173,11 +173,11 @@ namespace ProXL.Modules.ManagerSheets
         {
             RunCommand(() =>
             {
-                var worksheet = GetSelectedWorksheets();
+                var worksheets = GetSelectedWorksheets();
                 // An empty selection leaves the workbook and the grid as they are.
-                if (worksheet.Count == 0)
+                if (worksheets.Count == 0)
                     return;
-                WorkbookCommands.SheetsDelete(worksheet);
+                WorkbookCommands.SheetsDelete(worksheets);
                 LoadSheets();
             });
         }

@@ -65,8 +65,7 @@ namespace ProXL.Modules.ManagerStyles
                         {
                             // The number column is one-based. Row 3 in the grid points to
                             // Styles[2], even while a search filter is hiding other rows.
-                            int num = (int) gridStyles.Rows[i].Cells["ColNumber"].Value - 1;//Учитываем смещение
-                            Styles[num].Delete();
+                            Styles[(int) gridStyles.Rows[i].Cells["ColNumber"].Value - 1].Delete();//Учитываем смещение
                         }
 
                     // Deleting a style leaves its row and its Styles entry stale, so everything is
@@ -85,8 +84,7 @@ namespace ProXL.Modules.ManagerStyles
                     for (var i = 0; i < gridStyles.Rows.Count; i++)
                         if (gridStyles.Rows[i].Cells["ColBuiltin"].Value.ToString().Equals("Пользовательский"))
                         {
-                            int num = (int) gridStyles.Rows[i].Cells["ColNumber"].Value - 1;//Учитываем смещение
-                            Styles[num].Delete();
+                            Styles[(int) gridStyles.Rows[i].Cells["ColNumber"].Value - 1].Delete();//Учитываем смещение
                         }
 
                     GetStyleList();
