@@ -55,7 +55,7 @@ namespace ProXL.Modules.TableNormalize
 
         private void Ok_Click(object sender, EventArgs e)
         {
-            this.RunCommand(nn);
+            this.RunCommand(Normalize);
         }
 
         private void OutPutWithoutFormatingFromNewListByRows()
@@ -83,12 +83,9 @@ namespace ProXL.Modules.TableNormalize
                 return;
             }
 
-            int a;
-            a = From.Row;
-            int b;
-            b = From.Column;
-            int c;
-            c = 1;
+            int FromRow = From.Row;
+            int FromColumn = From.Column;
+            int Now = 1;
             Worksheet NowList = Globals.ThisAddIn.Application.ActiveSheet as Worksheet;
             // Adding a sheet makes it the active one. The source sheet is captured in the line
             // before so that reads still go to it.
@@ -102,31 +99,31 @@ namespace ProXL.Modules.TableNormalize
                 pr.TaskStart("Строка " + i.ToString(), 1);
                 // The label cells of the current data row go only to the first line of the block.
                 // The FillDown below repeats them over the rest of the block.
-                NowList.Range[NowList.Cells[a + numRowsInHeader.Value + i - 1, b], NowList.Cells[a + (int)numRowsInHeader.Value + i - 1, b + (int)numColumnsInHeader.Value - 1]].Copy();
-                (NewList.Cells[c, 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
+                NowList.Range[NowList.Cells[FromRow + numRowsInHeader.Value + i - 1, FromColumn], NowList.Cells[FromRow + (int)numRowsInHeader.Value + i - 1, FromColumn + (int)numColumnsInHeader.Value - 1]].Copy();
+                (NewList.Cells[Now, 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
 
                 // Every pass pastes the whole header area with Transpose set to true, so h header
                 // rows by v value columns become v lines by h columns, starting right after the
                 // label columns.
-                NowList.Range[NowList.Cells[a, b + (int)numColumnsInHeader.Value], NowList.Cells[a + (int)numRowsInHeader.Value - 1, From.Columns.Count + b - 1]].Copy();
-                (NewList.Cells[c, numColumnsInHeader.Value+1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
+                NowList.Range[NowList.Cells[FromRow, FromColumn + (int)numColumnsInHeader.Value], NowList.Cells[FromRow + (int)numRowsInHeader.Value - 1, From.Columns.Count + FromColumn - 1]].Copy();
+                (NewList.Cells[Now, numColumnsInHeader.Value+1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
 
                 // This row's values are also transposed into one column, placed after the label
                 // and header columns. With 2 label columns and 1 header row, they land in column
                 // 4.
-                NowList.Range[NowList.Cells[a + (int)numRowsInHeader.Value + i - 1, b + (int)numColumnsInHeader.Value],
-                    NowList.Cells[a + (int)numRowsInHeader.Value + i - 1, From.Columns.Count + b - 1]].Copy();
-                (NewList.Cells[c, numColumnsInHeader.Value + numRowsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
+                NowList.Range[NowList.Cells[FromRow + (int)numRowsInHeader.Value + i - 1, FromColumn + (int)numColumnsInHeader.Value],
+                    NowList.Cells[FromRow + (int)numRowsInHeader.Value + i - 1, From.Columns.Count + FromColumn - 1]].Copy();
+                (NewList.Cells[Now, numColumnsInHeader.Value + numRowsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
 
                 // FillDown copies the top line of the block into the lines below it, within the
                 // label columns only. The block ends at the used range's last row, which here is
                 // the last row just pasted.
-                NewList.Range[NewList.Cells[c, 1], NewList.Cells[NewList.UsedRange.Rows.Count, numColumnsInHeader.Value]].FillDown();
+                NewList.Range[NewList.Cells[Now, 1], NewList.Cells[NewList.UsedRange.Rows.Count, numColumnsInHeader.Value]].FillDown();
 
                 // The next block starts below everything written so far. This depends on the new
                 // sheet starting empty at row 1, so that the used-range row count equals the last
                 // filled row.
-                c = NewList.UsedRange.Rows.Count + 1;
+                Now = NewList.UsedRange.Rows.Count + 1;
             }
             // The progress total was set to the loop count, so every started task has a matching
             // step.
@@ -147,12 +144,9 @@ namespace ProXL.Modules.TableNormalize
             }
 
 
-            int a;
-            a = From.Row;
-            int b;
-            b = From.Column;
-            int c;
-            c = 1;
+            int FromRow = From.Row;
+            int FromColumn = From.Column;
+            int Now = 1;
 
             if (((From.Rows.Count - numRowsInHeader.Value) * (From.Columns.Count - numColumnsInHeader.Value)) > 1048575)
             {
@@ -173,24 +167,24 @@ namespace ProXL.Modules.TableNormalize
                 // The header cells of this value column are transposed from a vertical strip into
                 // a single line at the top of the block. FillDown later repeats them down the
                 // block.
-                NowList.Range[NowList.Cells[a, b + (int)numColumnsInHeader.Value + i - 1], NowList.Cells[a + (int)numRowsInHeader.Value - 1, b + (int)numColumnsInHeader.Value + i - 1]].Copy();
-                (NewList.Cells[c, 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
+                NowList.Range[NowList.Cells[FromRow, FromColumn + (int)numColumnsInHeader.Value + i - 1], NowList.Cells[FromRow + (int)numRowsInHeader.Value - 1, FromColumn + (int)numColumnsInHeader.Value + i - 1]].Copy();
+                (NewList.Cells[Now, 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
 
                 // The label columns of all data rows are pasted as they are, with no transpose.
                 // Every pass repeats them, once per value column.
-                NowList.Range[NowList.Cells[a + (int)numRowsInHeader.Value, b], NowList.Cells[From.Rows.Count + a - 1, b + (int)numColumnsInHeader.Value - 1]].Copy();
-                (NewList.Cells[c, numRowsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
+                NowList.Range[NowList.Cells[FromRow + (int)numRowsInHeader.Value, FromColumn], NowList.Cells[From.Rows.Count + FromRow - 1, FromColumn + (int)numColumnsInHeader.Value - 1]].Copy();
+                (NewList.Cells[Now, numRowsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
 
                 // This column's data cells are already vertical, so they are pasted without
                 // Transpose. They go after the header and label columns.
-                NowList.Range[NowList.Cells[a + (int)numRowsInHeader.Value, numColumnsInHeader.Value + i + b - 1], NowList.Cells[From.Rows.Count + a - 1, numColumnsInHeader.Value + i + b - 1]].Copy();
-                (NewList.Cells[c, numColumnsInHeader.Value + numRowsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
+                NowList.Range[NowList.Cells[FromRow + (int)numRowsInHeader.Value, numColumnsInHeader.Value + i + FromColumn - 1], NowList.Cells[From.Rows.Count + FromRow - 1, numColumnsInHeader.Value + i + FromColumn - 1]].Copy();
+                (NewList.Cells[Now, numColumnsInHeader.Value + numRowsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteValues, XlPasteSpecialOperation.xlPasteSpecialOperationNone);
 
                 // Here the header cells sit in the first columns, so the fill width is the header
                 // row count, not the label column count.
-                NewList.Range[NewList.Cells[c, 1], NewList.Cells[NewList.UsedRange.Rows.Count, numRowsInHeader.Value]].FillDown();
+                NewList.Range[NewList.Cells[Now, 1], NewList.Cells[NewList.UsedRange.Rows.Count, numRowsInHeader.Value]].FillDown();
 
-                c = NewList.UsedRange.Rows.Count + 1;
+                Now = NewList.UsedRange.Rows.Count + 1;
             }
             pr.TaskEnd();
 
@@ -226,18 +220,13 @@ namespace ProXL.Modules.TableNormalize
                 return;
             }
 
-            int ToRow;
-            ToRow = To.Row - 1;
-            int ToColumn;
-            ToColumn = To.Column - 1;
-            int FromRow;
-            FromRow = From.Row;
-            int FromColumn;
-            FromColumn = From.Column;
+            int ToRow = To.Row - 1;
+            int ToColumn = To.Column - 1;
+            int FromRow = From.Row;
+            int FromColumn = From.Column;
 
 
-            int Now;
-            Now = 1;
+            int Now = 1;
 
             Worksheet NowList = Globals.ThisAddIn.Application.ActiveSheet as Worksheet;
             Progress pr = new Progress("копирование данных", (From.Rows.Count - (int)numRowsInHeader.Value), 0, 1);
@@ -301,18 +290,13 @@ namespace ProXL.Modules.TableNormalize
                 return;
             }
 
-            int ToRow;
-            ToRow = To.Row - 1;
-            int ToColumn;
-            ToColumn = To.Column - 1;
-            int FromRow;
-            FromRow = From.Row;
-            int FromColumn;
-            FromColumn = From.Column;
+            int ToRow = To.Row - 1;
+            int ToColumn = To.Column - 1;
+            int FromRow = From.Row;
+            int FromColumn = From.Column;
 
 
-            int Now;
-            Now = 1;
+            int Now = 1;
 
             Worksheet NowList = Globals.ThisAddIn.Application.ActiveSheet as Worksheet;
             Progress pr = new Progress("копирование данных", From.Columns.Count - (int)numColumnsInHeader.Value, 0, 1);
@@ -375,18 +359,13 @@ namespace ProXL.Modules.TableNormalize
                 return;
             }
 
-            int ToRow;
-            ToRow = To.Row - 1;
-            int ToColumn;
-            ToColumn = To.Column - 1;
-            int FromRow;
-            FromRow = From.Row;
-            int FromColumn;
-            FromColumn = From.Column;
+            int ToRow = To.Row - 1;
+            int ToColumn = To.Column - 1;
+            int FromRow = From.Row;
+            int FromColumn = From.Column;
 
 
-            int Now;
-            Now = 1;
+            int Now = 1;
 
             Worksheet NowList = Globals.ThisAddIn.Application.ActiveSheet as Worksheet;
             Progress pr = new Progress("копирование данных", (From.Rows.Count - (int)numRowsInHeader.Value), 0, 1);
@@ -445,18 +424,13 @@ namespace ProXL.Modules.TableNormalize
                 return;
             }
 
-            int ToRow;
-            ToRow = To.Row - 1;
-            int ToColumn;
-            ToColumn = To.Column - 1;
-            int FromRow;
-            FromRow = From.Row;
-            int FromColumn;
-            FromColumn = From.Column;
+            int ToRow = To.Row - 1;
+            int ToColumn = To.Column - 1;
+            int FromRow = From.Row;
+            int FromColumn = From.Column;
 
 
-            int Now;
-            Now = 1;
+            int Now = 1;
 
             Worksheet NowList = Globals.ThisAddIn.Application.ActiveSheet as Worksheet;
             Progress pr = new Progress("копирование данных", (From.Columns.Count - (int)numColumnsInHeader.Value), 0, 1);
@@ -502,12 +476,9 @@ namespace ProXL.Modules.TableNormalize
                 return;
             }
             
-            int a;
-            a = From.Row;
-            int b;
-            b = From.Column;
-            int c;
-            c = 1;
+            int FromRow = From.Row;
+            int FromColumn = From.Column;
+            int Now = 1;
 
 
             
@@ -523,21 +494,21 @@ namespace ProXL.Modules.TableNormalize
                 
                 // This copies the labels with their formatting to the block's first line on the
                 // new sheet.
-                NowList.Range[NowList.Cells[a + numRowsInHeader.Value + i - 1, b], NowList.Cells[a + (int)numRowsInHeader.Value + i - 1, b + (int)numColumnsInHeader.Value - 1]].Copy(NewList.Cells[c, 1]);
+                NowList.Range[NowList.Cells[FromRow + numRowsInHeader.Value + i - 1, FromColumn], NowList.Cells[FromRow + (int)numRowsInHeader.Value + i - 1, FromColumn + (int)numColumnsInHeader.Value - 1]].Copy(NewList.Cells[Now, 1]);
 
-                NowList.Range[NowList.Cells[a, b + (int)numColumnsInHeader.Value], NowList.Cells[a + (int)numRowsInHeader.Value - 1, From.Columns.Count + b - 1]].Copy();
-                (NewList.Cells[c, numColumnsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteAll, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
+                NowList.Range[NowList.Cells[FromRow, FromColumn + (int)numColumnsInHeader.Value], NowList.Cells[FromRow + (int)numRowsInHeader.Value - 1, From.Columns.Count + FromColumn - 1]].Copy();
+                (NewList.Cells[Now, numColumnsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteAll, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
 
-                NowList.Range[NowList.Cells[a + (int)numRowsInHeader.Value + i - 1, b + (int)numColumnsInHeader.Value], NowList.Cells[a + (int)numRowsInHeader.Value + i - 1, From.Columns.Count + b - 1]].Copy();
-                (NewList.Cells[c, numColumnsInHeader.Value + numRowsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteAll, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
+                NowList.Range[NowList.Cells[FromRow + (int)numRowsInHeader.Value + i - 1, FromColumn + (int)numColumnsInHeader.Value], NowList.Cells[FromRow + (int)numRowsInHeader.Value + i - 1, From.Columns.Count + FromColumn - 1]].Copy();
+                (NewList.Cells[Now, numColumnsInHeader.Value + numRowsInHeader.Value + 1] as Range).PasteSpecial(XlPasteType.xlPasteAll, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
 
                 // The block ends at the used range's last row, which relies on the new sheet
                 // having nothing else on it.
-                NewList.Range[NewList.Cells[c, 1], NewList.Cells[NewList.UsedRange.Rows.Count, numColumnsInHeader.Value]].FillDown();
+                NewList.Range[NewList.Cells[Now, 1], NewList.Cells[NewList.UsedRange.Rows.Count, numColumnsInHeader.Value]].FillDown();
                 
                 // The used range also grows for cells that hold formatting only, so the next block
                 // starts below any formatted cells.
-                c = NewList.UsedRange.Rows.Count + 1;
+                Now = NewList.UsedRange.Rows.Count + 1;
             }
             pr.TaskEnd();
         }
@@ -555,12 +526,9 @@ namespace ProXL.Modules.TableNormalize
                 return;
             }
 
-            int a;
-            a = From.Row;
-            int b;
-            b = From.Column;
-            int c;
-            c = 1;
+            int FromRow = From.Row;
+            int FromColumn = From.Column;
+            int Now = 1;
 
 
             if (((From.Rows.Count - numRowsInHeader.Value) * (From.Columns.Count - numColumnsInHeader.Value)) > 1048575)
@@ -582,19 +550,19 @@ namespace ProXL.Modules.TableNormalize
             {
                 pr.TaskStart("Столбец " + i.ToString(), 1);
                 
-                NowList.Range[NowList.Cells[a, b + (int)numColumnsInHeader.Value + i - 1], NowList.Cells[a + (int)numRowsInHeader.Value - 1, b + (int)numColumnsInHeader.Value + i - 1]].Copy();
-                (NewList.Cells[c, 1] as Range).PasteSpecial(XlPasteType.xlPasteAll, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
+                NowList.Range[NowList.Cells[FromRow, FromColumn + (int)numColumnsInHeader.Value + i - 1], NowList.Cells[FromRow + (int)numRowsInHeader.Value - 1, FromColumn + (int)numColumnsInHeader.Value + i - 1]].Copy();
+                (NewList.Cells[Now, 1] as Range).PasteSpecial(XlPasteType.xlPasteAll, XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, true);
 
                 // The label block is copied as it is, with its formats, once per value column.
-                NowList.Range[NowList.Cells[a + (int)numRowsInHeader.Value, b], NowList.Cells[From.Rows.Count + a - 1, b + (int)numColumnsInHeader.Value - 1]].Copy(NewList.Cells[c, numRowsInHeader.Value + 1]);
+                NowList.Range[NowList.Cells[FromRow + (int)numRowsInHeader.Value, FromColumn], NowList.Cells[From.Rows.Count + FromRow - 1, FromColumn + (int)numColumnsInHeader.Value - 1]].Copy(NewList.Cells[Now, numRowsInHeader.Value + 1]);
 
-                NowList.Range[NowList.Cells[a + (int)numRowsInHeader.Value, numColumnsInHeader.Value + i + b - 1], NowList.Cells[From.Rows.Count + a - 1, numColumnsInHeader.Value + i + b - 1]].Copy(NewList.Cells[c, numColumnsInHeader.Value + numRowsInHeader.Value + 1]);
+                NowList.Range[NowList.Cells[FromRow + (int)numRowsInHeader.Value, numColumnsInHeader.Value + i + FromColumn - 1], NowList.Cells[From.Rows.Count + FromRow - 1, numColumnsInHeader.Value + i + FromColumn - 1]].Copy(NewList.Cells[Now, numColumnsInHeader.Value + numRowsInHeader.Value + 1]);
 
                 // The fill width is the header row count, because header cells lead each line in
                 // the by-columns layout.
-                NewList.Range[NewList.Cells[c, 1], NewList.Cells[NewList.UsedRange.Rows.Count, numRowsInHeader.Value]].FillDown();
+                NewList.Range[NewList.Cells[Now, 1], NewList.Cells[NewList.UsedRange.Rows.Count, numRowsInHeader.Value]].FillDown();
 
-                c = NewList.UsedRange.Rows.Count + 1;
+                Now = NewList.UsedRange.Rows.Count + 1;
             }
             pr.TaskEnd();            
         }
@@ -795,7 +763,7 @@ namespace ProXL.Modules.TableNormalize
         /// Entry point run by the OK button. It checks the addresses, picks one of eight output
         /// routines, and saves the choices, but only when neither check below fails.
         /// </summary>
-        private void nn()
+        private void Normalize()
         {
             Range From;
             try
