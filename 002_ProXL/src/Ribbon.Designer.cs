@@ -18,7 +18,7 @@ namespace ProXL
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnAbout;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnActivate;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnManagerSheet;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnСurrency;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnCurrency;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnFunctionApply;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnCompareTables;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnPastOnlyValue;
@@ -240,7 +240,7 @@ namespace ProXL
         {
             _runner.ShowMoneyInWordsRu();
         }
-        private void Сurrency_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        private void Currency_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
             _runner.ShowFrmCurrency();
         }
@@ -580,7 +580,7 @@ namespace ProXL
             this.btnDeclinationText = this.Factory.CreateRibbonButton();
             this.btnDeclinationFIO = this.Factory.CreateRibbonButton();
             this.button25 = this.Factory.CreateRibbonButton();
-            this.btnСurrency = this.Factory.CreateRibbonButton();
+            this.btnCurrency = this.Factory.CreateRibbonButton();
             this.menuTranslate = this.Factory.CreateRibbonMenu();
             this.btnTranslateRange = this.Factory.CreateRibbonButton();
             this.button26 = this.Factory.CreateRibbonButton();
@@ -689,7 +689,7 @@ namespace ProXL
             this.grFunctions.Items.Add(this.separator1);
             this.grFunctions.Items.Add(this.menuMoneyInWords);
             this.grFunctions.Items.Add(this.menuDeclination);
-            this.grFunctions.Items.Add(this.btnСurrency);
+            this.grFunctions.Items.Add(this.btnCurrency);
             this.grFunctions.Items.Add(this.menuTranslate);
             this.grFunctions.Items.Add(this.btnFunctionApply);
             this.grFunctions.Label = "Функции";
@@ -876,13 +876,13 @@ namespace ProXL
             this.button25.Tag = "СклонениеUA";
             this.button25.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.RibbonButton_Click);
             // 
-            // btnСurrency
+            // btnCurrency
             // 
-            this.btnСurrency.Image = global::ProXL.Properties.Resources.currency_change_128;
-            this.btnСurrency.Label = "Курс валюты";
-            this.btnСurrency.Name = "btnСurrency";
-            this.btnСurrency.ShowImage = true;
-            this.btnСurrency.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Сurrency_Click);
+            this.btnCurrency.Image = global::ProXL.Properties.Resources.currency_change_128;
+            this.btnCurrency.Label = "Курс валюты";
+            this.btnCurrency.Name = "btnCurrency";
+            this.btnCurrency.ShowImage = true;
+            this.btnCurrency.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.Currency_Click);
             // 
             // menuTranslate
             // 
@@ -1157,7 +1157,7 @@ namespace ProXL
             // 
             // btnTextUCase
             // 
-            this.btnTextUCase.Image = global::ProXL.Properties.Resources.СAPTEXT;
+            this.btnTextUCase.Image = global::ProXL.Properties.Resources.CAPTEXT;
             this.btnTextUCase.Label = "ВСЕ ПРОПИСНЫЕ";
             this.btnTextUCase.Name = "btnTextUCase";
             this.btnTextUCase.ShowImage = true;

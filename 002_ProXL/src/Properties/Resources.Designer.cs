@@ -968,9 +968,9 @@ namespace ProXL.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap СAPTEXT {
+        internal static System.Drawing.Bitmap CAPTEXT {
             get {
-                object obj = ResourceManager.GetObject("СAPTEXT", resourceCulture);
+                object obj = ResourceManager.GetObject("CAPTEXT", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
