@@ -128,9 +128,9 @@ namespace ProXL
         {
             var panelXmlDoc = new System.Xml.XmlDocument();
             panelXmlDoc.LoadXml(Properties.Resources.RibbonFunctionButtons);
-            System.Xml.XmlElement docWrd = panelXmlDoc.DocumentElement;
-            if (docWrd != null)
-                foreach (System.Xml.XmlElement panelElements in docWrd)
+            System.Xml.XmlElement root = panelXmlDoc.DocumentElement;
+            if (root != null)
+                foreach (System.Xml.XmlElement panelElements in root)
                 {
                     System.Xml.XmlNode panelNameNode = panelElements.Attributes.GetNamedItem("Name");
                     foreach (System.Xml.XmlNode button in panelElements.ChildNodes)

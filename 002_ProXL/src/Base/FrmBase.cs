@@ -117,11 +117,11 @@ namespace ProXL.Base
         /// Same as the formula overload but assigns a numeric value, with the same show-and-close
         /// handling on failure.
         /// </summary>
-        protected void setCell(int x, int y, double arrValue) //set Cell to arrValue
+        protected void setCell(int x, int y, double value) //set Cell to value
         {
             try
             {
-                ((Excel.Range)sh.Cells[x, y]).Value = arrValue;
+                ((Excel.Range)sh.Cells[x, y]).Value = value;
             }
             catch
             {
