@@ -10,7 +10,7 @@ namespace ProXL.Modules.Commands
     internal static class RangeActions
     {
         /// <summary>
-        /// Rangedan formülü kaldırır
+        /// Убирает формулу из диапазона
         /// </summary>
         /// <param name="cell"></param>
         public static void PastOnlyValue(Range cell)
@@ -29,7 +29,7 @@ namespace ProXL.Modules.Commands
             }
         }
         /// <summary>
-        /// Rangeden nereden beslendigini ve nereye gittigini gosterir.
+        /// Показывает, откуда диапазон берёт данные и куда они идут.
         /// </summary>
         /// <param name="cell"></param>
         public static void ShowAllRelation(Range cell)
@@ -38,7 +38,7 @@ namespace ProXL.Modules.Commands
             cell.ShowDependents();
         }
         /// <summary>
-        /// Rangedan a bc -> A BC olarak düzenler;
+        /// Диапазон: a bc -> A BC;
         /// </summary>
         /// <param name="cell"></param>
         public static void TextUCase(Range cell)
@@ -49,7 +49,7 @@ namespace ProXL.Modules.Commands
             cell.Value = xx.ToUpper();
         }
         /// <summary>
-        /// Rangedan A BC -> a bc  olarak düzenler;
+        /// Диапазон: A BC -> a bc;
         /// </summary>
         /// <param name="cell"></param>
         public static void TextLCase(Range cell)

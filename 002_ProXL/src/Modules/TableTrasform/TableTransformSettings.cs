@@ -13,17 +13,17 @@ namespace ProXL.Modules.TableTrasform
     public class TableTransformSettings
     {
         /// <summary>
-        /// Cuando el informe es por filas la lectura de los datos se realizará por filas y no por columnas
+        /// Данные читаются по строкам, а не по столбцам
         /// </summary>
         public bool ReadByRows { get; set; }
 
         /// <summary>
-        /// Cuando el informe es por filas la impresión de los datos se realizará por filas y no por columnas
+        /// Данные выводятся по строкам, а не по столбцам
         /// </summary>
         public bool PrintByRows { get; set; }
 
         /// <summary>
-        /// Determina el formato de salida de los datos
+        /// Определяет формат вывода данных
         /// </summary>
         public bool TypeOfOutPut { get; set; }
     }
