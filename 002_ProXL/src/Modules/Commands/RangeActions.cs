@@ -45,8 +45,8 @@ namespace ProXL.Modules.Commands
         {
             // Text is the displayed string, so number formats are kept and the cell ends up
             // holding text rather than a number.
-            string xx = cell.Text;
-            cell.Value = xx.ToUpper();
+            string text = cell.Text;
+            cell.Value = text.ToUpper();
         }
         /// <summary>
         /// Диапазон: A BC -> a bc;
@@ -54,8 +54,8 @@ namespace ProXL.Modules.Commands
         /// <param name="cell"></param>
         public static void TextLCase(Range cell)
         {
-            string xx = cell.Text;
-            cell.Value = xx.ToLower();
+            string text = cell.Text;
+            cell.Value = text.ToLower();
         }
         public static void TextLikeSentense(Range cell)
         {
@@ -121,21 +121,21 @@ namespace ProXL.Modules.Commands
         }
         public static void DeleteDoubleSpace(Range cell)
         {
-            string Cell = cell.Text;
-            Cell = Regex.Replace(Cell, @"[\s\s]+", " ");
-            cell.Value = Cell.Trim();
+            string text = cell.Text;
+            text = Regex.Replace(text, @"[\s\s]+", " ");
+            cell.Value = text.Trim();
         }
         public static void DeleteRowIfEmpty(Range row)
         {
-            object Text = row.Text;
+            object text = row.Text;
             // Text is DBNull when the cells in the range display different text, so only a
             // uniformly blank range is deleted.
-            if (Text != DBNull.Value && (string)Text == "") row.EntireRow.Delete();
+            if (text != DBNull.Value && (string)text == "") row.EntireRow.Delete();
         }
         public static void DeleteColumnIfEmpty(Range column)
         {
-            object Text = column.Text;
-            if (Text != DBNull.Value && (string)Text == "") column.EntireColumn.Delete();
+            object text = column.Text;
+            if (text != DBNull.Value && (string)text == "") column.EntireColumn.Delete();
         }
     }
 }
